@@ -1,0 +1,7 @@
+namespace Talrarel.KorDss.Shell.ViewModels
+{
+    public interface ISplashWindowViewModel
+    {
+        string VersionText { get; }
+    }
+}

@@ -1,0 +1,30 @@
+using Talrarel.KorDss.Domain.Enums.Units;
+using Talrarel.KorDss.Shell.Settings;
+using Talrarel.Localization;
+
+namespace Talrarel.KorDss.Shell.ViewModels.Settings
+{
+    /// <summary>
+    /// Pass-through to SettingsManager. Refresh relies on property names matching those in the
+    /// manager.
+    /// </summary>
+    public class BarometerSettingsViewModel : SettingsViewModel
+    {
+        public bool IsBarometerDataEnabled
+        {
+            get { return SettingsManager.IsBarometerDataEnabled; }
+            set { SettingsManager.IsBarometerDataEnabled = value; }
+        }
+
+        public BarometerUnits Unit
+        {
+            get { return SettingsManager.BarometerUnit; }
+            set 
+            {
+                SettingsManager.BarometerUnit = value;
+                // Raised explicitly as well as through the event forwarded from SettingsManager.
+                RaisePropertyChangedEvent(() => Unit);
+            }
+        }
+    }
+}

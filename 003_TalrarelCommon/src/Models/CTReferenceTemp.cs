@@ -1,0 +1,26 @@
+using System.ComponentModel;
+
+namespace Talrarel.Common.Models
+{
+    /// <summary>
+    /// The temperature reference standard (20 or 25 deg. C) used to calculate Specific
+    /// Conductance
+    /// </summary>
+    public enum CTReferenceTemp
+    {
+        /// <summary>
+        /// The Description text is read through the attribute, not from the member name; Deg20 is 0
+        /// and so is the default value.
+        /// </summary>
+        [Description("20 degrees Celcius")]
+        Deg20,
+
+        [Description("25 degrees Celcius")]
+        Deg25,
+
+        /// <summary>
+        /// Unknown is 2, and is used when the reference is neither 20 nor 25 degrees.
+        /// </summary>
+        Unknown
+    }
+}

@@ -1,0 +1,10 @@
+namespace Talrarel.KorDss.Common.Enums
+{
+    public enum FeatureSetType
+    {
+        Unknown,
+        Utility,
+        Basic,
+        Premium
+    }
+}

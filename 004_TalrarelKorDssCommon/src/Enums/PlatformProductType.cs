@@ -1,0 +1,9 @@
+namespace Talrarel.KorDss.Common.Enums
+{
+    public enum PlatformProductType
+    {
+        Unknown,
+        Level3,
+        Exo
+    }
+}

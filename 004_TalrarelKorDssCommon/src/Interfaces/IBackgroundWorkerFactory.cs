@@ -1,0 +1,7 @@
+namespace Talrarel.KorDss.Common.Interfaces
+{
+    public interface IBackgroundWorkerFactory
+    {
+        IBackgroundWorker Create();
+    }
+}

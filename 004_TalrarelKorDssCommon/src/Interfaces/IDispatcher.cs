@@ -1,0 +1,10 @@
+using System;
+
+namespace Talrarel.KorDss.Common.Interfaces
+{
+    public interface IDispatcher
+    {
+        void Invoke(Action callback);
+        void BeginInvoke(Action action);
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+using Talrarel.Common.Enums;
+
+namespace Talrarel.KorDss.Common.Services
+{
+    public interface IAvailableProbesProvider
+    {
+        IEnumerable<ProbeType> AvailableProbes { get; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Talrarel.KorDss.Common.Services
+{
+    public interface IUserManualFilePathProvider
+    {
+        string GetCurrentLanguagesHelpFilePath();
+        string GetEnglishLanguageHelpFilePath();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Talrarel.KorDss.Common.Services
+{
+    public interface IUserManualLauncher
+    {
+        void Launch();
+    }
+}

@@ -1,0 +1,68 @@
+using System;
+using System.Text.RegularExpressions;
+
+namespace Talrarel.KorDss.Common.Utilities
+{
+    public class FirmwareFileUtils
+    {
+        /// <summary>
+        /// fileNameA &gt; fileNameB 1
+        /// fileNameA &lt; fileNameB -1
+        /// fileNameA = fileNameB 0
+        /// 
+        /// if null or empty is supplied as an argument, it's considered "empty" and lowest possible value
+        /// </summary>
+        static Regex versionRegex = new Regex(@"(\d+(?:(?:\.|_)\d+)+)");
+        public static int CompareByVersion(string fileNameA, string fileNameB)
+        {
+            if (IsNullOrEmpty(fileNameA) && IsNullOrEmpty(fileNameB))
+            {
+                return 0;
+            }
+            else if (IsNullOrEmpty(fileNameA))
+            {
+                return -1;
+            }
+            else if(IsNullOrEmpty(fileNameB))
+            {
+                return 1;
+            }
+
+            var versionA = GetVersion(fileNameA);
+            var versionB = GetVersion(fileNameB);
+
+            return versionA.CompareTo(versionB);
+        }
+
+        public static string GetVersion(string fileName)
+        {
+            var match = versionRegex.Match(fileName);
+            var unformatedVersion = match.Value.Replace('_', '.');
+
+            var formattedVersion = formatVersion(unformatedVersion);
+            return formattedVersion;
+        }
+
+        private static string formatVersion(string firmwareVersion)
+        {
+            var split = firmwareVersion.Split('.');
+
+            if (split.Length < 6) //not proper format
+                return firmwareVersion;
+
+            var val0 = (split[0].Length == 1 ? "0" : "") + split[0];
+            var val1 = (split[1].Length == 1 ? "0" : "") + split[1];
+            var val2 = (split[2].Length == 1 ? "0" : "") + split[2];
+            var val3 = (split[3].Length == 1 ? "0" : "") + split[3];
+            var val4 = (split[4].Length == 1 ? "0" : "") + split[4];
+            var val5 = (split[5].Length == 1 ? "0" : "") + split[5];
+
+            return val0 + "." + val1 + "." + val2 + "." + val3 + "." + val4 + "." + val5;
+        }
+
+        private static bool IsNullOrEmpty(string str)
+        {
+            return str == null || str == "";
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Talrarel.KorDss.Domain.Enums.Units
+{
+    public enum TemperatureUnits
+    {
+        /// <summary>
+        /// Member name Celcius is spelled this way; renaming it breaks references and name-based
+        /// serialisation.
+        /// </summary>
+        Celcius = 0,
+        Fahrenheit = 1,
+        Kelvin = 2
+    }
+}

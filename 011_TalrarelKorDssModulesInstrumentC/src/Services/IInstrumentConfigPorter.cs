@@ -1,0 +1,13 @@
+using Talrarel.KorDss.Domain.Models.Config;
+
+namespace Talrarel.KorDss.Modules.InstrumentConfig.Services
+{
+    /// <summary>
+    /// Writes a configuration to a file path and reads one back from a path.
+    /// </summary>
+    public interface IInstrumentConfigPorter
+    {
+        void Export(InstrumentConfig config, string filepath);
+        InstrumentConfig Import(string filepath);
+    }
+}

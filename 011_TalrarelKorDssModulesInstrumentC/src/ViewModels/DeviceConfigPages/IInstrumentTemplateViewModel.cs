@@ -1,0 +1,14 @@
+using Talrarel.KorDss.Domain.Models.Config;
+
+namespace Talrarel.KorDss.Modules.InstrumentConfig.ViewModels.DeviceConfigPages
+{
+    /// <summary>
+    /// IsValid is a separate call from GetModel; neither signature requires the other to run first.
+    /// </summary>
+    public interface IInstrumentTemplateViewModel
+    {
+        bool IsValid();
+        InstrumentConfig GetModel();
+        void SetModel(InstrumentConfig model);
+    }
+}

@@ -1,0 +1,12 @@
+using Talrarel.KorDss.Domain.Models.Config;
+
+namespace Talrarel.KorDss.Modules.InstrumentConfig.ViewModels
+{
+    /// <summary>
+    /// Takes the configuration model to send and save. The call returns void.
+    /// </summary>
+    public interface ISendAndSaveInstrumentConfigProcess
+    {
+        void ExecuteAsync(InstrumentConfig model);
+    }
+}

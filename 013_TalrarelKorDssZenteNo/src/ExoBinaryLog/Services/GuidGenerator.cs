@@ -1,0 +1,16 @@
+using System;
+
+namespace Talrarel.KorDss.ZenteNo.ExoBinaryLog.Services
+{
+    /// <summary>
+    /// Wraps Guid.NewGuid behind an interface so a fixed generator can be substituted.
+    /// </summary>
+    public class GuidGenerator : IGuidGenerator
+    {
+
+        public Guid NewGuid()
+        {
+            return Guid.NewGuid();
+        }
+    }
+}

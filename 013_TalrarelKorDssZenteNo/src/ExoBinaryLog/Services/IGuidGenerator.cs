@@ -1,0 +1,12 @@
+using System;
+
+namespace Talrarel.KorDss.ZenteNo.ExoBinaryLog.Services
+{
+    /// <summary>
+    /// Lets callers supply GUIDs, so tests can fix them.
+    /// </summary>
+    public interface IGuidGenerator
+    {
+        Guid NewGuid();
+    }
+}

@@ -1,0 +1,10 @@
+namespace Talrarel.Logging.Interfaces
+{
+    /// <summary>
+    /// Context text placed before each exception entry.
+    /// </summary>
+    public interface ILoggingMetadata
+    {
+        string Metadata { get; }
+    }
+}

@@ -1,0 +1,34 @@
+using Microsoft.Practices.Unity.InterceptionExtension;
+
+namespace Talrarel.Logging.Services
+{
+    public class FormatMethodNameService
+    {
+        public string GetFormattedNameOfInvokeObject(IMethodInvocation input)
+        {
+            if (input.MethodBase.IsConstructor)
+            {
+                return string.Format("Constructor '{0}'", input.MethodBase);
+            }
+
+            // Any member whose signature text contains "set" takes this branch, and that includes
+            // ordinary methods whose names or types contain it, so the order of these checks
+            // decides the label.
+            if (input.MethodBase.ToString().Contains("set"))
+            {
+                // Every "set" and "Void" is stripped from the whole signature, including inside
+                // names, before it is quoted.
+                return string.Format("Set property of '{0}'", input.MethodBase.ToString().Replace("set", "").Replace("Void", "").Trim());
+            }
+
+            if (input.MethodBase.ToString().Contains("get"))
+            {
+                return string.Format("Get property of '{0}'", input.MethodBase.ToString().Replace("get", "").Replace("Void", "").Trim());
+            }
+
+            // ReflectedType can be null, and then only the bare member name is shown.
+            string reflectedType = (input.MethodBase.ReflectedType == null) ? input.MethodBase.Name : input.MethodBase.ReflectedType.Name + "." + input.MethodBase.Name;
+            return string.Format("Method '{0}'", reflectedType);
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using Talrarel.ElroLin.Communication.CommandCodes;
+using Talrarel.ElroLin.Communication.CommandCodes.Specific.Handheld;
+using Talrarel.ElroLin.Communication.Enums;
+using Talrarel.ElroLin.Communication.Factories;
+using Talrarel.ElroLin.Communication.Services;
+using Talrarel.ElroLin.Communication.Services.Transformers;
+
+namespace Talrarel.ElroLin.Communication.Commands.Specific.Handheld
+{
+    /// <summary>
+    /// Reads the Odo auto-stable type, decoded into a StabilityType by the transformer shared with
+    /// other sensors.
+    /// </summary>
+    internal class GetOdoStabilityTypeCommand : GetCommand<StabilityType, StabilityTypeTransformer>
+    {
+        internal GetOdoStabilityTypeCommand(uint destination, IMessenger messenger, PacketFactory packetFactory)
+            : base(destination, new GetOdoAutoStableTypeCommandCode(), messenger, packetFactory)
+        {
+        }
+    }
+}

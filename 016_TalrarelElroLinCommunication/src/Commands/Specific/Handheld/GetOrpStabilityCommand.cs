@@ -1,0 +1,19 @@
+using Talrarel.ElroLin.Communication.CommandCodes;
+using Talrarel.ElroLin.Communication.CommandCodes.Specific.Handheld;
+using Talrarel.ElroLin.Communication.Factories;
+using Talrarel.ElroLin.Communication.Services;
+using Talrarel.ElroLin.Communication.Services.Transformers;
+
+namespace Talrarel.ElroLin.Communication.Commands.Specific.Handheld
+{
+    /// <summary>
+    /// Reads the ORP auto-stability value, decoded as a float by FloatTransformer from the reply.
+    /// </summary>
+    internal class GetOrpStabilityCommand : GetCommand<float, FloatTransformer>
+    {
+        internal GetOrpStabilityCommand(uint destination, IMessenger messenger, PacketFactory packetFactory)
+            : base(destination, new GetOrpAutoStabilityCommandCode(), messenger, packetFactory)
+        {
+        }
+    }
+}

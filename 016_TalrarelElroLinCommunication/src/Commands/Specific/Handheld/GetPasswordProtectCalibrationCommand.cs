@@ -1,0 +1,20 @@
+using Talrarel.ElroLin.Communication.CommandCodes;
+using Talrarel.ElroLin.Communication.CommandCodes.Specific.Handheld;
+using Talrarel.ElroLin.Communication.Factories;
+using Talrarel.ElroLin.Communication.Services;
+using Talrarel.ElroLin.Communication.Services.Transformers;
+
+namespace Talrarel.ElroLin.Communication.Commands.Specific.Handheld
+{
+    /// <summary>
+    /// Reads whether calibration is password protected; the reply is decoded to a bool by
+    /// BoolTransformer.
+    /// </summary>
+    internal class GetPasswordProtectCalibrationCommand : GetCommand<bool, BoolTransformer>
+    {
+        internal GetPasswordProtectCalibrationCommand(uint destination, IMessenger messenger, PacketFactory packetFactory)
+            : base(destination, new GetPasswordProtectCalibrationCommandCode(), messenger, packetFactory)
+        {
+        }
+    }
+}

@@ -1,0 +1,18 @@
+namespace Talrarel.ElroLin.Communication.Enums
+{
+    /// <summary>
+    /// Averaging modes supported by the current Sonde. 
+    /// Advanced Sonde only - returns "Unknown" for older sonde/handheld.
+    /// </summary>
+    public enum AveragingMode
+    {
+        /// <summary>
+        /// Unknown is 0xFF, reported by older devices that lack averaging modes.
+        /// </summary>
+        Default = 0,
+        Accelerated = 1,
+        Rapid = 2,
+        Custom = 3,
+        Unknown = 0xFF
+    }
+}
