@@ -10,12 +10,13 @@ namespace Talrarel.KorDss.Utilities.ApplicationUpdater
         /// <summary>
         /// Moves the contents of sourceDirectory into destinationDirectory, keeping the folder
         /// tree. Subdirectories go first, depth-first, creating any that are missing. Returns false
-        /// if any file at this level failed to delete or move.
+        /// if any file at this level or below failed to delete or move.
         /// </summary>
         public Boolean MoveFiles(String sourceDirectory, String destinationDirectory)
         {
             var directoryInfo = new DirectoryInfo(sourceDirectory);
             var subDirectories = directoryInfo.GetDirectories();
+            var errorMoving = false;
 
             foreach (var subDirectory in subDirectories)
             {
@@ -23,10 +24,9 @@ namespace Talrarel.KorDss.Utilities.ApplicationUpdater
                 {
                     Directory.CreateDirectory(destinationDirectory + "\\" + subDirectory.Name);
                 }
-                MoveFiles(sourceDirectory + "\\" + subDirectory.Name, destinationDirectory + "\\" + subDirectory.Name);
+                errorMoving |= !MoveFiles(sourceDirectory + "\\" + subDirectory.Name, destinationDirectory + "\\" + subDirectory.Name);
             }
 
-            var errorMoving = false;
             var files = (directoryInfo.GetFiles()).ToList();
 
             foreach (var file in files)

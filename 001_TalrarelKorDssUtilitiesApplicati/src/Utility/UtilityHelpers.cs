@@ -18,8 +18,6 @@ namespace Talrarel.KorDss.Utilities.ApplicationUpdater.Utility
             {
                 Thread.Sleep(10);
                 var totalTime = checked(++loopNum * 10);
-                // The timeout is set before the last poll, so reaching the limit returns false
-                // even if that poll finds no process.
                 if (totalTime >= timeOutMilliseconds)
                 {
                     timedOut = true;
@@ -28,7 +26,7 @@ namespace Talrarel.KorDss.Utilities.ApplicationUpdater.Utility
                 prs = Process.GetProcessesByName(processName);
             } while (prs.Any() && !timedOut);
 
-            return !timedOut;
+            return !prs.Any();
         }
     }
 }

@@ -49,7 +49,7 @@ namespace Talrarel.Common.Services
                 //Barometric Pressure
                 {
                     new Tuple<ParamCode, ParamCode>(ParamCode.Baro_mmHg, ParamCode.Baro_inHg),
-                    (double baseValue) => { return baseValue / 0.03937007859349251; }
+                    (double baseValue) => { return baseValue * 0.03937007859349251; }
                 },
                 //Barometric Pressure
                 {

@@ -43,7 +43,7 @@ namespace Talrarel.Common.Utilities
                 deviceType == ProbeType.Bulkhead_5Port_L3 ||
                 deviceType == ProbeType.Generic_Bulkhead_2Port_L3 ||
                 deviceType == ProbeType.Generic_Bulkhead_4Port_L3 ||
-                deviceType == ProbeType.Generic_Bulkhead_2Port_L3 ||
+                deviceType == ProbeType.Generic_Bulkhead_5Port_L3 ||
                 deviceType == ProbeType.Generic_Exo1_Exo)
             {
                 return true;
