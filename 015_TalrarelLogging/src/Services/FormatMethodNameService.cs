@@ -11,17 +11,16 @@ namespace Talrarel.Logging.Services
                 return string.Format("Constructor '{0}'", input.MethodBase);
             }
 
-            // Any member whose signature text contains "set" takes this branch, and that includes
-            // ordinary methods whose names or types contain it, so the order of these checks
-            // decides the label.
-            if (input.MethodBase.ToString().Contains("set"))
+            // Property accessors are told by their member names (set_X, get_X), so ordinary
+            // methods such as Reset or Target are labelled as methods.
+            if (input.MethodBase.Name.StartsWith("set_"))
             {
                 // Every "set" and "Void" is stripped from the whole signature, including inside
                 // names, before it is quoted.
                 return string.Format("Set property of '{0}'", input.MethodBase.ToString().Replace("set", "").Replace("Void", "").Trim());
             }
 
-            if (input.MethodBase.ToString().Contains("get"))
+            if (input.MethodBase.Name.StartsWith("get_"))
             {
                 return string.Format("Get property of '{0}'", input.MethodBase.ToString().Replace("get", "").Replace("Void", "").Trim());
             }
