@@ -7,6 +7,21 @@ namespace Talrarel.Common.Enums
         /// <summary>
         /// Value 0xFF marks an unknown mounting, apart from the two real states.
         /// </summary>
-        Unkown = 0xFF 
+        Unkown = 0xFF,
+
+        /// <summary>
+        /// Unknown mounting, the correctly spelt name of Unkown.
+        /// </summary>
+        Unknown = Unkown,
+
+        /// <summary>
+        /// A non-vented transducer.
+        /// </summary>
+        NonVented = 0x02,
+
+        /// <summary>
+        /// A vented transducer.
+        /// </summary>
+        Vented = 0x03
     }
 }

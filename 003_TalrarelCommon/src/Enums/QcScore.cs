@@ -6,6 +6,26 @@ namespace Talrarel.Common.Enums
     public enum QcScore
     {
         /// <summary>
+        /// No score has been checked yet; shown as Unknown.
+        /// </summary>
+        NotChecked = Unknown,
+
+        /// <summary>
+        /// No score check has been started; shown as Unknown.
+        /// </summary>
+        NotStarted = Unknown,
+
+        /// <summary>
+        /// 'Failed' value, the same score as Bad.
+        /// </summary>
+        Failed = Bad,
+
+        /// <summary>
+        /// 'Poor' value, the same score as Bad.
+        /// </summary>
+        Poor = Bad,
+
+        /// <summary>
         /// Unknown value.
         /// </summary>
         Unknown = -1,
@@ -24,5 +44,31 @@ namespace Talrarel.Common.Enums
         /// 'Bad' value.
         /// </summary>
         Bad = 0,
+
+        /// <summary>
+        /// 'Passed' value, the same score as Good.
+        /// </summary>
+        Passed = Good,
+
+        /// <summary>
+        /// No score, for example for a disconnected device; shown as Unknown.
+        /// </summary>
+        Null = Unknown,
+
+        /// <summary>
+        /// No score applies; shown as Unknown.
+        /// </summary>
+        Na = Unknown,
+
+        /// <summary>
+        /// No score at all; shown as Unknown.
+        /// </summary>
+        None = Unknown,
+
+        /// <summary>
+        /// 'Blue' value, above Good, so it is the starting point when the lowest score of a set
+        /// is sought and stays only when the set is empty.
+        /// </summary>
+        Blue = 3,
     }
 }

@@ -21,6 +21,31 @@ namespace Talrarel.Common.Models
         /// <summary>
         /// Unknown is 2, and is used when the reference is neither 20 nor 25 degrees.
         /// </summary>
-        Unknown
+        Unknown,
+
+        /// <summary>
+        /// 20 degrees Celcius, the same reference as Deg20.
+        /// </summary>
+        Temp20 = Deg20,
+
+        /// <summary>
+        /// 25 degrees Celcius, the same reference as Deg25.
+        /// </summary>
+        Temp25 = Deg25,
+
+        /// <summary>
+        /// 20 degrees Celcius, the same reference as Deg20.
+        /// </summary>
+        Val20Degree = Deg20,
+
+        /// <summary>
+        /// 25 degrees Celcius, the same reference as Deg25.
+        /// </summary>
+        Val25Degree = Deg25,
+
+        /// <summary>
+        /// Neither 20 nor 25 degrees, the same value as Unknown.
+        /// </summary>
+        None = Unknown
     }
 }

@@ -11,5 +11,20 @@ namespace Talrarel.KorDss.Domain.Enums
         /// clashing.
         /// </summary>
         Unknown = 255,
+
+        /// <summary>
+        /// Instantaneous readings, without averaging.
+        /// </summary>
+        Instantaneous = 4,
+
+        /// <summary>
+        /// Readings averaged over time.
+        /// </summary>
+        TimeAveraged = 5,
+
+        /// <summary>
+        /// A mode the meter reports as invalid, kept apart from Unknown.
+        /// </summary>
+        Invalid = 6
     }
 }

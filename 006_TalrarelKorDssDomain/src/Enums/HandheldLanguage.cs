@@ -15,6 +15,26 @@ namespace Talrarel.KorDss.Domain.Enums
         Norwegian = 6,
         Japanese = 7,
         TraditionalChinese = 8,
-        SimplifiedChinese = 9
+        SimplifiedChinese = 9,
+
+        /// <summary>
+        /// Traditional Chinese. The same value as TraditionalChinese.
+        /// </summary>
+        ChineseTraditional = TraditionalChinese,
+
+        /// <summary>
+        /// Simplified Chinese. The same value as SimplifiedChinese.
+        /// </summary>
+        ChineseSimplified = SimplifiedChinese,
+
+        /// <summary>
+        /// Russian, the next value after the contiguous languages.
+        /// </summary>
+        Russian = 10,
+
+        /// <summary>
+        /// No valid language; 255 sits apart from the languages.
+        /// </summary>
+        Invalid = 255
     }
 }

@@ -8,7 +8,17 @@ namespace Talrarel.KorDss.Domain.Services
 
     public enum SyncEndedType
     {
+        /// <summary>
+        /// The sync completed. The same value as Finished.
+        /// </summary>
+        Completed = Finished,
+
         Finished = 0, 
-        Canceled = 1
+        Canceled = 1,
+
+        /// <summary>
+        /// The sync succeeded. The same value as Finished.
+        /// </summary>
+        Success = Finished
     }
 }

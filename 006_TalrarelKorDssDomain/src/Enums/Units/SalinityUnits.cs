@@ -3,9 +3,19 @@ namespace Talrarel.KorDss.Domain.Enums.Units
     public enum SalinityUnits
     {
         /// <summary>
-        /// Implicit values 0 and 1, so declaration order sets the numbers.
+        /// Practical salinity units. The same value as PracticalSalinityUnits.
         /// </summary>
-        PracticalSalinityUnits,
-        PartsPerThousand
+        psu = PracticalSalinityUnits,
+
+        /// <summary>
+        /// PracticalSalinityUnits is 0 and PartsPerThousand follows it at 1.
+        /// </summary>
+        PracticalSalinityUnits = 0,
+        PartsPerThousand,
+
+        /// <summary>
+        /// Parts per thousand. The same value as PartsPerThousand.
+        /// </summary>
+        ppt = PartsPerThousand
     }
 }
