@@ -17,6 +17,7 @@ namespace Talrarel.ElroLin.Communication.CommandCodes
             DeviceOrMeasurement = deviceOrMeasurement;
             Method = methodCode;
             DeviceIndex = index;
+            Status = status;
         }
 
         /// <summary>

@@ -152,9 +152,9 @@ namespace Talrarel.ElroLin.Communication.Services
             var dataSizeBytes = data.Skip(15).Take(dataLengthBytesCount).ToArray();
             var dataSize = dataSizeBytes.Reverse().ToUshort();
 
-            // Bytes beyond this frame are cut off here, so any bytes read ahead are discarded on
-            // success.
-            return ProcessCrcSection(data.Take(19 + dataSize).ToList(), dataSize);
+            // Bytes read ahead stay with the frame until its CRC is checked, so a good frame that
+            // follows a bad one in the same read is still found.
+            return ProcessCrcSection(data, dataSize);
         }
 
         private byte[] ProcessCrcSection(List<byte> data, int dataLength)
@@ -168,9 +168,11 @@ namespace Talrarel.ElroLin.Communication.Services
 
             var validateCrc = HasValidCrc(data.Take(nonDataBytesCount + dataLength).ToList());
 
+            // Bytes beyond this frame are cut off here, so any bytes read ahead are discarded on
+            // success.
             if (validateCrc)
             {
-                return data.ToArray();
+                return data.Take(nonDataBytesCount + dataLength).ToArray();
             }
 
             // On a CRC mismatch the search starts again after the whole bad frame, not at the next

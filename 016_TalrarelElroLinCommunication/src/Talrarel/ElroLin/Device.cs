@@ -415,9 +415,9 @@ namespace Talrarel.ElroLin
             var k1 = BitConverter.ToSingle(byteArray.Reverse().ToArray(), 0);
             if (userCalCoeffs.Length > 2)
             {
-                // K1 replaces the first user calibration coefficient, and the other two are kept
-                // as they are.
-                setUserCalibrationCoefficientsSuccess = SetUserCalibrationCoefficients(sensorAddress, (ushort)ParamCode.ID9, new float[] { k1, userCalCoeffs[1], userCalCoeffs[2] });
+                // K1 replaces the second user calibration coefficient, where
+                // GetODOMembraneConfigFromExoODO reads it, and the other two are kept as they are.
+                setUserCalibrationCoefficientsSuccess = SetUserCalibrationCoefficients(sensorAddress, (ushort)ParamCode.ID9, new float[] { userCalCoeffs[0], k1, userCalCoeffs[2] });
             }
 
             var setRawCoefsSuccess = _odoCommander.SetRawCoefficients(sensorAddress, odoMembraneConfigModel.KFixed, odoMembraneConfigModel.K2, odoMembraneConfigModel.K3, odoMembraneConfigModel.K4);
@@ -509,8 +509,8 @@ namespace Talrarel.ElroLin
                 var setMembraneReplacementDateSuccess = _odoCommander.GetLastMembraneReplacementDate(sensorAddress);
                 var userCalCoeffs = _sharedCommander.GetUserCalibrationCoefficients(sensorAddress, (ushort)ParamCode.ID9);
                 var k1Value = 0.0f;
-                // The K1 value is read from index 1 here, while
-                // ApplyExoODOSensorCapSettingsToSensor writes K1 at index 0.
+                // The K1 value is read from index 1, where ApplyExoODOSensorCapSettingsToSensor
+                // writes it.
                 if (userCalCoeffs != null && userCalCoeffs.Length > 1)
                 {
                     k1Value = userCalCoeffs[1];

@@ -1391,7 +1391,7 @@ namespace Talrarel.ElroLin
             return this._handheldCommander.GetLanguageVersion(this._deviceDescription.Address);
         }
 
-        public void UpdateLanguages(DirectoryInfo languagesDirectory, bool forceUpdate = false)
+        public void UpdateLanguages(System.IO.DirectoryInfo languagesDirectory, bool forceUpdate = false)
         {
             this.CheckConnection();
 

@@ -1,7 +1,6 @@
 using System.Reactive.Linq;
 using Talrarel.ElroLin.Communication.CommandCodes.Specific.Handheld;
 using Talrarel.ElroLin.Communication.Enums;
-using Talrarel.ElroLin.Communication.DataStructures.TalrarelPackets;
 using Talrarel.ElroLin.Communication.Services;
 using Talrarel.ElroLin.Communication.Services.Transformers;
 using Talrarel.ElroLin.Communication.Factories;

@@ -9,10 +9,10 @@ namespace Talrarel.ElroLin.Communication.Commands.Specific.Pressure
     /// <summary>
     /// Gets the user-defined ducer mounting.
     /// </summary>
-    class GetDucerMountingCommand : GetCommand<Common.Enums.DucerMounting, DucerMountingTransformer>
+    class GetDucerMountingCommand : GetCommand<Talrarel.Common.Enums.DucerMounting, DucerMountingTransformer>
     {
         /// <summary>
-        /// The result type is fully qualified as Common.Enums.DucerMounting. The class defaults to
+        /// The result type is fully qualified as Talrarel.Common.Enums.DucerMounting. The class defaults to
         /// internal, and the reply is decoded by DucerMountingTransformer.
         /// </summary>
         internal GetDucerMountingCommand(uint destination, IMessenger messenger, PacketFactory packetFactory)

@@ -1,4 +1,3 @@
-using Talrarel.ElroLin.Communication.CommandCodes.Specific;
 using Talrarel.ElroLin.Communication.CommandCodes.Specific.Sonde;
 using Talrarel.ElroLin.Communication.Factories;
 using Talrarel.ElroLin.Communication.Services;

@@ -141,7 +141,7 @@ namespace Talrarel.ElroLin
         /// <summary>
         /// With forceUpdate false, an update is expected only when the language version differs.
         /// </summary>
-        void UpdateLanguages(DirectoryInfo languagesDirectory, bool forceUpdate = false);
+        void UpdateLanguages(System.IO.DirectoryInfo languagesDirectory, bool forceUpdate = false);
         void ClearAllSites();
     }
 

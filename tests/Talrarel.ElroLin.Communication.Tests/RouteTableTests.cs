@@ -1,0 +1,40 @@
+using System.Linq;
+using Talrarel.Common.Models;
+using Xunit;
+
+namespace Talrarel.ElroLin.Communication.Tests
+{
+    public class RouteTableTests
+    {
+        [Fact]
+        public void UpdateRouteTable_ListsTheSondeAndSensorsWithParentsAndPorts_AndDropsARemovedProbe()
+        {
+            using (var rig = new StandInRig())
+            {
+                var handheld = rig.Connect();
+
+                StandInRig.Within(() => { handheld.UpdateRouteTable(); return 0; });
+
+                var routes = handheld.CurrentRouteInfo.OrderBy(r => r.RouteTableInfo.Address)
+                    .Select(r => new { r.RouteTableInfo.Address, r.DeviceInfo.ParentAddress, r.RouteTableInfo.Port }).ToList();
+                Assert.Equal(new[]
+                {
+                    new { Address = 0x0100u, ParentAddress = (uint?)null, Port = (byte)0 },
+                    new { Address = 0x0200u, ParentAddress = (uint?)0x0100, Port = (byte)1 },
+                    new { Address = 0x0301u, ParentAddress = (uint?)0x0200, Port = (byte)1 },
+                    new { Address = 0x0302u, ParentAddress = (uint?)0x0200, Port = (byte)2 },
+                    new { Address = 0x0303u, ParentAddress = (uint?)0x0200, Port = (byte)3 },
+                }, routes);
+                Assert.Equal("Bay sonde", handheld.CurrentRouteInfo.Single(r => r.RouteTableInfo.Address == 0x0200).DeviceInfo.SondeName);
+                var ct = handheld.CurrentRouteInfo.Single(r => r.RouteTableInfo.Address == 0x0301).DeviceInfo.CTConfig;
+                Assert.Equal(new { CellConstant = 5.0f, Reference = CTReferenceTemp.Deg25 }, new { ct.CellConstant, Reference = ct.SpCondReferenceTemp });
+
+                rig.Sonde.Detach(2);
+                StandInRig.Within(() => { handheld.UpdateRouteTable(); return 0; });
+
+                Assert.DoesNotContain(handheld.CurrentRouteInfo, r => r.RouteTableInfo.Address == 0x0302);
+                Assert.Equal(4, handheld.CurrentRouteInfo.Count);
+            }
+        }
+    }
+}
