@@ -5,6 +5,8 @@ namespace Talrarel.KorDss.Common.Enums
         Unknown,
         Utility,
         Basic,
-        Premium
+        Premium,
+        Level3,
+        Gps
     }
 }

@@ -4,6 +4,7 @@ namespace Talrarel.KorDss.Common.Enums
     {
         Unknown,
         Level3,
-        Exo
+        Exo,
+        KorDss
     }
 }

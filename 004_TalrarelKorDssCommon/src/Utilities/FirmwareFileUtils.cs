@@ -3,7 +3,7 @@ using System.Text.RegularExpressions;
 
 namespace Talrarel.KorDss.Common.Utilities
 {
-    public class FirmwareFileUtils
+    public static class FirmwareFileUtils
     {
         /// <summary>
         /// fileNameA &gt; fileNameB 1
@@ -34,7 +34,7 @@ namespace Talrarel.KorDss.Common.Utilities
             return versionA.CompareTo(versionB);
         }
 
-        public static string GetVersion(string fileName)
+        public static string GetVersion(this string fileName)
         {
             var match = versionRegex.Match(fileName);
             var unformatedVersion = match.Value.Replace('_', '.');

@@ -1,0 +1,31 @@
+// Stand-in for Prism 4's Microsoft.Practices.Prism.Regions.NavigationContext.
+using System;
+
+namespace Microsoft.Practices.Prism.Regions
+{
+    /// <summary>
+    /// What one navigation request is about: its target and the service that carries it out.
+    /// </summary>
+    public class NavigationContext
+    {
+        /// <summary>
+        /// Makes the context of a request for the uri, carried out by the service (null when no
+        /// region took the request).
+        /// </summary>
+        public NavigationContext(IRegionNavigationService navigationService, Uri uri)
+        {
+            NavigationService = navigationService;
+            Uri = uri;
+        }
+
+        /// <summary>
+        /// The service that carries out the request.
+        /// </summary>
+        public IRegionNavigationService NavigationService { get; private set; }
+
+        /// <summary>
+        /// The navigation target.
+        /// </summary>
+        public Uri Uri { get; private set; }
+    }
+}
