@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Talrarel.Common.Enums;
 using Talrarel.KorDss.Common.Enums;
-using Talrarel.KorDss.Common.Validation;
 
 namespace Talrarel.KorDss.Domain.Entities
 {

@@ -10,7 +10,7 @@ namespace Talrarel.KorDss.Domain.Localization
     /// <summary>
     /// Shell translations.
     /// </summary>
-    public class ShellTranslations : BaseTranslationService, Talrarel.KorDss.Domain.IShellTranslations
+    public class ShellTranslations : BaseTranslationService, IShellTranslations
     {
         #region Constructor
         /// <summary>

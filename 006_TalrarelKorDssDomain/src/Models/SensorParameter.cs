@@ -1,5 +1,4 @@
 using Talrarel.Common.Enums;
-using Talrarel.KorDss.Common.Util;
 
 namespace Talrarel.KorDss.Domain.Models
 {

@@ -45,8 +45,9 @@ namespace Talrarel.KorDss.Domain.Services.Progress
                 double filesCompletedPercentage = (FileNumber - 1) / (double)FileCount * 100;
                 // The current file adds its share: 60% of file 3 of 4 adds 15, giving 65.
                 var overallPercentage = filesCompletedPercentage + (_currentFileProgress.Value / (double)FileCount);
-                // Rounded up, so 64.2 becomes 65; 100% on the last file gives exactly 100.
-                return new Percentage((int)Math.Ceiling(overallPercentage));
+                // Rounded up, so 64.2 becomes 65; 100% on the last file gives exactly 100 once the
+                // floating-point noise is dropped (5/6*100 + 100/6 is 100.00000000000001).
+                return new Percentage((int)Math.Ceiling(Math.Round(overallPercentage, 9)));
             }
         }
     }
