@@ -9,9 +9,14 @@ namespace Microsoft.Practices.Prism.Regions
     public interface IRegionCollection : IEnumerable<IRegion>
     {
         /// <summary>
-        /// The region with this name.
+        /// The region with this name; a name not held throws KeyNotFoundException.
         /// </summary>
         IRegion this[string regionName] { get; }
+
+        /// <summary>
+        /// Adds a region under its name; a name already held throws ArgumentException.
+        /// </summary>
+        void Add(IRegion region);
 
         /// <summary>
         /// Whether a region with this name is held.

@@ -4,7 +4,8 @@ using System;
 namespace Microsoft.Practices.Prism.Regions
 {
     /// <summary>
-    /// What one navigation request is about: its target and the service that carries it out.
+    /// What one navigation request is about: its target, its query parameters and the service that
+    /// carries it out.
     /// </summary>
     public class NavigationContext
     {
@@ -16,6 +17,7 @@ namespace Microsoft.Practices.Prism.Regions
         {
             NavigationService = navigationService;
             Uri = uri;
+            Parameters = uri == null ? null : new UriQuery(UriParsingHelper.GetQuery(uri));
         }
 
         /// <summary>
@@ -27,5 +29,10 @@ namespace Microsoft.Practices.Prism.Regions
         /// The navigation target.
         /// </summary>
         public Uri Uri { get; private set; }
+
+        /// <summary>
+        /// The name/value pairs of the target's query ("?a=b&amp;c=d").
+        /// </summary>
+        public UriQuery Parameters { get; private set; }
     }
 }

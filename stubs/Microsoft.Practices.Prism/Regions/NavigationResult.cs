@@ -1,4 +1,6 @@
 // Stand-in for Prism 4's Microsoft.Practices.Prism.Regions.NavigationResult.
+using System;
+
 namespace Microsoft.Practices.Prism.Regions
 {
     /// <summary>
@@ -16,6 +18,16 @@ namespace Microsoft.Practices.Prism.Regions
         }
 
         /// <summary>
+        /// A failed result, with the exception that made it fail.
+        /// </summary>
+        public NavigationResult(NavigationContext context, Exception error)
+        {
+            Context = context;
+            Error = error;
+            Result = false;
+        }
+
+        /// <summary>
         /// The request this result is for.
         /// </summary>
         public NavigationContext Context { get; private set; }
@@ -24,5 +36,10 @@ namespace Microsoft.Practices.Prism.Regions
         /// True when navigation succeeded.
         /// </summary>
         public bool? Result { get; private set; }
+
+        /// <summary>
+        /// The exception that made navigation fail, if any.
+        /// </summary>
+        public Exception Error { get; private set; }
     }
 }
