@@ -2,14 +2,10 @@ using System.Reflection;
 using FluentNHibernate.Cfg;
 using FluentNHibernate.Cfg.Db;
 using FluentNHibernate.Conventions.Helpers;
-using HibernatingRhinos.Profiler.Appender.NHibernate;
 using NHibernate;
 using NHibernate.Cfg;
 using NHibernate.Cfg.XmlHbmBinding;
-using Talrarel.Common.Logging;
-using Talrarel.KorDss.DataAccess.Conventions;
 using Talrarel.KorDss.DataAccess.Mappings;
-using Talrarel.KorDss.DataAccess.Types;
 using Talrarel.KorDss.Domain.Interfaces;
 
 namespace Talrarel.KorDss.DataAccess

@@ -1,5 +1,6 @@
 namespace Talrarel.KorDss.DataAccess.Mappings
 {
+    using FluentNHibernate;
     using FluentNHibernate.Mapping;
     using Talrarel.KorDss.DataAccess.Entities;
 

@@ -48,7 +48,7 @@ namespace Talrarel.KorDss.DataAccess.Repositories
         {
             using (IUnitOfWork uow = _unitOfWorkFactory.Create())
             {
-                calInfoEntities.ForEach(x => 
+                calInfoEntities.ToList().ForEach(x => 
                     uow.Session.SaveOrUpdate(x));
                 uow.Commit();
             }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Talrarel.Common.Logging;
 using Talrarel.KorDss.DataAccess.Transformers;
 using Talrarel.KorDss.Domain.Interfaces.Repositories;
 using Talrarel.KorDss.Domain.Models;

@@ -1,7 +1,6 @@
 using System.Linq;
 using Talrarel.KorDss.DataAccessInterfaces.Interfaces;
 using Talrarel.KorDss.Domain.Entities;
-using Talrarel.KorDss.Domain.Enumerations;
 using ISession = NHibernate.ISession;
 using NHibernate.Linq;
 

@@ -131,8 +131,8 @@ namespace Talrarel.KorDss.DataAccess.Transformers
 
             // SiteGroups and Users are added to the lists the new HandheldConfig already holds, so
             // those lists must not be null after construction.
-            entity.SiteGroups.ForEach(siteGroup => domain.SiteGroups.Add(_siteGroupTransformer.TransformToDomain(siteGroup)));
-            entity.Users.ForEach(user => domain.Users.Add(_userTransformer.TransformToDomain(user)));
+            entity.SiteGroups.ToList().ForEach(siteGroup => domain.SiteGroups.Add(_siteGroupTransformer.TransformToDomain(siteGroup)));
+            entity.Users.ToList().ForEach(user => domain.Users.Add(_userTransformer.TransformToDomain(user)));
 
             // Brightness is wrapped back into a new LcdBrightness object, the reverse of storing
             // only its Value.

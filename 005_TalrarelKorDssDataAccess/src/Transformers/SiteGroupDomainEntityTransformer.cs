@@ -45,7 +45,7 @@ namespace Talrarel.KorDss.DataAccess.Transformers
         {
             var siteGroup = new SiteGroup(entity.Name);
             
-            entity.Sites.ForEach(site => siteGroup.Sites.Add(_siteTransformer.ConvertToDomain(site)));
+            entity.Sites.ToList().ForEach(site => siteGroup.Sites.Add(_siteTransformer.ConvertToDomain(site)));
             return siteGroup;
         }
 
@@ -55,7 +55,7 @@ namespace Talrarel.KorDss.DataAccess.Transformers
             // The site list is cleared and rebuilt so the stored group ends up holding exactly the
             // sites of the domain group, in the same order.
             entity.Sites.Clear();
-            domain.Sites.ForEach(site => entity.Sites.Add(_siteTransformer.ToEntity(session, site)));
+            domain.Sites.ToList().ForEach(site => entity.Sites.Add(_siteTransformer.ToEntity(session, site)));
         }
     }
 }
