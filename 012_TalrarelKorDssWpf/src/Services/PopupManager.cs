@@ -134,8 +134,7 @@ namespace Talrarel.KorDss.Wpf.Services
 		}
 
 		public void Show(IYesNoNotification notification) {
-			// The "no" answer has no action here.
-			ShowYesNoMessage(notification.Title, notification.Message, notification.DoYes, null);
+			ShowYesNoMessage(notification.Title, notification.Message, notification.DoYes, notification.DoNo);
 		}
 
 		#endregion

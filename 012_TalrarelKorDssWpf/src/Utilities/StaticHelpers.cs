@@ -5,7 +5,7 @@ namespace Talrarel.KorDss.Wpf.Utilities
 		/// <summary>
 		/// R# no likees it, but it is defnitely needed here
 		/// </summary>
-		public static bool IsSameAndMakeSameIfDifferent<T>(T compare1, ref T compare2)
+		public static bool IsSameAndMakeSameIfDifferent<T>(this T compare1, ref T compare2)
 		{
 			var isEqual = false;
 			if(compare1 == null && compare2 == null)
