@@ -17,7 +17,7 @@ namespace HandheldStandIn
         /// <summary>
         /// The method field of the command code.
         /// </summary>
-        public const byte Ack = 0, Nak = 1, Get = 2;
+        public const byte Ack = 0, Nak = 1, Get = 2, Set = 3;
 
         private const byte Sync = 0x7E;
         private const byte Type = 0x02;

@@ -1,6 +1,8 @@
 // Stand-in for the real handheld: one device of its ElroLin network (the handheld itself, a sonde
 // or a sensor) with the state it answers from: identity, versions, status byte, the devices on
-// its ports (its route table), the parameters it measures and the settings it holds.
+// its ports (its route table), the parameters it measures and the settings it holds. A SET writes
+// the setting it names, so a GET of the same device or measurement number and variable answers
+// it; the common code upload SETs go to the boot loader instead.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -24,6 +26,7 @@ namespace HandheldStandIn
         private readonly Dictionary<int, byte[]> _settings = new Dictionary<int, byte[]>();
         private byte[] _lastParameterList = new byte[0];
         private byte _parameterListSequence;
+        private readonly StandInCodeUpload _codeUpload = new StandInCodeUpload();
 
         /// <summary>
         /// The type is split into the product code fields it is built from (product, model,
@@ -56,6 +59,11 @@ namespace HandheldStandIn
         public byte StatusByte { get; set; }
 
         /// <summary>
+        /// The most data bytes the device takes or gives in one frame (a file chunk, a code packet).
+        /// </summary>
+        public ushort MaxDataSize { get; set; } = 64;
+
+        /// <summary>
         /// The sonde's name (its ID string); null where the device keeps none.
         /// </summary>
         public string Name { get; set; }
@@ -75,6 +83,18 @@ namespace HandheldStandIn
         public void Hold(ushort deviceOrMeasurement, byte variable, byte[] value)
         {
             _settings[(deviceOrMeasurement << 8) | variable] = value;
+        }
+
+        /// <summary>
+        /// Records a calibration of a measurement: the time of the user calibration (seconds since
+        /// 1970, UTC), whether the calibration data is stable (top bit of the status byte) and the
+        /// QC score.
+        /// </summary>
+        public void Calibrate(ushort measurement, DateTime time, bool stable, QcScore score)
+        {
+            Hold(measurement, 4, ElroLinFrame.BigEndian((uint)(time.ToUniversalTime() - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds, 4));
+            Hold(measurement, 19, new[] { (byte)(stable ? 0x80 : 0) });
+            Hold(measurement, 20, new[] { (byte)score });
         }
 
         /// <summary>
@@ -116,6 +136,8 @@ namespace HandheldStandIn
                         return new[] { StatusByte };
                     case 1:
                         return DeviceInfo();
+                    case 9:
+                        return ElroLinFrame.BigEndian(MaxDataSize, 2);
                     case 21:
                         return RouteTableEntry(data);
                     case 24:
@@ -134,6 +156,66 @@ namespace HandheldStandIn
             }
             byte[] setting;
             return _settings.TryGetValue((deviceOrMeasurement << 8) | variable, out setting) ? setting : null;
+        }
+
+        /// <summary>
+        /// The answer to a SET (no data); an ArgumentOutOfRangeException refuses its data (NAK
+        /// type 2).
+        /// </summary>
+        public virtual byte[] Set(ushort deviceOrMeasurement, byte variable, byte[] data)
+        {
+            if (deviceOrMeasurement == Common)
+            {
+                switch (variable)
+                {
+                    case 13:
+                        _codeUpload.Write(data);
+                        return new byte[0];
+                    case 14:
+                        return InitiateCodeUpload(data);
+                    case 30:
+                        _codeUpload.Configure(data);
+                        return new byte[0];
+                    case 31:
+                        _codeUpload.SetUpperAddress(data);
+                        return new byte[0];
+                }
+            }
+            Hold(deviceOrMeasurement, variable, data);
+            return new byte[0];
+        }
+
+        /// <summary>
+        /// Initiate code upload, its last byte the upload type. Starting an application upload
+        /// while the application runs reboots into the boot loader (status OffBoot); in the boot
+        /// loader it begins the upload. Stopping runs the new code (status Off), with its version,
+        /// when the code has a header.
+        /// </summary>
+        private byte[] InitiateCodeUpload(byte[] data)
+        {
+            const byte offBoot = 1 << (int)StatusCode.OffBoot;
+            switch (data.Length == 0 ? -1 : data[data.Length - 1])
+            {
+                case 0x01:
+                    if (StatusByte != offBoot)
+                    {
+                        StatusByte = offBoot;
+                    }
+                    else
+                    {
+                        _codeUpload.Begin();
+                    }
+                    return new byte[0];
+                case 0xFF:
+                    var version = _codeUpload.End();
+                    if (version != null)
+                    {
+                        FirmwareVersion = version;
+                        StatusByte = 0;
+                    }
+                    return new byte[0];
+            }
+            throw new ArgumentOutOfRangeException("data", "no such upload type");
         }
 
         /// <summary>

@@ -5,22 +5,47 @@ namespace Talrarel.ElroLin.Communication.Commands {
     /// </summary>
     public enum SamplingMode {
         Automatic = 0,
-        Manual = 1
+        Manual = 1,
+        /// <summary>
+        /// Grab samples, taken when asked for. The same value as Manual.
+        /// </summary>
+        Grab = Manual,
+        /// <summary>
+        /// Mixed sampling, the mode other than grab samples. The same value as Automatic.
+        /// </summary>
+        Mixed = Automatic
     }
 
     public enum RadixType {
         Period = 0,
-        Comma = 1
+        Comma = 1,
+        /// <summary>
+        /// A decimal point. The same value as Period.
+        /// </summary>
+        Point = Period
     }
 
     public enum ClockType {
         TwelveHour = 0,
-        TwentyFourHour = 1
+        TwentyFourHour = 1,
+        /// <summary>
+        /// Military (24-hour) clock. The same value as TwentyFourHour.
+        /// </summary>
+        Military = TwentyFourHour,
+        /// <summary>
+        /// The 12-hour clock with AM and PM. The same value as TwelveHour.
+        /// </summary>
+        PM = TwelveHour
     }
 
     public enum LoggingType {
         Single = 0,
-        Continuous = 1
+        Continuous = 1,
+        /// <summary>
+        /// Logging at the set interval, the logging type other than Continuous. The same value as
+        /// Single.
+        /// </summary>
+        Interval = Single
     }
 
     /// <summary>
@@ -53,12 +78,28 @@ namespace Talrarel.ElroLin.Communication.Commands {
         Norwegian = 7,
         Japanese = 8,
         TraditionalChinese = 9,
-        SimplifiedChinese = 10
+        SimplifiedChinese = 10,
+        /// <summary>
+        /// Russian, the next value after the other languages.
+        /// </summary>
+        Russian = 11,
+        /// <summary>
+        /// No valid language; 0xFF sits apart from the languages.
+        /// </summary>
+        Invalid = 0xFF
     }
 
     public enum PhBufferType {
         US = 0,
-        Nist = 1
+        Nist = 1,
+        /// <summary>
+        /// USA buffers. The same value as US.
+        /// </summary>
+        Usa = US,
+        /// <summary>
+        /// Classic buffers, the standard other than USA. The same value as Nist.
+        /// </summary>
+        Classic = Nist
     }
 
 
@@ -71,7 +112,11 @@ namespace Talrarel.ElroLin.Communication.Commands {
         /// On is declared before Off, but the values decide the mapping, not the order.
         /// </summary>
         On = 1,
-        Off = 0
+        Off = 0,
+        /// <summary>
+        /// The handheld GPS on, its data controlled by the MDS. The same value as On.
+        /// </summary>
+        ControlledByMDS = On
     }
 
     /// <summary>
@@ -80,7 +125,11 @@ namespace Talrarel.ElroLin.Communication.Commands {
     /// </summary>
     public enum BacklightMode {
         Auto = 0,
-        Manual = 1
+        Manual = 1,
+        /// <summary>
+        /// The backlight adjusts automatically. The same value as Auto.
+        /// </summary>
+        Automatic = Auto
     }
 
     /// <summary>

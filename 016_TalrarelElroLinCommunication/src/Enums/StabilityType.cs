@@ -8,6 +8,14 @@ namespace Talrarel.ElroLin.Communication.Enums {
         /// Percent is a relative threshold, while MeasurementUnits is an absolute one.
         /// </summary>
         Percent = 0,
-        MeasurementUnits = 1
+        MeasurementUnits = 1,
+        /// <summary>
+        /// A relative (percent) threshold. The same value as Percent.
+        /// </summary>
+        Relative = Percent,
+        /// <summary>
+        /// An absolute threshold in the measurement's units. The same value as MeasurementUnits.
+        /// </summary>
+        Absolute = MeasurementUnits
     }
 }

@@ -667,7 +667,7 @@ namespace Talrarel.ElroLin
 
             // A newline is added after the last entry as well. For example, ["a","b"] becomes
             // "a\r\nb\r\n". An empty input produces just one newline.
-            var fileContent = String.Join(Environment.NewLine, usersDefinedFields) + Environment.NewLine;
+            var fileContent = String.Join("\r\n", usersDefinedFields) + "\r\n";
 
             byte[] data = EncodeUnicodeFile(fileContent);
 
@@ -700,7 +700,7 @@ namespace Talrarel.ElroLin
 
             // The same layout as the comment list: one user per line, with a trailing newline, and
             // a UTF-16 byte-order mark in front.
-            var fileContent = String.Join(Environment.NewLine, users) + Environment.NewLine;
+            var fileContent = String.Join("\r\n", users) + "\r\n";
             byte[] data = EncodeUnicodeFile(fileContent);
 
             _handheldFileSystemService.SaveFile(UserListFileName, data, HandheldDirectory.Data);
