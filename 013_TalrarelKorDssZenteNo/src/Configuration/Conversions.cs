@@ -327,7 +327,7 @@ namespace Talrarel.KorDss.ZenteNo.Configuration
         /// Absolute is the only explicit match; everything else maps to Relative in both
         /// directions.
         /// </summary>
-        internal static ElroLin.Communication.Enums.StabilityType Convert(Domain.Enums.Units.StabilityValueType stabilityValueType)
+        internal static ElroLin.Communication.Enums.StabilityType Convert(this Domain.Enums.Units.StabilityValueType stabilityValueType)
         {
             switch (stabilityValueType)
             {

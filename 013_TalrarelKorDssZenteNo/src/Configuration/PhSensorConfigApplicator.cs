@@ -1,6 +1,5 @@
 using System;
 using Talrarel.KorDss.Domain.Models.Config;
-using Talrarel.KorDss.ZenteNo.Extensions;
 using Talrarel.ElroLin;
 
 namespace Talrarel.KorDss.ZenteNo.Configuration

@@ -8,6 +8,7 @@ using Talrarel.KorDss.Domain.Models.Sites;
 using Talrarel.KorDss.Common.Extensions;
 using Talrarel.KorDss.ZenteNo.ExoBinaryLog.Records;
 using Talrarel.KorDss.ZenteNo.ExoBinaryLog.Services;
+using Talrarel.KorDss.ZenteNo.ExoBinaryLog.Services.Interfaces;
 
 namespace Talrarel.KorDss.ZenteNo.ExoBinaryLog
 {
@@ -57,9 +58,9 @@ namespace Talrarel.KorDss.ZenteNo.ExoBinaryLog
             var result = new List<MultiSensorParameterMeasurementSession>();
             foreach (var dataTypeRecord in masterRecord.DataTypeRecords)
             {
-                // Every session uses the first site record. This throws if the log holds no site
-                // records.
-                var siteRecord = masterRecord.SiteRecords.First();
+                // Each session uses the site record sharing its unique id. This throws if the log
+                // holds none.
+                var siteRecord = masterRecord.SiteRecords.First(x => x.UniqueId == dataTypeRecord.UniqueId);
                 var sessionHandheldState = BuildHandheldState(siteRecord, masterRecord.DataRecords, dataTypeRecord, masterRecord.DeviceFileName);
                 var sessionMeasurements = BuildMeasurements(masterRecord.DataRecords, dataTypeRecord);
                 result.Add(new MultiSensorParameterMeasurementSession(sessionHandheldState, sessionMeasurements, masterRecord.DeviceFileName));
@@ -141,7 +142,7 @@ namespace Talrarel.KorDss.ZenteNo.ExoBinaryLog
                 SondeSerialNumber = siteRecord.SondeId,
                 Site = new Site() { Name = siteRecord.SiteName, CreationDate = DateTime.UtcNow, Description = "Imported site information" },
                 TechnicanName = siteRecord.UserId,
-                SessionStartDate = dataRecords.First().Timestamp
+                SessionStartDate = dataRecords.First(x => x.UniqueId == dataTypeRecord.UniqueId).Timestamp
             };
 
 

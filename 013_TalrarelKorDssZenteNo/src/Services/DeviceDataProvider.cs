@@ -8,7 +8,7 @@ using Talrarel.KorDss.Domain.Models;
 using Talrarel.KorDss.Domain.Services;
 using Talrarel.ElroLin;
 using Talrarel.ElroLin.Communication.DataStructures;
-using Talrarel.ElroLin.Communication.Enums.Devices;
+using Talrarel.Common.Enums;
 using Site = Talrarel.KorDss.Domain.Models.Sites.Site;
 
 namespace Talrarel.KorDss.ZenteNo.Services
@@ -42,7 +42,7 @@ namespace Talrarel.KorDss.ZenteNo.Services
                 {
                     return _connectionManager.ConnectedDevice.CurrentRouteInfo.Any(
                         x => _connectionManager.ConnectedDevice.GetDeviceType(x.RouteTableInfo.Address) ==
-                             DeviceTypeCode.ProOdo);
+                             ProbeType.ProODO);
                 }
                 catch (ConnectedDeviceNotAvailableException)
                 {

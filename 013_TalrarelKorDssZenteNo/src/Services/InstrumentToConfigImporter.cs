@@ -218,7 +218,7 @@ namespace Talrarel.KorDss.ZenteNo.Services
             // Set after AutoShutoffInterval, from which it is derived.
             cfg.IsAutoShutoffEnabled = cfg.AutoShutoffInterval.TotalMinutes != 0;
 
-            cfg.IndividualSites = device.GetSites().Select(Conversions.Convert).ToList();
+            cfg.IndividualSites = device.GetSites(System.Threading.CancellationToken.None).Select(Conversions.Convert).ToList();
 
             return cfg;
         }

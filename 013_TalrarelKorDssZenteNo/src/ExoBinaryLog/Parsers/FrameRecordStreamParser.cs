@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using Talrarel.KorDss.ZenteNo.ExoBinaryLog.Records;
 using Talrarel.KorDss.ZenteNo.ExoBinaryLog.Services;
+using Talrarel.KorDss.ZenteNo.ExoBinaryLog.Services.Interfaces;
 
 namespace Talrarel.KorDss.ZenteNo.ExoBinaryLog.Parsers
 {

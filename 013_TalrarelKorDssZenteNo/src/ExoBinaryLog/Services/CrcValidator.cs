@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Talrarel.ElroLin.Communication.Services;
+using Talrarel.KorDss.ZenteNo.ExoBinaryLog.Services.Interfaces;
 
 namespace Talrarel.KorDss.ZenteNo.ExoBinaryLog.Services
 {

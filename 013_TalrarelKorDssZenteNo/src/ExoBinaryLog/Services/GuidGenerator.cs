@@ -1,4 +1,5 @@
 using System;
+using Talrarel.KorDss.ZenteNo.ExoBinaryLog.Services.Interfaces;
 
 namespace Talrarel.KorDss.ZenteNo.ExoBinaryLog.Services
 {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Talrarel.KorDss.ZenteNo.ExoBinaryLog.Services
+namespace Talrarel.KorDss.ZenteNo.ExoBinaryLog.Services.Interfaces
 {
     /// <summary>
     /// Returns whether the CRC computed over actualData equals expectedCrc.

@@ -1,6 +1,6 @@
 using System;
 
-namespace Talrarel.KorDss.ZenteNo.ExoBinaryLog.Services
+namespace Talrarel.KorDss.ZenteNo.ExoBinaryLog.Services.Interfaces
 {
     /// <summary>
     /// Lets callers supply GUIDs, so tests can fix them.
