@@ -12,8 +12,6 @@ using System.ComponentModel;
 using System.Linq;
 using Talrarel.Logging;
 using Talrarel.ElroLin.Communication;
-using Talrarel.ElroLin.Communication.CommandExecutionModes;
-using Talrarel.ElroLin.Communication.CommandOptions;
 using Talrarel.ElroLin.Communication.DataStructures;
 using Talrarel.ElroLin.Communication.Exceptions;
 using Talrarel.KorDss.Common.Interfaces;

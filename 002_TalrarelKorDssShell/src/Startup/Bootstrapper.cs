@@ -7,8 +7,8 @@ namespace Talrarel.KorDss.Shell.Startup
     using Microsoft.Practices.Prism.Modularity;
     using Microsoft.Practices.Prism.Regions;
     using Microsoft.Practices.Prism.UnityExtensions;
-    using Microsoft.Practices.ServiceLocation;
-    using Microsoft.Practices.Unity;
+    using CommonServiceLocator;
+    using Unity;
     using GalaSoft.MvvmLight.Messaging;
     using Talrarel.KorDss.Shell.Files.Paths;
     using Talrarel.KorDss.Domain.MessageObjects;

@@ -1,5 +1,5 @@
 using System.Linq;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Collections.Generic;
 using System.Globalization;
 using Talrarel.KorDss.Shell.Services;

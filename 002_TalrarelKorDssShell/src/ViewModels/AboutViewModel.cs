@@ -83,7 +83,7 @@ namespace Talrarel.KorDss.Shell.ViewModels
         {
             get
             {
-                return SoftwareUpdaterState != UpdateState.Empty
+                return SoftwareUpdaterState != UpdateState.None
                    ? Visibility.Visible
                    : Visibility.Collapsed;
             }
@@ -113,7 +113,7 @@ namespace Talrarel.KorDss.Shell.ViewModels
         {
             get
             {
-                return FirmwareUpdaterState != UpdateState.Empty
+                return FirmwareUpdaterState != UpdateState.None
                     ? Visibility.Visible
                     : Visibility.Collapsed;
             }

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Microsoft.Practices.Unity;
+using Unity;
 using Talrarel.KorDss.Shell.ViewModels.Settings;
 
 namespace Talrarel.KorDss.Shell.ViewModels

@@ -79,7 +79,7 @@ namespace Talrarel.KorDss.Shell.ViewModels
 
         private void HandleLanguageOptionsUpdatedMessage(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyName != nameof(ISettingsManager.Languages)) return;
+            if (e.PropertyName != nameof(ILanguagesProvider.Languages)) return;
 
             RaisePropertyChangedEvent(() => LanguageOptions);
         }

@@ -12,6 +12,6 @@ namespace Talrarel.KorDss.Common.Interfaces
         event DoWorkEventHandler DoWork;
         event RunWorkerCompletedEventHandler RunWorkerCompleted;
 
-        void RunWorkerAsync(object arg);
+        void RunWorkerAsync(object arg = null);
     }
 }

@@ -1,3 +1,4 @@
+using Talrarel.KorDss.Domain.Localization;
 using Talrarel.KorDss.Domain.Enums.Units;
 using Talrarel.KorDss.Shell.Settings;
 using Talrarel.Localization;
@@ -10,6 +11,11 @@ namespace Talrarel.KorDss.Shell.ViewModels.Settings
     /// </summary>
     public class BarometerSettingsViewModel : SettingsViewModel
     {
+        public BarometerSettingsViewModel(ISettingsManager settingsManager, ShellTranslations translations)
+            : base(settingsManager, new TranslationViewModel(nameof(ShellTranslations.Barometer), translations))
+        {
+        }
+
         public bool IsBarometerDataEnabled
         {
             get { return SettingsManager.IsBarometerDataEnabled; }

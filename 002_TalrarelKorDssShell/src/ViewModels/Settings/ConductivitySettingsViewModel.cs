@@ -1,3 +1,4 @@
+using Talrarel.KorDss.Domain.Localization;
 using Talrarel.KorDss.Domain.Enums.Units;
 using Talrarel.KorDss.Shell.Settings;
 using Talrarel.Localization;
@@ -10,6 +11,11 @@ namespace Talrarel.KorDss.Shell.ViewModels.Settings
     /// </summary>
     public class ConductivitySettingsViewModel : SettingsViewModel
     {
+        public ConductivitySettingsViewModel(ISettingsManager settingsManager, ShellTranslations translations)
+            : base(settingsManager, new TranslationViewModel(nameof(ShellTranslations.Conductivity), translations))
+        {
+        }
+
         public bool IsCondResistanceOhmEnabled
         {
             get { return SettingsManager.IsCondResistanceOhmEnabled; }

@@ -1,3 +1,4 @@
+using Talrarel.KorDss.Domain.Localization;
 using Talrarel.KorDss.Domain.Enums.Units;
 using Talrarel.KorDss.Shell.Settings;
 using Talrarel.Localization;
@@ -10,6 +11,11 @@ namespace Talrarel.KorDss.Shell.ViewModels.Settings
     /// </summary>
     public class DepthSettingsViewModel : SettingsViewModel
     {
+        public DepthSettingsViewModel(ISettingsManager settingsManager, ShellTranslations translations)
+            : base(settingsManager, new TranslationViewModel(nameof(ShellTranslations.Depth), translations))
+        {
+        }
+
         public bool IsAbsolutePressureDataEnabled
         {
             get { return SettingsManager.IsAbsolutePressureDataEnabled; }

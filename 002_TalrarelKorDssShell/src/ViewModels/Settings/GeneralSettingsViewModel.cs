@@ -19,6 +19,16 @@ namespace Talrarel.KorDss.Shell.ViewModels.Settings
     /// </summary>
     public class GeneralSettingsViewModel : SettingsViewModel
     {
+        public GeneralSettingsViewModel(ISettingsManager settingsManager, ShellTranslations translations, IFolderDialog folderDialog,
+            ILanguagesProvider languagesProvider, ILocalizationService localizationService)
+            : base(settingsManager, new TranslationViewModel(nameof(ShellTranslations.GeneralSettings), translations))
+        {
+            _translations = translations;
+            _folderDialog = folderDialog;
+            _languagesProvider = languagesProvider;
+            _localizationService = localizationService;
+        }
+
         private readonly IFolderDialog _folderDialog;
         private readonly ILanguagesProvider _languagesProvider;
         private readonly ShellTranslations _translations;
@@ -29,7 +39,7 @@ namespace Talrarel.KorDss.Shell.ViewModels.Settings
         public ICommand BrowseExportDirectoryDialog
         {
             // Always executable, and a new command object is built on every read.
-            get { return new Wpf.Utilities.BasicCommands(BrowseExportDirectoryDialogExecute, () => true); }
+            get { return new Talrarel.Wpf.Utilities.BasicCommands(BrowseExportDirectoryDialogExecute, () => true); }
         }
 
         private void BrowseExportDirectoryDialogExecute()

@@ -1,3 +1,4 @@
+using Talrarel.KorDss.Domain.Localization;
 using Talrarel.KorDss.Domain.Enums.Units;
 using Talrarel.KorDss.Shell.Settings;
 using Talrarel.Localization;
@@ -10,6 +11,11 @@ namespace Talrarel.KorDss.Shell.ViewModels.Settings
     /// </summary>
     public class GpsSettingsViewModel : SettingsViewModel
     {
+        public GpsSettingsViewModel(ISettingsManager settingsManager, ShellTranslations translations)
+            : base(settingsManager, new TranslationViewModel(nameof(ShellTranslations.GPS), translations))
+        {
+        }
+
         public bool IsGpsDataEnabled
         {
             get { return SettingsManager.IsGpsDataEnabled; }

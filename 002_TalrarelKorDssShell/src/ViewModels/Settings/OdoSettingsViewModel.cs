@@ -1,3 +1,4 @@
+using Talrarel.KorDss.Domain.Localization;
 using Talrarel.KorDss.Shell.Settings;
 using Talrarel.Localization;
 
@@ -9,6 +10,11 @@ namespace Talrarel.KorDss.Shell.ViewModels.Settings
     /// </summary>
     public class OdoSettingsViewModel : SettingsViewModel
     {
+        public OdoSettingsViewModel(ISettingsManager settingsManager, ShellTranslations translations)
+            : base(settingsManager, new TranslationViewModel(nameof(ShellTranslations.OpticalDissolvedOxygen), translations))
+        {
+        }
+
         public bool IsODOSatEnabled
         {
             get { return SettingsManager.IsODOSatEnabled; }

@@ -1,3 +1,4 @@
+using Talrarel.KorDss.Domain.Localization;
 using Talrarel.KorDss.Shell.Settings;
 using Talrarel.Localization;
 
@@ -8,6 +9,11 @@ namespace Talrarel.KorDss.Shell.ViewModels.Settings
     /// </summary>
     public class OrpSettingsViewModel : SettingsViewModel
     {
+        public OrpSettingsViewModel(ISettingsManager settingsManager, ShellTranslations translations)
+            : base(settingsManager, new TranslationViewModel(nameof(ShellTranslations.ORP), translations))
+        {
+        }
+
         public bool IsORPmVEnabled
         {
             get { return SettingsManager.IsORPmVEnabled; }

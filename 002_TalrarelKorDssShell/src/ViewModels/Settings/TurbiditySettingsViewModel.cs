@@ -1,3 +1,6 @@
+using Talrarel.KorDss.Shell.Settings;
+using Talrarel.Localization;
+using Talrarel.KorDss.Domain.Localization;
 using Talrarel.KorDss.Domain.Enums.Units;
 
 namespace Talrarel.KorDss.Shell.ViewModels.Settings
@@ -8,6 +11,11 @@ namespace Talrarel.KorDss.Shell.ViewModels.Settings
     /// </summary>
     public class TurbiditySettingsViewModel : SettingsViewModel
     {
+        public TurbiditySettingsViewModel(ISettingsManager settingsManager, ShellTranslations translations)
+            : base(settingsManager, new TranslationViewModel(nameof(ShellTranslations.Turbidity), translations))
+        {
+        }
+
         public bool IsTurbidityDataEnabled
         {
             get { return SettingsManager.IsTurbidityDataEnabled; }

@@ -5,7 +5,8 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Threading;
-using Talrarel.BelmeRia.Shell.Startup;
+using Talrarel.KorDss.Shell.Startup;
+using Views = Talrarel.KorDss.Shell.Views;
 
 namespace Talrarel.BelmeRia.Shell
 {
