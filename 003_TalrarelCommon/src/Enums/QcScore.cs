@@ -11,9 +11,11 @@ namespace Talrarel.Common.Enums
         NotChecked = Unknown,
 
         /// <summary>
-        /// No score check has been started; shown as Unknown.
+        /// No QC record exists for this entry (a parameter that is never scored). Distinct from
+        /// NotChecked, and above Blue so that neither lesser-score rule ranks it over a real score;
+        /// it has no colour of its own and shows as None.
         /// </summary>
-        NotStarted = Unknown,
+        NotStarted = 4,
 
         /// <summary>
         /// 'Failed' value, the same score as Bad.
