@@ -10,12 +10,13 @@ namespace Talrarel.KorDss.Common.Services
     public class ParamColorProvider
     {
         /// <summary>
-        /// Only codes listed in the table are supported. Any other code, including a new enum
-        /// member, throws KeyNotFoundException instead of falling back to a default.
+        /// Codes listed in the table get their colour; any other code, such as a derived one a
+        /// log file holds, gets BlueViolet, the colour the table gives most often.
         /// </summary>
         public Color GetColor(ParamCode paramCode)
         {
-            return ParamCode_Color[paramCode];
+            Color color;
+            return ParamCode_Color.TryGetValue(paramCode, out color) ? color : Colors.BlueViolet;
         }
 
         /// <summary>

@@ -1,11 +1,11 @@
 #region Using Directives
 
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 using Microsoft.Practices.Unity.InterceptionExtension;
 using Talrarel.KorDss.Domain.Interfaces;
 using Talrarel.KorDss.Domain.Services;
 
-using Talrarel.KorDss.Logging;
 using Talrarel.KorDss.Modules.Glp.Services.Interfaces;
 
 using Talrarel.KorDss.Modules.Glp.ViewModels;
@@ -57,6 +57,8 @@ namespace Talrarel.KorDss.Modules.Glp.Services
 							.RegisterType<IHandheldInfoProvider, HandheldInfoProvider>(new ContainerControlledLifetimeManager(), new InterceptionBehavior<LoggingInterceptionBehavior<LogAllExceptionPolicy>>())
 							.RegisterType<IGLPViewerRibbonTabViewModel, GlpViewerRibbonTabViewModel>(new ContainerControlledLifetimeManager(), new InterceptionBehavior<LoggingInterceptionBehavior<LogAllExceptionPolicy>>())
 							.RegisterType<IViewGlpViewModel, ViewGlpViewModel>(new ContainerControlledLifetimeManager(), new InterceptionBehavior<LoggingInterceptionBehavior<LogAllExceptionPolicy>>())
+                            // ViewGlpView takes the class: one instance serves it and the message handler.
+                            .RegisterType<ViewGlpViewModel>(new ContainerControlledLifetimeManager())
                             .RegisterType<SelectGlpDataViewModel>(new ContainerControlledLifetimeManager(), new InterceptionBehavior<LoggingInterceptionBehavior<LogAllExceptionPolicy>>())
                             .RegisterType<object, GLPViewerRibbonTabView>(typeof(GLPViewerRibbonTabView).ToString())
                             .RegisterType<object, ViewGlpView>(typeof(ViewGlpView).ToString())

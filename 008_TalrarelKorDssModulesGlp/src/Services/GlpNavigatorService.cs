@@ -2,7 +2,6 @@
 
 using System;
 using System.Collections.Generic;
-using Talrarel.KorDss.Logging;
 using Talrarel.KorDss.Domain.Interfaces;
 using Talrarel.KorDss.Modules.Glp.Services.Interfaces;
 using Talrarel.KorDss.Modules.Glp.ViewModels.Printing;

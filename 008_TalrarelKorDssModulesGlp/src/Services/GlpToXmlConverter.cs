@@ -1,16 +1,21 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
-using Microsoft.Practices.Prism.Events;
 using Talrarel.KorDss.Modules.Glp.Domain;
 
 namespace Talrarel.KorDss.Modules.Glp.Services
 {
     /// <summary>
-    /// Writes the same calibration history as XML under a Level3Software root with a single
-    /// GLPRecord element.
+    /// Writes the same calibration history as XML under a Level3Software root, one GLPRecord
+    /// element per calibration, dates and numbers in the invariant culture.
     /// </summary>
     public class GlpToXmlConverter : IGlpToXmlConverter
     {
+        /// <summary>
+        /// The round-trip layout of the dates written, which the import reads back exactly.
+        /// </summary>
+        internal const string DateFormat = "o";
+
         public void Export(IEnumerable<HandheldDescription> glpData, string fileName)
         {
             var xDoc = new XmlDocument();
@@ -18,9 +23,6 @@ namespace Talrarel.KorDss.Modules.Glp.Services
             xDoc.AppendChild(docNode);
             // The cast is safe because AppendChild returns the element it was given.
             var root = (XmlElement)xDoc.AppendChild(xDoc.CreateElement("Level3Software"));
-
-            // Create main GLP node
-            var main = xDoc.CreateElement("GLPRecord");
 
             if (glpData != null)
             {
@@ -30,10 +32,6 @@ namespace Talrarel.KorDss.Modules.Glp.Services
                     var hh = xDoc.CreateElement("Handheld");
                     hh.AppendChild(xDoc.CreateElement("SerialNumber")).InnerText = handheld.HandheldSN;
                     hh.AppendChild(xDoc.CreateElement("FirmwareVersion")).InnerText = handheld.HandheldFW;
-                    // Sensor elements are added to GLPRecord as siblings following their Handheld
-                    // element, not nested inside it, so readers must rely on document order to
-                    // pair them.
-                    main.AppendChild(hh);
 
                     foreach (var sensor in handheld.SensorDescriptionInfo)
                     {
@@ -49,7 +47,7 @@ namespace Talrarel.KorDss.Modules.Glp.Services
                         {
                             // Create Cal data node and append to sensor node
                             var calNode = xDoc.CreateElement("CalibrationData");
-                            calNode.AppendChild(xDoc.CreateElement("Date")).InnerText = calSession.SensorCalDateStr;
+                            calNode.AppendChild(xDoc.CreateElement("Date")).InnerText = calSession.SensorCalDate.Value.ToString(DateFormat, CultureInfo.InvariantCulture);
                             calNode.AppendChild(xDoc.CreateElement("CalibrationStatus")).InnerText = ((int)calSession.CalStatus).ToString();
                             calNode.AppendChild(xDoc.CreateElement("UserID")).InnerText = calSession.CalibratorName;
                             calNode.AppendChild(xDoc.CreateElement("ParameterID")).InnerText = ((int)calSession.CalParm).ToString();
@@ -60,7 +58,7 @@ namespace Talrarel.KorDss.Modules.Glp.Services
                                 // One Notes element is written per note, each holding its own
                                 // creation date and text.
                                 var notesChild = xDoc.CreateElement("Notes");
-                                notesChild.AppendChild(xDoc.CreateElement("CreationDate")).InnerText = calSession.NotesList[note].NoteCreationDate.ToString();
+                                notesChild.AppendChild(xDoc.CreateElement("CreationDate")).InnerText = calSession.NotesList[note].NoteCreationDate.ToString(DateFormat, CultureInfo.InvariantCulture);
                                 notesChild.AppendChild(xDoc.CreateElement("Text")).InnerText = calSession.NotesList[note].Note;
                                 calNode.AppendChild(notesChild);
                             }
@@ -71,15 +69,13 @@ namespace Talrarel.KorDss.Modules.Glp.Services
                                 // Point element names are numbered from 1, e.g. CalibrationPoint1,
                                 // CalibrationPoint2, so each point gets a distinct tag name.
                                 var calChild = xDoc.CreateElement(string.Format("CalibrationPoint{0}", point + 1));
-                                calChild.AppendChild(xDoc.CreateElement("PostCalValue")).InnerText = calSession.CalPointList[point].PostCalValue.ToString();
-                                calChild.AppendChild(xDoc.CreateElement("Temperature")).InnerText = calSession.CalPointList[point].Temperature.ToString();
+                                calChild.AppendChild(xDoc.CreateElement("PostCalValue")).InnerText = calSession.CalPointList[point].PostCalValue.ToString("R", CultureInfo.InvariantCulture);
+                                calChild.AppendChild(xDoc.CreateElement("Temperature")).InnerText = calSession.CalPointList[point].Temperature.ToString("R", CultureInfo.InvariantCulture);
                                 calChild.AppendChild(xDoc.CreateElement("CalPointAccepted")).InnerText = calSession.CalPointList[point].CalPointAccepted.ToString();
                                 calChild.AppendChild(xDoc.CreateElement("QCScore")).InnerText = ((int)calSession.CalPointList[point].QCScore).ToString();
                                 calChild.AppendChild(xDoc.CreateElement("SensorValue")).InnerText = calSession.CalPointList[point].SensorValueStr;
-                                // The cast to int drops any fractional part of Slope and
-                                // SlopePercent, e.g. 98.7 is written as 98.
-                                calChild.AppendChild(xDoc.CreateElement("Slope")).InnerText = ((int)calSession.CalPointList[point].Slope).ToString();
-                                calChild.AppendChild(xDoc.CreateElement("SlopePercent")).InnerText = ((int)calSession.CalPointList[point].SlopePercent).ToString();
+                                calChild.AppendChild(xDoc.CreateElement("Slope")).InnerText = calSession.CalPointList[point].Slope.ToString("R", CultureInfo.InvariantCulture);
+                                calChild.AppendChild(xDoc.CreateElement("SlopePercent")).InnerText = calSession.CalPointList[point].SlopePercent.ToString("R", CultureInfo.InvariantCulture);
                                 calChild.AppendChild(xDoc.CreateElement("Method")).InnerText = calSession.CalPointList[point].Method;
                                 // These fields are copied as stored strings, so any unit text is
                                 // kept, unlike the CSV export, which strips it.
@@ -92,16 +88,15 @@ namespace Talrarel.KorDss.Modules.Glp.Services
 
                             // The calibration element is attached only after all its notes and
                             // points have been added.
-                            senNode.AppendChild(calNode);
+                            // Each calibration gets its own GLPRecord holding copies of its
+                            // handheld and sensor, as the import reads one of each per record.
+                            var main = root.AppendChild(xDoc.CreateElement("GLPRecord"));
+                            main.AppendChild(hh.CloneNode(true));
+                            main.AppendChild(senNode.CloneNode(true)).AppendChild(calNode);
                         }
-
-                        main.AppendChild(senNode);
                     }
                 }
             }
-
-            // Append main document to root
-            root.AppendChild(main);
 
             // Save the XML file
             xDoc.Save(fileName);

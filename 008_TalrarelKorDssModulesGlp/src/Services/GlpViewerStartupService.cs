@@ -3,7 +3,6 @@
 using System;
 
 using Talrarel.KorDss.Domain.Interfaces;
-using Talrarel.KorDss.Logging;
 using Talrarel.KorDss.Modules.Glp.Services.Interfaces;
 using Talrarel.KorDss.Modules.Glp.Views;
 

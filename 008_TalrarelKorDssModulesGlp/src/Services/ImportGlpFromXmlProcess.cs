@@ -53,15 +53,15 @@ namespace Talrarel.KorDss.Modules.Glp.Services
 
         private void UpdateProgressForNewFile()
         {
-            UpdateProgress(Domain.Services.Percentage.Min);
+            UpdateProgress(KorDss.Domain.Services.Percentage.Min);
         }
 
         private void UpdateProgressForComplete()
         {
-            UpdateProgress(Domain.Services.Percentage.Max);
+            UpdateProgress(KorDss.Domain.Services.Percentage.Max);
         }
 
-        private void UpdateProgress(Domain.Services.Percentage currentFileProgress)
+        private void UpdateProgress(KorDss.Domain.Services.Percentage currentFileProgress)
         {
             // IndexOf finds the first match, so with duplicate paths a later copy reports the
             // earlier position's number. When the batch completes, _currentFile is the last path,

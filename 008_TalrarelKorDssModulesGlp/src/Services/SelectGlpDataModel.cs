@@ -6,7 +6,6 @@ using System.Windows;
 using System.ComponentModel;
 using Talrarel.Common.Enums;
 using Talrarel.KorDss.Common;
-using Talrarel.KorDss.Common.Achd.Model.Entities;
 using Talrarel.KorDss.Common.Services;
 using Talrarel.KorDss.DataAccess;
 using Talrarel.KorDss.DataAccessInterfaces.Interfaces;
@@ -14,7 +13,6 @@ using Talrarel.KorDss.Domain.Entities;
 using Talrarel.KorDss.Modules.Glp.Domain;
 using Talrarel.KorDss.Modules.Glp.Services.Interfaces;
 using Talrarel.KorDss.Modules.Glp.ViewModels;
-using Talrarel.KorDss.Wpf.Interfaces;
 using Talrarel.KorDss.Wpf.ViewModels.Controls;
 using Talrarel.KorDss.Wpf.ViewModels.Controls.Selector;
 using Talrarel.KorDss.Common.Utilities;
@@ -411,14 +409,15 @@ namespace Talrarel.KorDss.Modules.Glp.Services
 		private void FilterCalibrationInfoByDate()
 		{
 			// The end date applies only while IsEndDateEnabled is set, which the StartDate setter
-			// ties to a start date being present. Both bounds are inclusive. CalibrationDate is
+			// ties to a start date being present. Both bounds are inclusive days (the pickers give
+			// midnight, so the end compares the record's day). CalibrationDate is
 			// parsed with the current culture, and a string that cannot be parsed throws here.
 			if (EndDate != null && IsEndDateEnabled)
 			{
 				FilteredCalibrationInfoList =
 					new ObservableCollection<FilterCalibrationInfoViewModel>(FilteredCalibrationInfoList.Where(
 						p =>
-						(DateTime.Parse(p.CalibrationDate) <= EndDate) &&
+						(DateTime.Parse(p.CalibrationDate).Date <= EndDate) &&
 						(DateTime.Parse(p.CalibrationDate) >= StartDate)));
 			}
 			else if (StartDate != null)
@@ -470,6 +469,7 @@ namespace Talrarel.KorDss.Modules.Glp.Services
 						HandheldSerialNumber = handheld.HandheldSN,
 						SensorFirmwareVersion = sensor.SensorFW,
 						UniqueID = entity.Id,
+						RecordCreationDate = entity.RecordCreationDate,
 						CalibratorName = entity.CalibratorName,
 						CalStatus = entity.CalStatus,
 						SensorCalDate = entity.SensorCalDate,

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Xml;
 using Talrarel.KorDss.DataAccess;
@@ -89,7 +90,7 @@ namespace Talrarel.KorDss.Modules.Glp.Services
             if (calInformationNode != null)
             {
                 calPoint.SensorCalDate = new SqlCeConstrainedDateTime(
-                    DateTimeService.ParseDate(calInformationNode.InnerText));
+                    ParseDate(calInformationNode.InnerText));
             }
 
             calInformationNode = glpRecordNode.SelectSingleNode("Sensor/CalibrationData/CalibrationStatus");
@@ -122,7 +123,7 @@ namespace Talrarel.KorDss.Modules.Glp.Services
                     calPoint.AddNote(new NoteEntity
                         {
                             Note = index.SelectSingleNode("Text").InnerText,
-                            NoteCreationDate = DateTimeService.ParseDate(index.SelectSingleNode("CreationDate").InnerText)
+                            NoteCreationDate = ParseDate(index.SelectSingleNode("CreationDate").InnerText)
                         });
                 }
             }
@@ -213,6 +214,17 @@ namespace Talrarel.KorDss.Modules.Glp.Services
                     calPoint.CalPointList.Add(calibrationPoint);
                 }
             }
+        }
+
+        /// <summary>
+        /// Reads the dates the export writes, else the date-only layouts DateTimeService reads.
+        /// </summary>
+        private static DateTime ParseDate(string text)
+        {
+            DateTime date;
+            return DateTime.TryParseExact(text, GlpToXmlConverter.DateFormat, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind, out date)
+                       ? date
+                       : DateTimeService.ParseDate(text);
         }
 
         private void GetSensorInformation(CalibrationInfoEntity calPoint, XmlNode glpRecordNode, IUnitOfWork unitOfWork)

@@ -269,12 +269,6 @@ namespace Talrarel.KorDss.Modules.Glp.ViewModels
             _saveFileDialogWrapper.OverwritePrompt = true;
             _saveFileDialogWrapper.FileName = dt;
 
-            // This is true only when the injected dialog's runtime type is exactly
-            // SaveFileDialogWrapper. A subclass or any other ISaveFileDialog gives false, which
-            // sends the CSV export without the sensor purge line. It is read before the dialog is
-            // shown.
-            bool addLineForSensorPurgeMessage = (_saveFileDialogWrapper.GetType() == typeof(SaveFileDialogWrapper));
-
             var saveOk = _saveFileDialogWrapper.ShowDialog();
 
             // ShowDialog returns a nullable bool. Both null and false mean the user cancelled, so
@@ -284,9 +278,9 @@ namespace Talrarel.KorDss.Modules.Glp.ViewModels
                 if ((bool)(saveOk))
                 {
                     // The export uses the file name the user chose in the dialog, not the
-                    // suggested one. It exports the manager's HandheldList, not the sensor list
-                    // that enables the command.
-                    _glpToCsvConverter.Export(_glpViewerManager.HandheldList, _saveFileDialogWrapper.FileName, addLineForSensorPurgeMessage, _glpSettings, _paramCodeStringService);
+                    // suggested one, and opens it afterwards. It exports the manager's HandheldList,
+                    // not the sensor list that enables the command.
+                    _glpToCsvConverter.Export(_glpViewerManager.HandheldList, _saveFileDialogWrapper.FileName, true, _glpSettings, _paramCodeStringService);
                     _popupManager.EnqueueOkMessage(_translations.GlpCsvFileExportComplete, _translations.ExportingOfSelectedGlpDataHasBeenCompletedSuccessfully);
                 }
             }
