@@ -3,8 +3,8 @@ namespace Talrarel.KorDss.Modules.Home
     using Talrarel.KorDss.Domain.Interfaces;
     using Talrarel.KorDss.Modules.Home.Services;
     using Microsoft.Practices.Prism.Modularity;
-    using Microsoft.Practices.ServiceLocation;
-    using Microsoft.Practices.Unity;
+    using CommonServiceLocator;
+    using Unity;
 
     /// <summary>
     /// Prism module entry point. Registrations must happen before anything is resolved from the

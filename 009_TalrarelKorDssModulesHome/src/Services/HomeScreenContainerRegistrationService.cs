@@ -7,7 +7,8 @@ namespace Talrarel.KorDss.Modules.Home.Services
     using Talrarel.KorDss.Modules.Home.ViewModels;
     using Talrarel.KorDss.Modules.Home.Views;
     using Talrarel.Logging.Behavior;
-    using Microsoft.Practices.Unity;
+    using Unity;
+    using Unity.Lifetime;
     using Microsoft.Practices.Unity.InterceptionExtension;
     using Talrarel.Logging.ExceptionPolicy;
 

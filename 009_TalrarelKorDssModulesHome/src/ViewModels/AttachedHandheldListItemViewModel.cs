@@ -99,7 +99,7 @@ namespace Talrarel.KorDss.Modules.Home.ViewModels
         {
             get
             {
-                return new BasicCommands<string>(this.Connect, () => true);
+                return new BasicCommands(this.Connect, () => true);
             }
         }
 
@@ -107,7 +107,7 @@ namespace Talrarel.KorDss.Modules.Home.ViewModels
         {
             get
             {
-                return new BasicCommands<string>(this.Disconnect, () => true);
+                return new BasicCommands(this.Disconnect, () => true);
             }
         }
 
