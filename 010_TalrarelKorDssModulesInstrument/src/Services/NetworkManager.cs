@@ -92,16 +92,18 @@ namespace Talrarel.KorDss.Modules.Instrument.Services
                 {
                     foreach (BulkheadDescriptionViewModel vm in handheld.BulkheadDescriptionCollection)
                     {
-                        // A match on the bulkhead's own address is kept only if no later bulkhead
-                        // or handheld replaces it, because device is reassigned on every pass.
+                        // The bulkhead's own address first, then its sensors.
                         device = vm.Address == address ? vm : null;
                         if (device == null)
                         {
                             ObservableCollection<SensorDescriptionViewModel> sensorCollection = vm.SensorDescriptionCollection;
                             device = sensorCollection.FirstOrDefault(p => p.Address == address);
-                            // This break leaves the bulkhead loop after the first bulkhead's
-                            // sensors are searched, whether or not a sensor was found.
-                            break;
+                        }
+
+                        // The search stops at the first match; otherwise the next bulkhead is searched.
+                        if (device != null)
+                        {
+                            return device;
                         }
                     }
                 }

@@ -93,9 +93,7 @@ namespace Talrarel.KorDss.Modules.Instrument.ViewModels
 				_currentDepthConfig.LatitudeDegrees = Single.Parse(DepthLatitudeStr.Trim());
 				_currentDepthConfig.OffsetMeters = Single.Parse(DepthOffsetStr.Trim());
 				_currentDepthConfig.AltitudeMeters = Single.Parse(DepthAltitudeStr.Trim());
-				// Mounting is always forced to Vented on apply, whatever the model held before;
-				// the UI has no field for it.
-				_currentDepthConfig.Mounting = DucerMounting.Vented;
+				// Mounting keeps what the model held; the UI has no field for it.
 
 				// A false return means the device rejected the settings; the model has already
 				// been changed at this point, and ShowErrorMessage puts the snapshot back.
