@@ -3,7 +3,7 @@ using System.Linq;
 using System.Collections.Generic;
 using Talrarel.KorDss.Domain.Services;
 using Talrarel.KorDss.Domain.Interfaces.Repositories;
-using Talrarel.KorDss.Modules.InstrumentConfig.Routing.Activation;
+using Talrarel.KorDss.Modules.InstrumentConfig.Services;
 
 namespace Talrarel.KorDss.Modules.InstrumentConfig
 {

@@ -1,6 +1,6 @@
 using Microsoft.Practices.Prism.Modularity;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 using Talrarel.KorDss.Domain.Interfaces;
 using Talrarel.KorDss.Modules.InstrumentConfig.Services;
 

@@ -3,7 +3,7 @@ using Talrarel.KorDss.Common.Utilities;
 using Talrarel.KorDss.Domain.Models.Config;
 using System.Globalization;
 
-namespace Talrarel.KorDss.Modules.InstrumentConfig.Domain
+namespace Talrarel.KorDss.Modules.InstrumentConfig.ViewModels
 {
     public class ConfigurationViewModel : NotifyPropertyChangedBase
     {

@@ -5,7 +5,7 @@ using Talrarel.KorDss.Domain.Models.Sites;
 using Talrarel.KorDss.Domain.Services;
 using Talrarel.KorDss.Wpf.Utilities;
 
-namespace Talrarel.KorDss.Modules.InstrumentConfig.Domain
+namespace Talrarel.KorDss.Modules.InstrumentConfig.ViewModels
 {
     public class SiteGroupViewModel : NotifyPropertyChangedBase
     {

@@ -1,7 +1,7 @@
-using Talrarel.KorDss.Domain.Models.Config;
-
 namespace Talrarel.KorDss.Modules.InstrumentConfig.Services
 {
+    using Talrarel.KorDss.Domain.Models.Config;
+
     /// <summary>
     /// Same signature as IConfigExportService: exports a configuration with no destination
     /// argument.

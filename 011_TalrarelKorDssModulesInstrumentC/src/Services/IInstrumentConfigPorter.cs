@@ -1,7 +1,7 @@
-using Talrarel.KorDss.Domain.Models.Config;
-
 namespace Talrarel.KorDss.Modules.InstrumentConfig.Services
 {
+    using Talrarel.KorDss.Domain.Models.Config;
+
     /// <summary>
     /// Writes a configuration to a file path and reads one back from a path.
     /// </summary>

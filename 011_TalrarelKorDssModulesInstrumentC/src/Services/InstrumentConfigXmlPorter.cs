@@ -320,6 +320,8 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.Services
         private void ReadSensorConfigNode(XElement sensorConfigNode, SensorConfig config)
         {
             config.IsAutoStableEnabled = Boolean.Parse(sensorConfigNode.Element("IsAutoStableEnabled").Value);
+            config.StabilityValue = FloatService.Parse(sensorConfigNode.Element("StabilityValue").Value);
+            config.StabilityValueType = (StabilityValueType)Enum.Parse(typeof(StabilityValueType), sensorConfigNode.Element("StabilityValueType").Value);
         }
 
         private void ReadDepthSensorConfigNode(XElement sensorConfigNode, DepthSensorConfig config)

@@ -1,10 +1,10 @@
 using System.Diagnostics.CodeAnalysis;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 using Microsoft.Practices.Unity.InterceptionExtension;
 using Talrarel.KorDss.Domain.Interfaces;
 using Talrarel.KorDss.Domain.Services;
 using Talrarel.KorDss.Modules.InstrumentConfig.Messaging;
-using Talrarel.KorDss.Modules.InstrumentConfig.Services.Transformer;
 using Talrarel.KorDss.Modules.InstrumentConfig.ViewModels;
 using Talrarel.KorDss.Modules.InstrumentConfig.ViewModels.Controls;
 using Talrarel.KorDss.Modules.InstrumentConfig.ViewModels.DeviceConfigPages;

@@ -1,7 +1,7 @@
-using Talrarel.KorDss.Domain.Models.Config;
-
 namespace Talrarel.KorDss.Modules.InstrumentConfig.ViewModels
 {
+    using Talrarel.KorDss.Domain.Models.Config;
+
     /// <summary>
     /// Takes the configuration model to send and save. The call returns void.
     /// </summary>

@@ -15,7 +15,6 @@ using Talrarel.KorDss.Modules.InstrumentConfig.Services;
 using Talrarel.KorDss.Wpf.Utilities;
 using Talrarel.Wpf.Utilities;
 using Talrarel.Localization;
-using Talrarel.KorDss.Modules.InstrumentConfig.Domain;
 using Talrarel.KorDss.Domain.Localization;
 
 namespace Talrarel.KorDss.Modules.InstrumentConfig.ViewModels
@@ -255,8 +254,7 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.ViewModels
         {
             get
             {
-                // SelectedConfiguration raises no change notification, so this and
-                // IsApplyDataButtonEnabled are re-raised only when the list is replaced.
+                // Re-raised with IsApplyDataButtonEnabled when the selection or the list changes.
                 return !(SelectedConfiguration == null);
             }
         }
@@ -281,7 +279,11 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.ViewModels
             }
         }
 
-        public ConfigurationViewModel SelectedConfiguration { get; set; }
+        public ConfigurationViewModel SelectedConfiguration
+        {
+            get { return _selectedConfiguration; }
+            set { _selectedConfiguration = value; ReactToConfigurationCollectionChanged(); }
+        }
 
         public bool ShowDeletionAlertBool
         {
@@ -363,6 +365,7 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.ViewModels
         private readonly ILocalizationService _localizationService;
         private readonly IInstrumentConfigTranslations _translations;
         private bool _showDeletionAlertBool;
+        private ConfigurationViewModel _selectedConfiguration;
 
         /// <summary>
         /// Runs on the worker thread. Each Prv field holds the criterion value the last run saw. A

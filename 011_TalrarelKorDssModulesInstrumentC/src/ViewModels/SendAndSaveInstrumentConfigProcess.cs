@@ -59,6 +59,10 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.ViewModels
                 _popupManager.EnqueueOkMessage(_translations.AnErrorOccuredWhenSendingTheInstrumentConfiguration,
                     _translations.TheInstrumentsDataMemoryIsFull_extra + " " +_translations.SomeInstrumentConfigurationFilesCouldNotBeTransferred + " " + _translations.PleaseClearUpSomeSpaceWithinTheInstrumentsDataMemoryAndTryAgain_extra);
             }
+            else if (runWorkerCompletedEventArgs.Error != null)
+            {
+                _popupManager.EnqueueOkMessage(_translations.AnErrorOccuredWhenSendingTheInstrumentConfiguration, runWorkerCompletedEventArgs.Error.Message);
+            }
             else
             {
                 _popupManager.EnqueueOkMessage(_translations.InstrumentConfigurationSettingsSent,  _translations.InstrumentConfigurationSentToHandheld + Environment.NewLine + _translations.PressOkToContinue);

@@ -153,12 +153,12 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.ViewModels.Controls
             var destinationFileNameStart = Path.Combine(_pathProvider.ImageDirectoryPath, Path.GetFileName(sourceFilepath));
             int i = 0;
             var current = destinationFileNameStart;
-            // Numbers are appended after the whole name, extension included, e.g. a second
-            // "pond.jpg" becomes "pond.jpg(1)", then "pond.jpg(2)".
+            // Numbers go before the extension, e.g. a second "pond.jpg" becomes "pond(1).jpg",
+            // then "pond(2).jpg".
             while (File.Exists(current))
             {
                 i++;
-                current = destinationFileNameStart + "(" + i + ")";
+                current = Path.Combine(_pathProvider.ImageDirectoryPath, Path.GetFileNameWithoutExtension(sourceFilepath) + "(" + i + ")" + Path.GetExtension(sourceFilepath));
             }
             return current;
         }
@@ -167,7 +167,7 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.ViewModels.Controls
         {
             try
             {
-                File.Delete(ImageFileName);
+                File.Delete(Path.Combine(_pathProvider.ImageDirectoryPath, ImageFileName));
             }
             catch
             {

@@ -22,6 +22,7 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.ViewModels.DeviceConfigPages
             base.SetModel(config);
             RecalPromptIntervalConfigControlViewModel = new RecalPromptIntervalConfigControlViewModel(Model.RecalInterval);
             RecalPromptIntervalConfigControlViewModel.SetModel(config.RecalInterval);
+            RaisePropertyChangedEvent(() => RecalPromptIntervalConfigControlViewModel);
         }
     }
 

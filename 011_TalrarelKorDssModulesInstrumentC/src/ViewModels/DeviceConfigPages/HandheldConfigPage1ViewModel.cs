@@ -306,14 +306,15 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.ViewModels.DeviceConfigPages
 
         /// <summary>
         /// Rebuilt on every access from Enum.GetValues, which orders values by their underlying
-        /// numbers. There is one entry per defined language, each with its translated display text.
+        /// numbers. There is one entry per language the translations name (aliases once; Russian and
+        /// Invalid, which they do not name, left out), each with its translated display text.
         /// </summary>
         private IDictionary<HandheldLanguage, string> LanguageOptionsTranslationDict
         {
             get
             {
                 var languages = (HandheldLanguage[])Enum.GetValues(typeof(HandheldLanguage));
-                return languages.ToDictionary(x => x,
+                return languages.Except(new[] { HandheldLanguage.Russian, HandheldLanguage.Invalid }).ToDictionary(x => x,
                                              y => _translations.TranslateHandheldLanguages(y));
             }
         }

@@ -18,11 +18,6 @@ using Talrarel.KorDss.Domain.Interfaces;
 
 namespace Talrarel.KorDss.Modules.InstrumentConfig.ViewModels.DeviceConfigPages
 {
-    public interface IHandheldConfigPage2ViewModel
-    {
-        HandheldConfig GetModel();
-    }
-
     /// <summary>
     /// View model for the second handheld configuration page; every property reads and writes
     /// straight through to the current HandheldConfig, so edits land in the model immediately.

@@ -1,7 +1,7 @@
-using Talrarel.KorDss.Domain.Models.Config;
-
 namespace Talrarel.KorDss.Modules.InstrumentConfig.ViewModels.DeviceConfigPages
 {
+    using Talrarel.KorDss.Domain.Models.Config;
+
     /// <summary>
     /// IsValid is a separate call from GetModel; neither signature requires the other to run first.
     /// </summary>

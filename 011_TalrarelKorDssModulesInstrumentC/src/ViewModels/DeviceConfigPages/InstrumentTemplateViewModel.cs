@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using Microsoft.Practices.Prism;
 using Microsoft.Practices.Prism.Commands;
@@ -9,14 +10,13 @@ using Talrarel.Common.Utilities;
 using Talrarel.KorDss.Common.Interfaces;
 using Talrarel.KorDss.Common.Services;
 using Talrarel.KorDss.Common.Utilities;
-using Talrarel.KorDss.Domain.Affirmations;
 using Talrarel.KorDss.Domain.Interfaces.Repositories;
 using Talrarel.KorDss.Domain.Localization;
 using Talrarel.KorDss.Modules.InstrumentConfig.ViewModels.Controls;
 
 namespace Talrarel.KorDss.Modules.InstrumentConfig.ViewModels.DeviceConfigPages
 {
-	public class InstrumentTemplateViewModel : NotifyPropertyChangedBase, IInstrumentTemplateViewModel
+	public class InstrumentTemplateViewModel : NotifyPropertyChangedBase, IInstrumentTemplateViewModel, INavigationAware, IDataErrorInfo
 	{
 		private readonly IConfigurationRepository _configurationRepository;
 		private Domain.Models.Config.InstrumentConfig _model;

@@ -60,4 +60,9 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.ViewModels.DeviceConfigPages
             RaisePropertyChangedEvent(() => UseMeasurementUnits);
         }
     }
+
+    public class SensorConfigViewModel : SensorConfigViewModel<SensorConfig>
+    {
+        public SensorConfigViewModel(SensorConfig model) : base(model) { }
+    }
 }

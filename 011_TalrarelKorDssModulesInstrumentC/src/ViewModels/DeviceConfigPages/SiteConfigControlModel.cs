@@ -233,6 +233,14 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.ViewModels.DeviceConfigPages
             return IncludedSiteGroups;
         }
 
+        /// <summary>
+        /// The included individual sites, looked up by name in the site repository.
+        /// </summary>
+        public IEnumerable<Site> GetIncludedIndividualSites()
+        {
+            return IncludedIndividualSiteNames.Select(_siteRepository.GetByName);
+        }
+
         public int GetSiteGroupSiteCount(string name)
         {
             // First throws when no group has this name.

@@ -103,8 +103,9 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.ViewModels.Sites
                 return;
             }
 
-            // The sites the user picked are copied into the model before it is handed to the
-            // repository.
+            // The model's sites are replaced by the ones the user picked before it is handed to
+            // the repository.
+            Model.Sites.Clear();
             foreach (var site in IncludedSites)
             {
                 Model.Sites.Add(site.Model);

@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Windows.Data;
+using Talrarel.KorDss.Modules.InstrumentConfig.Services;
 
 namespace Talrarel.KorDss.Modules.InstrumentConfig.Views.Labels
 {

@@ -1,0 +1,175 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using GalaSoft.MvvmLight.Messaging;
+using Talrarel.KorDss.Domain.Enums;
+using Talrarel.KorDss.Domain.Localization;
+using Talrarel.KorDss.Domain.MessageObjects;
+using Talrarel.KorDss.Domain.Models.Config.Handheld;
+using Talrarel.KorDss.Domain.Models.Sites;
+using Talrarel.KorDss.Domain.Services.Progress;
+using Talrarel.KorDss.Modules.InstrumentConfig.Messaging;
+using Talrarel.KorDss.Modules.InstrumentConfig.Services;
+using Talrarel.KorDss.Modules.InstrumentConfig.ViewModels;
+using Talrarel.KorDss.Modules.InstrumentConfig.ViewModels.DeviceConfigPages;
+using Talrarel.KorDss.ZenteNo.Services;
+using Xunit;
+
+// Each rig's repositories raise their change events through the program's static ones.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Talrarel.KorDss.Modules.InstrumentConfig.Tests
+{
+    using Talrarel.KorDss.Domain.Models.Config;
+
+    public class TemplateJobTests
+    {
+        [Fact]
+        public void ATemplateBuiltOnItsPages_SavesListsReopensWithTheSameValuesAndDeletes()
+        {
+            using (var rig = new TemplateRig())
+            {
+                var config = BuildTemplate(rig);
+                rig.Configurations.Save(config);
+
+                Assert.Contains("Bay kit", rig.Configurations.GetAll().Select(x => new ConfigurationViewModel { Configuration = x }.Name));
+                var read = rig.Configurations.GetByName("Bay kit");
+                var page1 = new HandheldConfigPage1ViewModel(new HandheldConfig(), rig.Users, rig.Configurations, rig.Translations, rig);
+                var page2 = Page2(rig);
+                page1.SetModel(read.Handheld);
+                page2.SetModel(read.Handheld);
+                Assert.Equal(new[] { "Ann", "Bob" }, page1.SelectedUserNames);
+                Assert.Equal(new[] { "Weather" }, page2.IncludedUserDefinedFields);
+                Assert.Equal(new[] { "Lake", "River" }, page2.SiteConfigControl.IncludedIndividualSiteNames);
+                Assert.Equal(Describe(config), Describe(read));
+
+                rig.Configurations.Delete(read);
+                Assert.DoesNotContain("Bay kit", rig.Configurations.GetAllNames());
+            }
+        }
+
+        [Fact]
+        public void SendingATemplate_LeavesTheHandheldWithItsSettingsUsersAndSites_AndSavesIt()
+        {
+            using (var rig = new TemplateRig())
+            using (var connection = new StandInConnection())
+            {
+                var config = BuildTemplate(rig);
+
+                Send(rig, connection, config);
+
+                Assert.Equal(rig.Translations.InstrumentConfigurationSettingsSent, rig.NextMessage().Split(':')[0]);
+                var handheld = StandInConnection.Within(() => new InstrumentToConfigImporter().Import(connection.ConnectedDevice)).Handheld;
+                Assert.Equal(new object[] { "Unit 7", SamplingMode.Grab, TimeSpan.FromSeconds(15), "Ann,Bob", "Weather", "Lake,River" },
+                    new object[] { handheld.Name, handheld.SamplingMode, handheld.LoggingInterval, string.Join(",", handheld.Users.Select(x => x.Name)),
+                        string.Join(",", handheld.UserDefinedFields.IncludedFields), string.Join(",", handheld.IndividualSites.Select(x => x.Name).OrderBy(x => x)) });
+                Assert.Contains("Bay kit", rig.Configurations.GetAllNames());
+            }
+        }
+
+        [Fact]
+        public void ASendThatFails_IsReportedAsAnError_NotAsSent()
+        {
+            using (var rig = new TemplateRig())
+            using (var connection = new StandInConnection())
+            {
+                connection.ConnectedDevice = null;
+
+                Send(rig, connection, new InstrumentConfig { Name = "Bay kit" });
+
+                Assert.Equal(rig.Translations.AnErrorOccuredWhenSendingTheInstrumentConfiguration, rig.NextMessage().Split(':')[0]);
+            }
+        }
+
+        [Fact]
+        public void AnExportedCxml_ImportedIntoAnEmptyDatabase_GivesTheSameTemplate()
+        {
+            using (var rig = new TemplateRig())
+            using (var empty = new TemplateRig())
+            {
+                var config = BuildTemplate(rig);
+                var file = Path.Combine(empty.Folder, "Bay kit.cxml");
+                new InstrumentConfigXmlPorter().Export(config, file);
+                var messenger = new Messenger();
+                var progressFactory = new MultipleFileImportProgressFactory(new ShellTranslations(empty.Localization));
+                new MessageHandlerService(messenger, null, new InstrumentConfigFileImporter(new InstrumentConfigXmlPorter(), empty.Configurations, progressFactory), empty.Localization, null).Register();
+
+                messenger.Send(new ImportConfigurationFromXmlMessage(new List<string> { file }, progress => { }));
+
+                Assert.Equal(Describe(config), Describe(empty.Configurations.GetByName("Bay kit")));
+            }
+        }
+
+        /// <summary>
+        /// A template named "Bay kit" built on the handheld pages and the sensor view models as
+        /// the template screen shows them: two users, a user field, two sites and some settings.
+        /// </summary>
+        private static InstrumentConfig BuildTemplate(TemplateRig rig)
+        {
+            rig.Sites.Save(new Site { Name = "Lake", Description = "north", GpsCoordinate = new GpsCoordinate(44.25f, -71.5f) });
+            rig.Sites.Save(new Site { Name = "River", Description = "ford", GpsCoordinate = new GpsCoordinate(44.5f, -71.25f) });
+            var config = new InstrumentConfig { Name = "Bay kit" };
+            var page1 = new HandheldConfigPage1ViewModel(config.Handheld, rig.Users, rig.Configurations, rig.Translations, rig);
+            var page2 = Page2(rig);
+            page2.SetModel(config.Handheld);
+            foreach (var user in new[] { "Ann", "Bob" })
+            {
+                rig.TypedTexts.Enqueue(user);
+                page1.AddNewUserCmd.Execute(null);
+                page1.MoveUserRightCmd.Execute(page1.AvailableUserNames.IndexOf(user));
+            }
+            rig.TypedTexts.Enqueue("Weather");
+            page2.AddUserDefinedFieldCmd.Execute(null);
+            page2.MoveUserDefinedFieldRightCmd.Execute(page2.AvailableUserDefinedFields.IndexOf("Weather"));
+            foreach (var site in new[] { "Lake", "River" })
+            {
+                page2.SiteConfigControl.IncludeIndividualSite(page2.SiteConfigControl.AvailableIndividualSiteNames.ToList().IndexOf(site));
+            }
+            page1.HandheldName = "Unit 7";
+            page1.CurrentSamplingMode = SamplingMode.Grab;
+            page1.CurrentAveragingMode = AveragingMode.Rapid;
+            page1.LanguageOptionsSelectedIndex = page1.LanguageOptionsSource.Count() - 1;
+            page2.LoggingInterval = TimeSpan.FromSeconds(15);
+            page2.IsAutoShutoffEnabled = true;
+            page2.AutoShutoffIntervalDateTime = DateTime.Today.AddMinutes(30);
+            var temperature = new CtSensorConfigViewModel(config.CT).TemperatureDataContext;
+            temperature.UsePercent = true;
+            temperature.Model.StabilityValue = 0.4f;
+            new PhOrpSensorConfigViewModel(config.PhOrp).SelectedBufferType = PhBufferType.Nist;
+            new DepthSensorConfigViewModel(config.Depth, rig.Translations).RecalPromptIntervalConfigControlViewModel.RecalIntervalDays = 12;
+            config.Handheld = page2.GetModel();
+            return config;
+        }
+
+        private static HandheldConfigPage2ViewModel Page2(TemplateRig rig)
+        {
+            return new HandheldConfigPage2ViewModel(new HandheldConfig(), new SiteConfigControlModel(rig.SiteGroups, rig.Sites), rig.Configurations, rig.UserFields, rig, rig.Translations);
+        }
+
+        private static void Send(TemplateRig rig, StandInConnection connection, InstrumentConfig config)
+        {
+            var pcSettings = new PcSettings(new CurrentCultureService(rig.Localization));
+            new SendAndSaveInstrumentConfigProcess(new ConfigToInstrumentExporter(pcSettings), rig, rig.Translations, rig, rig.Configurations, connection).ExecuteAsync(config);
+        }
+
+        /// <summary>
+        /// The settings of a template, one line each.
+        /// </summary>
+        private static IList<string> Describe(InstrumentConfig config)
+        {
+            var h = config.Handheld;
+            var sensors = new[] { config.CT.Conductivity, config.PhOrp.Ph, config.PhOrp.Orp, config.Odo, config.Turbidity, config.Ammonium, config.Nitrate, config.Chloride };
+            var lines = new List<string>
+            {
+                string.Join(" ", config.Name, h.Name, h.ClockType, h.SamplingMode, h.AveragingMode, h.Language, h.RadixType, h.LoggingInterval, h.LoggingType, h.IsAutoShutoffEnabled, h.AutoShutoffInterval),
+                "users " + string.Join(",", h.Users.Select(u => u.Name)) + " fields " + string.Join(",", h.UserDefinedFields.IncludedFields),
+                "sites " + string.Join(",", h.IndividualSites.Select(s => s.Name + " " + s.Description + " " + s.GpsCoordinate.Latitude + " " + s.GpsCoordinate.Longitude)),
+                "temperature " + string.Join(" ", config.CT.Temperature.IsAutoStableEnabled, config.CT.Temperature.StabilityValue, config.CT.Temperature.StabilityValueType),
+                "ph buffer " + config.PhOrp.Ph.BufferType + ", depth " + config.Depth.RecalInterval.IsEnabled + " " + config.Depth.RecalInterval.Days
+            };
+            lines.AddRange(sensors.Select(s => string.Join(" ", s.IsAutoStableEnabled, s.StabilityValue, s.StabilityValueType, s.RecalInterval.IsEnabled, s.RecalInterval.Days)));
+            return lines;
+        }
+    }
+}
