@@ -4,7 +4,7 @@ using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.Linq;
 using System.Windows;
-using Microsoft.Practices.ObjectBuilder2;
+using DevExpress.Xpf.Editors.Helpers;
 using Visiblox.Charts;
 using Talrarel.Common.Enums;
 using Talrarel.KorDss.Modules.DataView.ViewModels;

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using NHibernate.Linq;
+using NHibernate.Util;
 
 namespace Talrarel.KorDss.Modules.DataView.Messenging
 {

@@ -3,7 +3,6 @@ using System.Collections.Specialized;
 using System.Linq;
 using System.Windows.Media;
 using Talrarel.Common.Enums;
-using Talrarel.KorDss.Common.Constants;
 using Talrarel.KorDss.Domain.Models;
 using Talrarel.KorDss.Common.Extensions;
 using Talrarel.KorDss.Common.Services;

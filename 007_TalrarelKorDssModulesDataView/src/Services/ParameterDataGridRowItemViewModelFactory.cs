@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Talrarel.Common.Enums;
-using Talrarel.KorDss.Common.Constants;
 using Talrarel.KorDss.Common.Extensions;
 using Talrarel.KorDss.Common.Services;
 using Talrarel.KorDss.Domain.Models;

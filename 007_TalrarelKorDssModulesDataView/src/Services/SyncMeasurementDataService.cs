@@ -56,7 +56,7 @@ namespace Talrarel.KorDss.Modules.DataView.Services
       {
          lock (_gate)
          {
-            _syncDataProvider.SyncCanceled += () => _cts.Cancel();
+            _syncDataProvider.SyncCanceled += _cts.Cancel;
             if (_viewDataSettings.SyncBinaryData == false)
             {
                Complete();

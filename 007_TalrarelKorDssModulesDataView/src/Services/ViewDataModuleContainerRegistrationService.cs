@@ -2,7 +2,8 @@ using Talrarel.KorDss.Modules.DataView.ViewModels;
 using Talrarel.KorDss.Wpf.Views;
 using Talrarel.KorDss.Domain.Interfaces;
 using Talrarel.Logging.Behavior;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 using Talrarel.Logging.ExceptionPolicy;
 using Talrarel.KorDss.Modules.DataView.Views;
 using Talrarel.KorDss.Infrastructure.Services;
@@ -39,10 +40,13 @@ namespace Talrarel.KorDss.Modules.DataView.Services
 
                 .RegisterType<IStaticDataViewModel, StaticDataViewModel>(new ContainerControlledLifetimeManager(), new InterceptionBehavior<LoggingInterceptionBehavior<LogAllExceptionPolicy>>())
                 .RegisterType<ISelectSiteViewModel, SelectSiteViewModel>(new ContainerControlledLifetimeManager(), new InterceptionBehavior<LoggingInterceptionBehavior<LogAllExceptionPolicy>>())
-                .RegisterType<ILiveDataViewModel, LiveDataViewModel>(new ContainerControlledLifetimeManager(), new InterceptionBehavior<LoggingInterceptionBehavior<LogAllExceptionPolicy>>())
+                .RegisterType<LiveDataViewModel>(new ContainerControlledLifetimeManager())
+                .RegisterType<ILiveDataViewModel, LiveDataViewModel>(new InterceptionBehavior<LoggingInterceptionBehavior<LogAllExceptionPolicy>>())
 
+                // The live data view, the ribbon tab and its message handling take the class
+                // itself, so the class is the singleton and the interface maps onto it.
+                .RegisterType<ViewDataRibbonTabViewModel>(new ContainerControlledLifetimeManager())
                 .RegisterType<IViewDataRibbonTabViewModel, ViewDataRibbonTabViewModel>(
-                    new ContainerControlledLifetimeManager(),
                     new InterceptionBehavior<LoggingInterceptionBehavior<LogAllExceptionPolicy>>())
 
                 .RegisterType<object, ViewDataRibbonTab>(typeof (ViewDataRibbonTab).ToString())

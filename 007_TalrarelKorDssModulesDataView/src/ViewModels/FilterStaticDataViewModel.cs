@@ -893,6 +893,8 @@ namespace Talrarel.KorDss.Modules.DataView.ViewModels
                                                                    _measurementSessionRepository.Delete( multiSensorParameterMeasurementSession.State.SessionName );
                                                                }
 
+                                                               // The list is read again, so the deleted sessions leave it.
+                                                               _refreshData = true;
                                                                this.FilterResultsUsingAllFilters( true );
 
                                                                // The count comes from the list captured before

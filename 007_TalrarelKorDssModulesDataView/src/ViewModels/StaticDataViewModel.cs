@@ -28,7 +28,6 @@ using Talrarel.KorDss.Modules.DataView.Services;
 using Talrarel.KorDss.Modules.DataView.Views.Controls;
 using Talrarel.KorDss.Wpf.Domain;
 using Talrarel.KorDss.Wpf.Views.Controls;
-using Talrarel.Wpf.Controls.Addins.ConfigurationWizard;
 
 #endregion
 
@@ -305,10 +304,9 @@ namespace Talrarel.KorDss.Modules.DataView.ViewModels
                             }
                         }
                     }
-                    // The index offset grows by one per sensor serial number that has both
-                    // latitude and longitude rows, not by the number of readings that sensor
-                    // added.
-                    index += 1;
+                    // The grid has one row per reading time, so the next sensor's readings
+                    // start after the rows of this sensor's readings.
+                    index += latitudeMeasurements.Count;
                 }
             }            
             
