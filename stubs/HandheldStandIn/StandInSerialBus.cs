@@ -1,5 +1,5 @@
 // Stand-in for the real handheld: the USB side of the PC as WMI reports it (which TALRAREL serial
-// devices are attached on which COM ports, and when one arrives), and the opening of
+// devices are attached on which COM ports, and when one arrives or leaves), and the opening of
 // their ports.
 using System;
 using System.Collections.Generic;
@@ -35,6 +35,22 @@ namespace HandheldStandIn
             if (attached != null)
             {
                 attached(this, new AttachedEvent());
+            }
+        }
+
+        /// <summary>
+        /// Pulls the handheld out of a COM port: its port is gone and WMI tells of a removal.
+        /// </summary>
+        public void Unplug(string port)
+        {
+            lock (_plugged)
+            {
+                _plugged.Remove(port);
+            }
+            var detached = Detached;
+            if (detached != null)
+            {
+                detached(this, new DetachedEvent());
             }
         }
 

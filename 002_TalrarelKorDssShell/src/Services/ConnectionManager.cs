@@ -1,12 +1,13 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using Talrarel.Common.Enums;
 using Talrarel.ElroLin;
 using Talrarel.ElroLin.Communication.DataStructures;
 using Talrarel.ElroLin.Communication.Services;
 using Talrarel.KorDss.Common.Services;
 using Talrarel.KorDss.Common.Utilities;
+using Talrarel.KorDss.Domain.Exceptions;
 using Talrarel.KorDss.Domain.Services;
 
 namespace Talrarel.KorDss.Shell.Services
@@ -67,11 +68,21 @@ namespace Talrarel.KorDss.Shell.Services
         }
 
         /// <summary>
-        /// The connected handheld, or null.
+        /// The connected handheld; ConnectedDeviceNotAvailableException when none is connected, as
+        /// its callers expect.
         /// </summary>
         public IHandheld ConnectedDevice
         {
-            get { return _connectedDevice; }
+            get
+            {
+                var device = _connectedDevice;
+                if (device == null)
+                {
+                    throw new ConnectedDeviceNotAvailableException("No handheld is connected.");
+                }
+
+                return device;
+            }
         }
 
         /// <summary>
@@ -80,22 +91,33 @@ namespace Talrarel.KorDss.Shell.Services
         /// </summary>
         public bool DevicesNeedFirmwareUpdate
         {
-            get { return IsConnected && GetAddressesNeedingUpdate().Any(); }
+            get
+            {
+                var device = _connectedDevice;
+                return device != null && GetAddressesNeedingUpdate(device).Any();
+            }
         }
 
         /// <summary>
-        /// Connects to the described handheld, after closing any connection open, and watches its
-        /// status.
+        /// Connects to the described handheld, after closing any connection open, reads its route
+        /// table (raising the route table and probe events) and watches its status. When the
+        /// connector cannot open it nothing is connected, and callers see no serial number.
         /// </summary>
         public void ConnectToDevice(DeviceDescription deviceDescription)
         {
             DisconnectCurrentDevice();
 
             var device = _handheldConnector.CreateConnectedHandheld(deviceDescription.MfgSerialNumber);
+            if (device == null)
+            {
+                return;
+            }
+
             device.CommunicationFailure += OnCommunicationFailure;
             device.DeviceProbesChangedEvent += OnDeviceProbesChanged;
             device.NewErrorNotification += OnNewErrorNotification;
             _connectedDevice = device;
+            device.UpdateRouteTable();
             device.StartMonitorStatusChange();
 
             var handler = DeviceConnectedEvent;
@@ -123,21 +145,20 @@ namespace Talrarel.KorDss.Shell.Services
         }
 
         /// <summary>
-        /// Updates every device of the connected network whose firmware is older than the newest
-        /// file for it.
+        /// Hands the firmware update service every device of the connected network whose firmware
+        /// is older than the newest file for it; with none, the service only refreshes the language
+        /// files and tells of the end.
         /// </summary>
         public void EnsureAllFirmwareIsUpToDate(bool promptUserIfOptionalUpgradeExists)
         {
-            if (!IsConnected)
+            var device = _connectedDevice;
+            if (device == null)
             {
                 return;
             }
 
-            var addresses = GetAddressesNeedingUpdate().ToList();
-            if (addresses.Count > 0)
-            {
-                _firmwareUpdateService.AttemptToStartAsyncUpdate(addresses, _connectedDevice, promptUserIfOptionalUpgradeExists);
-            }
+            var addresses = GetAddressesNeedingUpdate(device).ToList();
+            _firmwareUpdateService.AttemptToStartAsyncUpdate(addresses, device, promptUserIfOptionalUpgradeExists);
         }
 
         /// <summary>
@@ -145,15 +166,18 @@ namespace Talrarel.KorDss.Shell.Services
         /// </summary>
         public string GetCurrentlyConnectedSerialNumber()
         {
-            return IsConnected ? _connectedDevice.GetMfgSerialNumber() : null;
+            var device = _connectedDevice;
+            return device != null ? device.GetMfgSerialNumber() : null;
         }
 
         /// <summary>
-        /// Starts a sync of the connected handheld; false when none is connected or a sync runs.
+        /// Starts a sync of the connected handheld through the sync data provider, which starts no
+        /// second one while one runs; false when none is connected.
         /// </summary>
         public bool StartSync()
         {
-            return IsConnected && _syncDataProvider.StartSync(_connectedDevice);
+            var device = _connectedDevice;
+            return device != null && _syncDataProvider.StartSync(device);
         }
 
         /// <summary>
@@ -172,13 +196,13 @@ namespace Talrarel.KorDss.Shell.Services
             ReleaseDevice();
         }
 
-        private IEnumerable<uint> GetAddressesNeedingUpdate()
+        private IEnumerable<uint> GetAddressesNeedingUpdate(IHandheld device)
         {
-            foreach (var route in _connectedDevice.CurrentRouteInfo)
+            foreach (var route in device.CurrentRouteInfo)
             {
                 uint address = route.RouteTableInfo.Address;
-                string version = _connectedDevice.GetFirmwareVersion(address);
-                string latest = _firmwareFileService.GetLatestVersion(_connectedDevice.GetDeviceType(address), version);
+                string version = device.GetFirmwareVersion(address);
+                string latest = _firmwareFileService.GetLatestVersion(device.GetDeviceType(address), version);
                 if (latest != "" && FirmwareFileUtils.CompareByVersion(latest, version) > 0)
                 {
                     yield return address;
@@ -186,15 +210,17 @@ namespace Talrarel.KorDss.Shell.Services
             }
         }
 
+        /// <summary>
+        /// Takes the device out once, whichever thread gets to it first.
+        /// </summary>
         private bool ReleaseDevice()
         {
-            var device = _connectedDevice;
+            var device = Interlocked.Exchange(ref _connectedDevice, null);
             if (device == null)
             {
                 return false;
             }
 
-            _connectedDevice = null;
             device.CommunicationFailure -= OnCommunicationFailure;
             device.DeviceProbesChangedEvent -= OnDeviceProbesChanged;
             device.NewErrorNotification -= OnNewErrorNotification;
@@ -203,9 +229,22 @@ namespace Talrarel.KorDss.Shell.Services
             return true;
         }
 
+        /// <summary>
+        /// The handheld stopped answering: it is released, and listeners hear of a disconnect and
+        /// that it was not asked for.
+        /// </summary>
         private void OnCommunicationFailure()
         {
-            ReleaseDevice();
+            if (!ReleaseDevice())
+            {
+                return;
+            }
+
+            var disconnected = DeviceDisconnectedEvent;
+            if (disconnected != null)
+            {
+                disconnected();
+            }
 
             var handler = DeviceUnexpectedlyDisconnectedEvent;
             if (handler != null)
@@ -216,10 +255,11 @@ namespace Talrarel.KorDss.Shell.Services
 
         private void OnDeviceProbesChanged(IList<ProbeType> currentProbes, IList<ProbeType> previousProbes)
         {
+            var device = _connectedDevice;
             var routeHandler = NewRouteTableEvent;
-            if (routeHandler != null && _connectedDevice != null)
+            if (routeHandler != null && device != null)
             {
-                routeHandler(_connectedDevice.CurrentRouteInfo);
+                routeHandler(device.CurrentRouteInfo);
             }
 
             var added = currentProbes.Except(previousProbes).ToList();

@@ -13,5 +13,10 @@ namespace Talrarel.KorDss.Shell.Services
         /// When true, update downloads are first tried from the internal server.
         /// </summary>
         bool ShouldTryToDownloadUpdateFromInternalServer { get; }
+        /// <summary>
+        /// When set, updates are fetched from this address alone (a stand-in update server for a
+        /// run here); null when the file does not set it.
+        /// </summary>
+        string UpdateUrl { get; }
     }
 }

@@ -71,9 +71,9 @@ namespace Talrarel.KorDss.Shell.Services
 
         private Maybe<KeyValuePair<string, string>> ParsePair(string line)
         {
-            // A value containing a colon gives three or more parts and the line is dropped, so
-            // "a:b:c" is ignored. Spaces around the colon stay in the key and value.
-            var parts = line.Split(':');
+            // The key ends at the first colon, so a value may hold colons (an address such as
+            // "UpdateUrl:http://localhost:8080/"). Spaces around the colon stay in the key and value.
+            var parts = line.Split(new[] { ':' }, 2);
             if (parts.Count() != 2)
             {
                 return new Maybe<KeyValuePair<string, string>>();

@@ -16,6 +16,7 @@ namespace Talrarel.KorDss.Shell.Services
         private bool _shouldAutoDownloadCsvs;
         private bool _isExoBinaryFileImportEnabled;
         private bool _isFlushLogBufferNowVisible;
+        private string _updateUrl;
 
         public ServiceSettingsProvider(IKeyValueFileParser fileParser)
         {
@@ -88,6 +89,15 @@ namespace Talrarel.KorDss.Shell.Services
             }
         }
 
+        public string UpdateUrl
+        {
+            get
+            {
+                EnsureInitialized();
+                return _updateUrl;
+            }
+        }
+
         private void EnsureInitialized()
         {
             if (_hasRead)
@@ -103,7 +113,8 @@ namespace Talrarel.KorDss.Shell.Services
         }
 
         /// <summary>
-        /// Keys not listed in the switch are ignored, and so are values that are not booleans.
+        /// Keys not listed in the switch are ignored, and so are values that are not booleans
+        /// (UpdateUrl aside).
         /// </summary>
         private void Apply(IEnumerable<KeyValuePair<string, string>> dictionary)
         {
@@ -115,6 +126,13 @@ namespace Talrarel.KorDss.Shell.Services
 
         private void Apply(KeyValuePair<string, string> pair)
         {
+            // The update address is the one value that is not a boolean.
+            if (pair.Key == "UpdateUrl")
+            {
+                _updateUrl = pair.Value;
+                return;
+            }
+
             var maybeBooleanValue = ParseValue(pair.Value);
             if (!maybeBooleanValue.HasValue)
             {

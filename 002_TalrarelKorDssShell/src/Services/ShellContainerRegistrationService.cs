@@ -206,6 +206,10 @@ namespace Talrarel.KorDss.Shell.Services
                 .RegisterType<IObjectSetter<KorDssSettings>, ObjectSetter<KorDssSettings>>(
                     new ContainerControlledLifetimeManager())
 
+                // Unity 5 keeps a lifetime per registration: the one SettingsManager that every
+                // settings interface below hands out is this registration's.
+                .RegisterType<SettingsManager>(new ContainerControlledLifetimeManager())
+
                 .RegisterType<ISettingsManager, SettingsManager>(
                     new ContainerControlledLifetimeManager())
 
@@ -532,8 +536,6 @@ namespace Talrarel.KorDss.Shell.Services
                 .RegisterType<IShellNavigatorService, ShellNavigatorService>(
                     new ContainerControlledLifetimeManager(),
                     new Interceptor<InterfaceInterceptor>(),
-                    new InterceptionBehavior<LoggingInterceptionBehavior<CannotLogCommandFailureExceptionPolicy>>(),
-                    new Interceptor<InterfaceInterceptor>(),
                     new InterceptionBehavior<LoggingInterceptionBehavior<CannotLogCommandFailureExceptionPolicy>>())
 
                 .RegisterType<IProgressWaitScreenManager, ProgressWaitScreenManager>(
@@ -587,11 +589,6 @@ namespace Talrarel.KorDss.Shell.Services
                     new Interceptor<InterfaceInterceptor>(),
                     new InterceptionBehavior<LoggingInterceptionBehavior<CannotLogCommandFailureExceptionPolicy>>())
 
-                .RegisterType<QCScoreNotifier>(
-                    new ContainerControlledLifetimeManager(),
-                    new Interceptor<InterfaceInterceptor>(),
-                    new InterceptionBehavior<LoggingInterceptionBehavior<CannotLogCommandFailureExceptionPolicy>>())
-
                 .RegisterType<IOpenFileDialog, OpenFileDialogAdapter>(
                     new Interceptor<InterfaceInterceptor>(),
                     new InterceptionBehavior<LoggingInterceptionBehavior<CannotLogCommandFailureExceptionPolicy>>())
@@ -616,9 +613,7 @@ namespace Talrarel.KorDss.Shell.Services
                     new InterceptionBehavior<LoggingInterceptionBehavior<CannotLogCommandFailureExceptionPolicy>>())
 
                 .RegisterType<SyncBitmapService>(
-                    new ContainerControlledLifetimeManager(),
-                    new Interceptor<InterfaceInterceptor>(),
-                    new InterceptionBehavior<LoggingInterceptionBehavior<CannotLogCommandFailureExceptionPolicy>>())
+                    new ContainerControlledLifetimeManager())
 
                 .RegisterType<IQCScoreNotifier, QCScoreNotifier>(
                     new ContainerControlledLifetimeManager(),
@@ -850,11 +845,12 @@ namespace Talrarel.KorDss.Shell.Services
             // A Type value inside InjectionConstructor is resolved from the container when the
             // mediator is built, so settingsManager and typeof(IPeriodicCaller) arrive as the
             // registered ISettingsManager and IPeriodicCaller. The two UpdateAcquirer objects and
-            // the firmware version provider are fixed instances. Without a lifetime manager, every
-            // resolve builds a new UpdaterMediator, and all of them share these same acquirers.
+            // the firmware version provider are fixed instances. There is one UpdaterMediator, as
+            // each one starts its own hourly update check.
             // The argument order must match one UpdaterMediator constructor exactly, or resolution
             // fails at run time.
             container.RegisterType<IUpdaterMediator, UpdaterMediator>(
+                new ContainerControlledLifetimeManager(),
                 new InjectionConstructor(
                     softwareUpdateAcquirer, firmwareUpdateAcquirer, firmwareCurrentVersionProvider,
                     settingsManager, typeof(IPeriodicCaller)));

@@ -51,6 +51,9 @@ namespace Talrarel.KorDss.Shell.Services
             if (_isSyncActive == false)
                 return;
 
+            // Ended before the handlers hear of the cancel, so none that completes then ends it
+            // again as completed.
+            _isSyncActive = false;
             if (SyncCanceled != null)
                 SyncCanceled();
 
@@ -102,11 +105,11 @@ namespace Talrarel.KorDss.Shell.Services
             {
                 _runningListOfSourcesRemainingBeforeSyncIsComplete.Remove(syncHandlerId);
                 // With no handlers registered, the first completion call ends the sync at once;
-                // ids that are unknown or already removed are ignored.
+                // ids that are unknown or already removed are ignored; a canceled sync has ended.
                 isSynced = _runningListOfSourcesRemainingBeforeSyncIsComplete.Any() == false;
             }
 
-            if(isSynced)
+            if(isSynced && _isSyncActive)
                 AnnounceSyncEnded(SyncEndedType.Completed);
         }
         #endregion

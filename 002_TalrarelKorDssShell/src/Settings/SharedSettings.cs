@@ -101,11 +101,11 @@ namespace Talrarel.KorDss.Shell.Settings
                     return _settingsManager.IsNlfConductivityDataEnabled && _settingsManager.NlfConductivityUnit == ConductivityUnits.mScm;
                 // The three TDS variants split on TdsUnit, with gL mapping to the plain TDS code.
                 case ParamCode.TDS:
-                    return _settingsManager.IsTSSDataEnabled && _settingsManager.TdsUnit == TdsUnits.gL;
+                    return _settingsManager.IsTdsDataEnabled && _settingsManager.TdsUnit == TdsUnits.gL;
                 case ParamCode.TDS_mgL:
-                    return _settingsManager.IsTSSDataEnabled && _settingsManager.TdsUnit == TdsUnits.mgL;
+                    return _settingsManager.IsTdsDataEnabled && _settingsManager.TdsUnit == TdsUnits.mgL;
                 case ParamCode.TDS_kgL:
-                    return _settingsManager.IsTSSDataEnabled && _settingsManager.TdsUnit == TdsUnits.kgL;
+                    return _settingsManager.IsTdsDataEnabled && _settingsManager.TdsUnit == TdsUnits.kgL;
                 case ParamCode.SAL:
                     return _settingsManager.IsSalinityDataEnabled && _settingsManager.SalinityUnit == SalinityUnits.ppt;
                 case ParamCode.SAL_PSU:
@@ -170,8 +170,8 @@ namespace Talrarel.KorDss.Shell.Settings
                     return  _settingsManager.IsTurbidityDataEnabled && _settingsManager.TurbidityUnit == TurbidityUnits.NTU;
                 case ParamCode.Turbidity_FNU:
                     return _settingsManager.IsTurbidityDataEnabled && _settingsManager.TurbidityUnit == TurbidityUnits.FNU;
-                // The TSS codes read the same enable flag as the TDS codes but select on TSSUnit,
-                // so the two groups can show different units.
+                // The TSS codes have their own enable flag and select on TSSUnit, apart from the
+                // TDS codes.
                 case ParamCode.TSS_mgL:
                     return _settingsManager.IsTSSDataEnabled && _settingsManager.TSSUnit == TotalSuspendedSolidsUnits.mgL;
                 case ParamCode.TSS_gL:

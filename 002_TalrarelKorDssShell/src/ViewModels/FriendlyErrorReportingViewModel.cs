@@ -5,7 +5,9 @@ using System.Reflection;
 using System.Text;
 using System.Windows;
 using System.Windows.Input;
+using Talrarel.KorDss.Common.Interfaces;
 using Talrarel.KorDss.Common.Utilities;
+using Talrarel.KorDss.Common.Wrappers;
 using Microsoft.Practices.Prism.Commands;
 using Application = System.Windows.Application;
 using Clipboard = System.Windows.Clipboard;
@@ -20,11 +22,24 @@ namespace Talrarel.KorDss.Shell.ViewModels
     public class FriendlyErrorReportingViewModel : NotifyPropertyChangedBase
     {
         private readonly string _errorString;
+        private readonly Func<string> _chooseLogFolder;
+        private readonly IProcessWrapper _processWrapper;
         private string _message = string.Empty;
 
         public FriendlyErrorReportingViewModel(string errorString)
+            : this(errorString, GetDesktopLogFolder, new ProcessWrapper())
+        {
+        }
+
+        /// <summary>
+        /// Takes the folder choice and the process starter, which the window's report gets from
+        /// the folder dialog and the process wrapper.
+        /// </summary>
+        internal FriendlyErrorReportingViewModel(string errorString, Func<string> chooseLogFolder, IProcessWrapper processWrapper)
         {
             _errorString = errorString;
+            _chooseLogFolder = chooseLogFolder;
+            _processWrapper = processWrapper;
             SendSupportEmailCommand = new DelegateCommand(SendSupportEmail);
         }
 
@@ -34,7 +49,7 @@ namespace Talrarel.KorDss.Shell.ViewModels
         /// </summary>
         private void SendSupportEmail()
         {
-            var logFolder = GetDesktopLogFolder();
+            var logFolder = _chooseLogFolder();
 
             // An empty path means the user cancelled the dialog, so nothing is written.
             if (string.IsNullOrEmpty(logFolder))
@@ -44,7 +59,7 @@ namespace Talrarel.KorDss.Shell.ViewModels
             CompressTemporaryFile(new FileInfo(logTempFile));
             File.Delete(logTempFile);
             
-            Process.Start("Explorer.exe", logFolder);
+            _processWrapper.Start(new ProcessStartInfo("Explorer.exe", logFolder));
         }
 
         private static string GetDesktopLogFolder()

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Windows;
+using System.Windows.Input;
 
 namespace Talrarel.KorDss.Shell.ViewModels
 {
@@ -31,5 +32,10 @@ namespace Talrarel.KorDss.Shell.ViewModels
         Visibility BasicModeInstctVis { get; set; }
 
         string NewLicenseKeyText { get; set; }
+
+        /// <summary>
+        /// Tries the entered licence key; the wizard's licence page binds it.
+        /// </summary>
+        ICommand SetLicenseCmd { get; }
     }
 }

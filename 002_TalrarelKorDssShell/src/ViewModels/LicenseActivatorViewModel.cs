@@ -128,11 +128,12 @@ namespace Talrarel.KorDss.Shell.ViewModels
             const char delimiter = ';';
             bool success = _licenseFeatureSetManager.TrySaveNewLicenseKey(NewLicenseKeyText, delimiter, out msg);
             string[] messageStrings = msg.Split(delimiter);
-            string body = messageStrings[1];
+            string body = msg;
             string title = "";
-            if (msg.Length > 1)
+            if (messageStrings.Length > 1)
             {
                 title = messageStrings[0];
+                body = messageStrings[1];
             }
             _popupManager.EnqueueOkMessage(title, body);
             if (success)

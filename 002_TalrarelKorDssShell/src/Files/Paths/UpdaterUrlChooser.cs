@@ -28,6 +28,12 @@ namespace Talrarel.KorDss.Shell.Files.Paths
             {
                 try
                 {
+                    // An address in the service settings is used as it is, with no ping.
+                    if (!string.IsNullOrEmpty(_serviceSettingsProvider.UpdateUrl))
+                    {
+                        return _serviceSettingsProvider.UpdateUrl;
+                    }
+
                     // With the setting off, the internal server is never pinged.
                     if (_serviceSettingsProvider.ShouldTryToDownloadUpdateFromInternalServer == false)
                     {

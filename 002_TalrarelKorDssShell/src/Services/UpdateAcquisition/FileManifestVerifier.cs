@@ -68,11 +68,11 @@ namespace Talrarel.KorDss.Shell.Services.UpdateAcquisition
 
         private byte[] GenerateLegacyFileHash(string fullFileName)
         {
-            using (SHA256 sha256 = SHA256.Create())
+            using (MD5 md5 = MD5.Create())
             {
                 using (var fileStream = File.OpenRead(fullFileName))
                 {
-                    return sha256.ComputeHash(fileStream);
+                    return md5.ComputeHash(fileStream);
                 }
             }
         }

@@ -22,14 +22,14 @@ namespace Talrarel.KorDss.Shell.ViewModels.Settings
             set { SettingsManager.IsBarometerDataEnabled = value; }
         }
 
-        public BarometerUnits Unit
+        public BarometerUnits BarometerUnit
         {
             get { return SettingsManager.BarometerUnit; }
             set 
             {
                 SettingsManager.BarometerUnit = value;
                 // Raised explicitly as well as through the event forwarded from SettingsManager.
-                RaisePropertyChangedEvent(() => Unit);
+                RaisePropertyChangedEvent(() => BarometerUnit);
             }
         }
     }

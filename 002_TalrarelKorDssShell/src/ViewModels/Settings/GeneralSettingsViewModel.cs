@@ -27,6 +27,21 @@ namespace Talrarel.KorDss.Shell.ViewModels.Settings
             _folderDialog = folderDialog;
             _languagesProvider = languagesProvider;
             _localizationService = localizationService;
+
+            // The manager raises CsvDelimiter and UseOsSetCulture, which this page shows under
+            // other names, so a reload refreshes those too.
+            SettingsManager.PropertyChanged += (sender, e) =>
+            {
+                if (e.PropertyName == nameof(ISettingsManager.CsvDelimiter))
+                {
+                    RaisePropertyChangedEvent(() => SelectedCsvDelimiter);
+                }
+                if (e.PropertyName == nameof(ISettingsManager.UseOsSetCulture))
+                {
+                    RaisePropertyChangedEvent(() => UseOsRegionalSetting);
+                    RaisePropertyChangedEvent(() => UseLanguageRegionalSetting);
+                }
+            };
         }
 
         private readonly IFolderDialog _folderDialog;

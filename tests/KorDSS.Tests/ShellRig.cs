@@ -1,0 +1,160 @@
+using System;
+using System.Linq;
+using System.Threading;
+using HandheldStandIn;
+using Talrarel.Common.Enums;
+using Talrarel.Common.Utilities;
+using Talrarel.ElroLin;
+using Talrarel.ElroLin.Communication.Services;
+using Talrarel.ElroLin.Serial;
+using Talrarel.KorDss.Common.Interfaces;
+using Talrarel.KorDss.Domain.Services;
+using Talrarel.KorDss.Shell.Helpers;
+using Talrarel.KorDss.Shell.Services;
+using Talrarel.KorDss.Shell.Startup;
+using Talrarel.KorDss.Shell.Utility;
+using Talrarel.KorDss.Wpf.Services;
+using Unity;
+using Unity.Extension;
+using Unity.Lifetime;
+using Xunit;
+
+namespace Talrarel.KorDss.Shell.Tests
+{
+    /// <summary>
+    /// A stand-in ProDSS handheld on COM7 (a bulkhead with an ODO and a CT sensor behind it) and the
+    /// shell's container as the bootstrapper fills it on an empty data folder. The stand-in bus
+    /// takes the place of the WMI serial scanner and watchers and of the serial ports. Mono's
+    /// WindowsBase runs no dispatcher and compares no dependency objects, so there is no window to
+    /// show pop-ups and wait screens in, calls are dispatched on the calling thread and the timers
+    /// tick when the test says.
+    /// </summary>
+    internal sealed class ShellRig : IDisposable
+    {
+        public readonly DataFolder Data = new DataFolder();
+        public readonly StandInSerialBus Bus = new StandInSerialBus();
+        public readonly StandInHandheld Handheld = new StandInHandheld(Address("10H100001"), ProbeType.ProDss, "10H100001")
+        {
+            Parameters = { new StandInParameter(ParamCode.Baro_mmHg, 760f) }
+        };
+        public readonly StandInDevice Odo, Ct;
+        public readonly IUnityContainer Container = new UnityContainer();
+        public readonly ManualTimerFactory Timers = new ManualTimerFactory();
+        public readonly PopupLog Popups = new PopupLog();
+
+        public ShellRig()
+        {
+            var bulkhead = Handheld.Attach(1, new StandInDevice(Address("10B200002"), ProbeType.Bulkhead_4Port_L3, "10B200002"));
+            Odo = bulkhead.Attach(1, new StandInDevice(Address("10D300003"), ProbeType.ODO_Exo, "10D300003") { Parameters = { new StandInParameter(ParamCode.ODOSat, 98.5f) } });
+            Ct = bulkhead.Attach(2, new StandInDevice(Address("10C300004"), ProbeType.CT_Exo, "10C300004") { Parameters = { new StandInParameter(ParamCode.Cond_us_cm, 350f) } });
+            Ct.Hold(17, 236, ElroLinFrame.BigEndian(5.0f));
+            Ct.Hold(17, 234, ElroLinFrame.BigEndian(0.65f));
+            Ct.Hold((ushort)ParamCode.SPC_us_cm, 24, ElroLinFrame.BigEndian(25f));
+            Handheld.Hold(0xFF00, 0x56, new byte[] { 0, 0, 0, 12 });
+            Handheld.Hold(0xFF00, 208, ElroLinFrame.BigEndian(512f));
+            Handheld.Hold(0xFF00, 209, ElroLinFrame.BigEndian(80f));
+            Bus.Plug("COM7", Handheld);
+
+            new DirectoryInitializer(CommonConst.UserLanguageDirectoryPath).Initialize();
+            new DirectoryInitializer(CommonConst.FirmwareDirectoryPath).Initialize();
+            new ShellContainerExtensionService().AddInterceptorExtension(Container);
+            Container.AddExtension(new SerialBusInPlaceOfWmi(Bus));
+            new ShellContainerRegistrationService(new TranslationServiceInitializer().GetLocalization()).RegisterDependencies(Container);
+
+            Container.RegisterInstance<IPopupManager>(Popups);
+            Container.RegisterInstance<IProgressWaitScreenManager>(Popups);
+            Container.RegisterType<IDispatcher, CallingThreadDispatcher>();
+            Container.RegisterInstance<IDispatcherTimerFactory>(Timers);
+        }
+
+        /// <summary>
+        /// Connects the stand-in handheld through the shell's connection manager, as the home
+        /// screen does with the description the device provider found.
+        /// </summary>
+        public IConnectionManager Connect()
+        {
+            var connectionManager = Container.Resolve<IConnectionManager>();
+            var description = Container.Resolve<IDeviceProvider>().Scan().Single(d => d.MfgSerialNumber == Handheld.SerialNumber);
+            Within(() => { connectionManager.ConnectToDevice(description); return 0; });
+            return connectionManager;
+        }
+
+        /// <summary>
+        /// The address the handheld gives the device with this serial number.
+        /// </summary>
+        public static uint Address(string serialNumber)
+        {
+            return UnitConversion.SerialNumToAddress(serialNumber, false);
+        }
+
+        /// <summary>
+        /// Runs a device job, failing the test if it takes over 20 seconds.
+        /// </summary>
+        public static T Within<T>(Func<T> job)
+        {
+            var task = System.Threading.Tasks.Task.Run(job);
+            Assert.True(((IAsyncResult)task).AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(20)), "the device job did not finish");
+            return task.GetAwaiter().GetResult();
+        }
+
+        /// <summary>
+        /// Waits for a signal, failing the test after the given seconds.
+        /// </summary>
+        public static void Await(WaitHandle signal, int seconds, string what)
+        {
+            Assert.True(signal.WaitOne(TimeSpan.FromSeconds(seconds)), what);
+        }
+
+        public void Dispose()
+        {
+            Container.Resolve<IConnectionManager>().Dispose();
+            Data.Dispose();
+        }
+
+        /// <summary>
+        /// Registers the stand-in bus wherever the shell registers the WMI serial scanner, the WMI
+        /// attach and detach watchers and the serial port factory.
+        /// </summary>
+        private sealed class SerialBusInPlaceOfWmi : UnityContainerExtension
+        {
+            private static readonly Type[] BusServices =
+            {
+                typeof(ISerialPortFactory), typeof(IAttachedSerialDeviceDescriptorScanner), typeof(IAttachedEventWatcher), typeof(IDetachedEventWatcher)
+            };
+
+            private readonly StandInSerialBus _bus;
+
+            public SerialBusInPlaceOfWmi(StandInSerialBus bus)
+            {
+                _bus = bus;
+            }
+
+            protected override void Initialize()
+            {
+                Context.Registering += (sender, e) =>
+                {
+                    if (BusServices.Contains(e.TypeFrom))
+                    {
+                        Container.RegisterInstance(e.TypeFrom, null, _bus, new ExternallyControlledLifetimeManager());
+                    }
+                };
+            }
+        }
+
+        /// <summary>
+        /// Runs each call on the calling thread, as the dispatcher does for its own thread.
+        /// </summary>
+        private sealed class CallingThreadDispatcher : IDispatcher
+        {
+            public void Invoke(Action callback)
+            {
+                callback();
+            }
+
+            public void BeginInvoke(Action action)
+            {
+                action();
+            }
+        }
+    }
+}
