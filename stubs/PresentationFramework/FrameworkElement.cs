@@ -40,6 +40,16 @@ namespace System.Windows
         public event DependencyPropertyChangedEventHandler DataContextChanged;
 
         /// <summary>
+        /// Raised when the element is shown in a window; nothing is shown here.
+        /// </summary>
+        public event RoutedEventHandler Loaded;
+
+        /// <summary>
+        /// Raised when the element leaves the window it was shown in.
+        /// </summary>
+        public event RoutedEventHandler Unloaded;
+
+        /// <summary>
         /// The object the element's bindings read.
         /// </summary>
         public object DataContext

@@ -41,7 +41,9 @@ namespace Visiblox.Charts
                     _chart.MouseLeave -= OnMouseLeave;
                 }
                 _chart = value;
-                CurrentPoint = null;
+                // Cleared rather than set to null: Mono's WindowsBase takes no null for a
+                // Point? property; WPF reads both as null.
+                ClearValue(CurrentPointProperty);
                 if (_chart != null)
                 {
                     _chart.MouseMove += OnMouseMove;
@@ -57,7 +59,7 @@ namespace Visiblox.Charts
 
         private void OnMouseLeave(object sender, MouseEventArgs e)
         {
-            CurrentPoint = null;
+            ClearValue(CurrentPointProperty);
         }
     }
 }

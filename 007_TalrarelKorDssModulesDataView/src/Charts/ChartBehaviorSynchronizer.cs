@@ -17,7 +17,7 @@ namespace Talrarel.KorDss.Modules.DataView.Charts
         /// </summary>
         public void SyncChartsToPanUniformly(IEnumerable<BaseParameterChart> charts, DependencyProperty zoomProperty)
         {
-            Sync(charts.Select(x => (DependencyObject)x.XAxis).ToList(), zoomProperty);
+            Sync(charts.ToList(), x => (DependencyObject)x.XAxis, zoomProperty);
         }
 
         /// <summary>
@@ -25,15 +25,20 @@ namespace Talrarel.KorDss.Modules.DataView.Charts
         /// </summary>
         public void SyncChartTrackballs(IEnumerable<BaseParameterChart> charts)
         {
-            Sync(charts.Select(x => (DependencyObject)x.Trackball).ToList(), Visiblox.Charts.TrackballBehaviour.CurrentPointProperty);
+            Sync(charts.ToList(), x => x.Trackball, Visiblox.Charts.TrackballBehaviour.CurrentPointProperty);
         }
 
-        private static void Sync(IList<DependencyObject> targets, DependencyProperty property)
+        /// <summary>
+        /// A chart's part passes its changes on while the chart is shown (loaded), so charts that
+        /// are replaced and no longer shown are not held by the property's change handlers.
+        /// </summary>
+        private static void Sync(IList<BaseParameterChart> charts, Func<BaseParameterChart, DependencyObject> partOf, DependencyProperty property)
         {
+            var targets = charts.Select(partOf).ToList();
             var copying = false;
-            foreach (var target in targets)
+            foreach (var chart in charts)
             {
-                var source = target;
+                var source = partOf(chart);
                 EventHandler copy = (sender, args) =>
                 {
                     // Setting the others raises this handler on each of them; only the first
@@ -57,7 +62,8 @@ namespace Talrarel.KorDss.Modules.DataView.Charts
                         copying = false;
                     }
                 };
-                DependencyPropertyDescriptor.FromProperty(property, source.GetType()).AddValueChanged(source, copy);
+                chart.Loaded += (sender, args) => DependencyPropertyDescriptor.FromProperty(property, source.GetType()).AddValueChanged(source, copy);
+                chart.Unloaded += (sender, args) => DependencyPropertyDescriptor.FromProperty(property, source.GetType()).RemoveValueChanged(source, copy);
             }
         }
     }

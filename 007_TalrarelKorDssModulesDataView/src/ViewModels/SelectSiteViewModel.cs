@@ -214,11 +214,14 @@ namespace Talrarel.KorDss.Modules.DataView.ViewModels
             }
         }
 
+        /// <summary>
+        /// Sites with no position get no pin.
+        /// </summary>
         private void PinSites()
         {
             var sitePushPinBrush = new SolidColorBrush(Colors.Orange);
             MappingService.ResetGpsVectorLayer();
-            foreach (var site in FilteredDataList)
+            foreach (var site in FilteredDataList.Where(x => x.GpsCoordinate.Latitude != GpsCoordinate.DefaultGpsLatitude || x.GpsCoordinate.Longitude != GpsCoordinate.DefaultGpsLongitude))
             {
                 MappingService.AddSitePushPin(new DevExpress.Xpf.Map.GeoPoint(site.GpsCoordinate.Latitude, site.GpsCoordinate.Longitude), sitePushPinBrush, site.Name, site.Image, SitePushPinOnMouseLeftButtonDown);
             }
