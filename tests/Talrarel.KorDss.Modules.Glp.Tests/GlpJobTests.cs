@@ -2,17 +2,21 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
-using System.Threading.Tasks;
+using GalaSoft.MvvmLight.Messaging;
 using HandheldStandIn;
+using Microsoft.Practices.Prism.Regions;
+using StickyNotesListBox;
 using Talrarel.Common.Enums;
-using Talrarel.ElroLin.Communication.Factories;
-using Talrarel.ElroLin.Communication.Services;
-using Talrarel.ElroLin.Serial;
 using Talrarel.KorDss.Common.Enums;
 using Talrarel.KorDss.Common.Services;
 using Talrarel.KorDss.Domain.Entities;
+using Talrarel.KorDss.Domain.MessageObjects;
 using Talrarel.KorDss.Domain.Services.Progress;
+using Talrarel.KorDss.Domain.Settings;
 using Talrarel.KorDss.Modules.Glp.Services;
+using Talrarel.KorDss.Modules.Glp.Services.Interfaces;
+using Talrarel.KorDss.Modules.Glp.ViewModels;
+using Talrarel.KorDss.Modules.Glp.Views;
 using Unity;
 using Xunit;
 
@@ -34,10 +38,13 @@ namespace Talrarel.KorDss.Modules.Glp.Tests
             "User ID\tBen\r\nCalibrate Status\tCalibration Rejected\r\nCal Value\t1413\r\nSensor Value\t1398 us/cm\r\nCal Cell Constant\t5.02\r\n\r\n" +
             "Sensor\tpH\t15P303003\r\nCalibrate\tpH\r\nDate\t45/03/21\r\nCal Value\t10.00\r\n";
 
+        /// <summary>
+        /// The program started with the handheld holding the text as glp.txt: a sonde with a
+        /// conductivity and a pH sensor behind it. The handheld is connected and synced.
+        /// </summary>
         private static GlpModule Synced(string glpText)
         {
             var module = new GlpModule();
-            var bus = new StandInSerialBus();
             var handheld = new StandInHandheld(0x0100, ProbeType.Handheld_Exo, "15H100123") { FirmwareVersion = new ushort[] { 2, 0, 3 } };
             handheld.Hold(0xFF00, 192, new byte[] { 2 });
             var sonde = handheld.Attach(1, new StandInDevice(0x0200, ProbeType.Exo2_Exo, "15S200456"));
@@ -47,23 +54,29 @@ namespace Talrarel.KorDss.Modules.Glp.Tests
             ct.Hold(17, 234, ElroLinFrame.BigEndian(0.65f));
             ct.Hold((ushort)ParamCode.SPC_us_cm, 24, ElroLinFrame.BigEndian(25f));
             handheld.Files.Write(@"a:\data", "glp.txt", Encoding.UTF8.GetBytes(glpText));
-            bus.Plug("COM7", handheld);
-            var messengerFactory = new MessengerFactory(new CrcCalculator(), new SleepService(), new DateTimeProvider());
-            var scanner = new DeviceScanner(messengerFactory, new PacketFactory(0x00FE0001, new SequenceGenerator()));
-            using (var provider = new DeviceProvider(new AttachedSerialDeviceScanner(bus, bus, new SerialDeviceObserver(bus, bus, bus)), scanner,
-                                                     new DeviceFactory(0x00FE0001, scanner, new L3AvailableParamCodeProvider(), messengerFactory)))
-            {
-                module.Container.Resolve<ISyncGlpService>().Register();
-                var sync = Task.Run(() =>
-                {
-                    provider.Scan();
-                    var connected = provider.CreateConnectedHandheld(handheld.SerialNumber);
-                    connected.UpdateRouteTable();
-                    module.StartSync(connected);
-                });
-                Assert.True(sync.Wait(TimeSpan.FromSeconds(30)), "the sync did not finish");
-            }
+            module.Bus.Plug("COM7", handheld);
+            module.ConnectAndSync();
             return module;
+        }
+
+        /// <summary>
+        /// The tab joins the ribbon region bound to the ribbon's view model (under Mono the region
+        /// cannot make it active, see GlpModule.OpenSelection); the syncs below run through the
+        /// sync handler the start registers.
+        /// </summary>
+        [Fact]
+        public void TheModuleStartsAsTheShellStartsIt_ItsRibbonTabShownAndItsMessagesHandled()
+        {
+            using (var module = new GlpModule())
+            {
+                var ribbon = module.Container.Resolve<IGLPViewerRibbonTabViewModel>();
+                var tab = Assert.IsType<GLPViewerRibbonTabView>(module.Container.Resolve<IRegionManager>().Regions["RibbonRegion"].Views.Single());
+                Assert.Same(ribbon, tab.DataContext);
+
+                module.Container.Resolve<IMessenger>().Send(new MeasurementRecordingStartingMessage());
+
+                Assert.False(ribbon.GLPViewerRibbonEnabled);
+            }
         }
 
         [Fact]
@@ -88,10 +101,9 @@ namespace Talrarel.KorDss.Modules.Glp.Tests
                 Assert.Equal(SensorCalibrationResult.Rejected, cond.CalStatus);
                 Assert.Equal("5.02", cond.CalPointList.Single().CellConst);
 
-                Assert.Equal(1, module.GlpSyncErrors);
+                Assert.Equal("GlpSyncErrorNotification", Assert.Single(module.Popups).GetType().Name);
                 Assert.Equal(GlpText, File.ReadAllText(Path.Combine(module.Paths.DataFilesPath, "GLP Errors.txt")));
                 Assert.False(File.Exists(Path.Combine(module.Paths.DataFilesPath, "GLP2 Errors.txt")));
-                Assert.Equal(new[] { "Talrarel.KorDss.Modules.Glp" }, module.CompletedSyncHandlers);
             }
         }
 
@@ -101,7 +113,7 @@ namespace Talrarel.KorDss.Modules.Glp.Tests
             using (var module = Synced(GlpText))
             {
                 var file = Path.Combine(module.ExportDirectory, "glp.csv");
-                module.Container.Resolve<IGlpToCsvConverter>().Export(module.Chosen(), file, false, module, new ParamCodeStringService());
+                module.Container.Resolve<IGlpToCsvConverter>().Export(module.Chosen(), file, false, module.Container.Resolve<IGlpSettings>(), new ParamCodeStringService());
 
                 var lines = File.ReadAllLines(file, Encoding.GetEncoding("Windows-1252"));
                 Assert.Equal("INSTRUMENT SERIAL NUMBER:,15H100123", lines.Single(l => l.StartsWith("INSTRUMENT SERIAL")));
@@ -144,6 +156,54 @@ namespace Talrarel.KorDss.Modules.Glp.Tests
                 string.Join(";", r.NotesList.Select(n => n.Note + "@" + n.NoteCreationDate.ToString("o"))),
                 string.Join(";", r.CalPointList.Select(p => string.Join(",", p.PostCalValue, p.Temperature, p.Slope, p.SlopePercent, p.SensorValueStr,
                     p.Method, p.PreCalValue, p.CellConst, p.Gain, p.CalOffset, p.CalPointAccepted, p.QCScore))));
+        }
+
+        /// <summary>
+        /// As the viewer does it: a record chosen in the tree, a note added from the ribbon and
+        /// typed into the notes list, then selected there and removed from the ribbon.
+        /// </summary>
+        [Fact]
+        public void ANoteAddedAndRemovedLeavesTheRecordWithItsLastNote_TheRemovedOneKeptAsDeleted()
+        {
+            using (var module = Synced(GlpText))
+            {
+                module.Chosen();
+                var manager = module.Container.Resolve<IGlpViewerManager>();
+                var ribbon = module.Container.Resolve<IGLPViewerRibbonTabViewModel>();
+                manager.SelectedTreeViewItem = manager.SensorDescriptionInfoList.SelectMany(s => s.SensorCalInfo).Single(c => c.CalParm == ParamCode.Ph);
+                var notesList = new StickyNotesListBoxControl { ItemsSource = manager.SelectedNoteCollection };
+
+                ribbon.AddNewNote.Execute(null);
+                manager.SelectedNoteCollection.Last().Data = "Rinsed twice";
+                notesList.SelectedItem = manager.SelectedNoteCollection.Last();
+                Assert.True(ribbon.IsRemoveNoteEnabled);
+                ribbon.RemoveSelectedNote.Execute(null);
+
+                Assert.Equal(new[] { "Buffer lot 42" }, manager.SelectedNoteCollection.Select(n => n.Data));
+                var notes = module.Records().Single(r => r.CalParm == ParamCode.Ph).NotesList;
+                Assert.Equal(new[] { "Buffer lot 42|False", "Rinsed twice|True" }, notes.Select(n => n.Note + "|" + n.VirtualDeleted));
+            }
+        }
+
+        [Fact]
+        public void TheDateFilterChoosesTheRecordsFromTheStartDayThroughTheEndDay_AndRecentlyImportedOnes()
+        {
+            using (var module = Synced(GlpText))
+            {
+                var selection = module.OpenSelection();
+                Func<string[]> chosen = () => selection.Model.FilteredCalibrationInfoList.Select(c => c.SensorSN).ToArray();
+                Assert.Equal(2, chosen().Length);
+
+                selection.Model.StartDate = new DateTime(2021, 3, 16);
+                Assert.Equal(new[] { "15C301001" }, chosen());
+                selection.Model.StartDate = new DateTime(2021, 3, 15);
+                selection.Model.EndDate = new DateTime(2021, 3, 15);
+                Assert.Equal(new[] { "15P303003" }, chosen());
+                selection.ClearStartDate.Execute(null);
+                Assert.Equal(2, chosen().Length);
+                selection.Model.ShowRecentlyImportedData = true;
+                Assert.Equal(2, chosen().Length);
+            }
         }
 
         [Fact]

@@ -1,26 +1,34 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using GalaSoft.MvvmLight.Messaging;
-using Microsoft.Practices.Unity.InterceptionExtension;
-using Talrarel.Common.Services;
+using System.Threading;
+using System.Threading.Tasks;
+using CommonServiceLocator;
+using HandheldStandIn;
+using Microsoft.Practices.Prism.Modularity;
+using Microsoft.Practices.Prism.Regions;
+using Microsoft.Practices.Prism.UnityExtensions;
 using Talrarel.ElroLin;
-using Talrarel.KorDss.Common.Services;
+using Talrarel.ElroLin.Communication.Services;
+using Talrarel.ElroLin.Serial;
+using Talrarel.KorDss.Common.Interfaces;
 using Talrarel.KorDss.DataAccess;
-using Talrarel.KorDss.DataAccess.Repositories;
 using Talrarel.KorDss.DataAccess.Services;
 using Talrarel.KorDss.DataAccessInterfaces.Interfaces;
 using Talrarel.KorDss.Domain.Entities;
-using Talrarel.KorDss.Domain.Interfaces;
-using Talrarel.KorDss.Domain.Localization;
 using Talrarel.KorDss.Domain.Services;
-using Talrarel.KorDss.Domain.Settings;
 using Talrarel.KorDss.Modules.Glp.Domain;
-using Talrarel.KorDss.Modules.Glp.Services;
-using Talrarel.Localization;
+using Talrarel.KorDss.Modules.Glp.Services.Interfaces;
+using Talrarel.KorDss.Modules.Glp.ViewModels;
+using Talrarel.KorDss.Shell.Services;
+using Talrarel.KorDss.Shell.Settings;
+using Talrarel.KorDss.Shell.Startup;
+using Talrarel.KorDss.Shell.Utility;
 using Unity;
+using Unity.Extension;
 using Unity.Lifetime;
 using Xunit;
 
@@ -30,58 +38,81 @@ using Xunit;
 namespace Talrarel.KorDss.Modules.Glp.Tests
 {
     /// <summary>
-    /// The GLP module's services registered as the module registers them, over what the shell
-    /// registers for them, on a fresh copy of the seed database in a data folder of its own. It
-    /// stands in for the shell's sync provider, notifier and GLP settings.
+    /// The program as the bootstrapper starts it, on a copy of the seed database in a data folder of
+    /// its own: the shell's registrations and the shell window's regions, then the GLP module loaded
+    /// by the type the bootstrapper names and initialized by Prism. The stand-in serial bus takes
+    /// the place of the WMI serial scanner, watchers and ports. With no window to show them in,
+    /// pop-ups are kept and calls are dispatched on the calling thread.
     /// </summary>
-    internal sealed class GlpModule : IDisposable, ISyncDataProvider, IUserNotifier, IGlpSettings
+    internal sealed class GlpModule : IDisposable, IPopupManager
     {
-        private readonly string _dataDirectory;
+        public readonly string DataPath = Path.Combine(Path.GetTempPath(), "KorDss.Glp.Tests", Guid.NewGuid().ToString("N"));
+        public readonly StandInSerialBus Bus = new StandInSerialBus();
+        public readonly IUnityContainer Container = new UnityContainer();
+        public readonly List<object> Popups = new List<object>();
+        private readonly string _userDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
 
         public GlpModule()
         {
-            _dataDirectory = CommonConst.DataDirectoryPath = Path.Combine(Path.GetTempPath(), "KorDss.Glp.Tests", Guid.NewGuid().ToString("N"));
+            CommonConst.DataDirectoryPath = DataPath;
+            CommonConst.UserLanguageDirectoryPath = Path.Combine(DataPath, CommonConst.LanguagesDirectoryName);
+            CommonConst.FirmwareDirectoryPath = Path.Combine(DataPath, "DeviceFirmwareFiles");
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(DataPath, "User"));
+            new DirectoryInitializer(CommonConst.UserLanguageDirectoryPath).Initialize();
+            new DirectoryInitializer(CommonConst.FirmwareDirectoryPath).Initialize();
+            // The copy of the seed database that the start makes, migrated.
             var paths = new PathProvider();
             Directory.CreateDirectory(paths.DataFilesPath);
             File.Copy(paths.BackupDatabaseFilePath, paths.DatabaseFilePath);
             new DbMigrator(paths).MigrateIfNeededToNewerSchema();
-            Paths = paths;
-            var localization = new LocalizationService(new List<Language> { new Language("en-US", new Dictionary<string, string>()) });
-            Container = new UnityContainer().AddNewExtension<Interception>()
-                .RegisterInstance<IMessenger>(new Messenger())
-                .RegisterInstance<ILocalizationService>(localization)
-                .RegisterType<IShellTranslations, ShellTranslations>(new ContainerControlledLifetimeManager())
-                .RegisterInstance<ISyncDataProvider>(this)
-                .RegisterInstance<IUserNotifier>(this)
-                .RegisterInstance<IGlpSettings>(this)
-                .RegisterInstance<IPathProvider>(paths)
-                .RegisterInstance<INHibernateHelper>(new NHibernateHelper(string.Format("Data Source={0}\\MainDB_v2.3.db", _dataDirectory)))
-                .RegisterType<IUnitOfWorkFactory, UnitOfWorkFactory>(new ContainerControlledLifetimeManager())
-                .RegisterType<ICalibrationInfoRepository, NhCalibrationInfoRepository>(new ContainerControlledLifetimeManager())
-                .RegisterType<INoteRepository, NhNoteRepository>(new ContainerControlledLifetimeManager())
-                .RegisterType<IAvailableProbesProvider, L3AvailableProbesProvider>(new ContainerControlledLifetimeManager())
-                .RegisterType<IAvailableParamCodeProvider, L3AvailableParamCodeProvider>(new ContainerControlledLifetimeManager())
-                // The module's registrations of the services below its views, as
-                // GlpViewerContainerRegistrationService makes them: its Register names the views
-                // too, whose WPF assemblies Mono lacks.
-                .RegisterType<ITxtToGlpConverter, TxtToGlpConverter>(new ContainerControlledLifetimeManager())
-                .RegisterType<ISyncGlpService, SyncGlpService>(new ContainerControlledLifetimeManager())
-                .RegisterType<IGlpKeywordTranslationsDictionaryService, GlpKeywordTranslationsDictionaryService>(new ContainerControlledLifetimeManager())
-                .RegisterType<IFormatGlpDateString, FormatGlpDateString>(new ContainerControlledLifetimeManager())
-                .RegisterType<IXmlToGlpConverter, XmlToGlpConverter>(new ContainerControlledLifetimeManager())
-                .RegisterType<IGlpToXmlConverter, GlpToXmlConverter>(new ContainerControlledLifetimeManager())
-                .RegisterType<IGlpToCsvConverter, GlpToCsvConverter>(new ContainerControlledLifetimeManager())
-                .RegisterType<IImportGlpFromXmlProcess, ImportGlpFromXmlProcess>(new ContainerControlledLifetimeManager())
-                .RegisterType<IHandheldInfoProvider, HandheldInfoProvider>(new ContainerControlledLifetimeManager());
+
+            new ShellContainerExtensionService().AddInterceptorExtension(Container);
+            Container.AddExtension(new SerialBusInPlaceOfWmi(Bus));
+            // The shell's registrations, as the bootstrapper makes them (the service is internal to
+            // the shell).
+            var registration = typeof(ShellContainerExtensionService).Assembly.GetType("Talrarel.KorDss.Shell.Services.ShellContainerRegistrationService", true);
+            registration.GetMethod("RegisterDependencies").Invoke(Activator.CreateInstance(registration, new TranslationServiceInitializer().GetLocalization()), new object[] { Container });
+            // Externally controlled: the rig disposes the container, not the container the rig.
+            Container.RegisterInstance<IPopupManager>(this, new ExternallyControlledLifetimeManager());
+            Container.RegisterType<IDispatcher, CallingThreadDispatcher>();
+            var regionManager = new RegionManager();
+            foreach (var name in new[] { "RibbonRegion", "NavigatorRegion", "NavigatorRegion2" })
+            {
+                regionManager.Regions.Add(new SingleActiveRegion { Name = name });
+            }
+            Container.RegisterInstance<IRegionManager>(regionManager);
+            Container.Resolve<ISettingsManager>().ExportDirectory = ExportDirectory = Directory.CreateDirectory(Path.Combine(DataPath, "Exports")).FullName;
+
+            ServiceLocator.SetLocatorProvider(() => new UnityServiceLocatorAdapter(Container));
+            new ModuleInitializer(ServiceLocator.Current).Initialize(new ModuleInfo
+            {
+                ModuleName = "GlpModule",
+                ModuleType = "Talrarel.KorDss.Modules.Glp.GlpViewerModuleRoot, Talrarel.KorDss.Modules.Glp, Version=" + FileVersionInfo.GetVersionInfo(typeof(GlpViewerModuleRoot).Assembly.Location).FileVersion + ", Culture=neutral, PublicKeyToken=null"
+            });
         }
 
-        public IUnityContainer Container { get; private set; }
+        public string ExportDirectory { get; private set; }
 
-        public IPathProvider Paths { get; private set; }
+        public IPathProvider Paths
+        {
+            get { return Container.Resolve<IPathProvider>(); }
+        }
 
-        public int GlpSyncErrors { get; private set; }
-
-        public List<string> CompletedSyncHandlers = new List<string>();
+        /// <summary>
+        /// Connects the handheld plugged in through the shell's connection manager and syncs it,
+        /// waiting until the sync ends as completed.
+        /// </summary>
+        public void ConnectAndSync()
+        {
+            var ended = new List<SyncEndedType>();
+            var signal = new ManualResetEvent(false);
+            Container.Resolve<ISyncDataProvider>().SyncEnded += (type, device) => { ended.Add(type); signal.Set(); };
+            var connectionManager = Container.Resolve<IConnectionManager>();
+            Assert.True(Task.Run(() => connectionManager.ConnectToDevice(Container.Resolve<IDeviceProvider>().Scan().Single())).Wait(TimeSpan.FromSeconds(20)), "the handheld did not connect");
+            Assert.True(connectionManager.StartSync());
+            Assert.True(signal.WaitOne(TimeSpan.FromSeconds(30)), "the sync did not end");
+            Assert.Equal(SyncEndedType.Completed, Assert.Single(ended));
+        }
 
         /// <summary>
         /// The stored calibration records, read in one unit of work.
@@ -95,87 +126,101 @@ namespace Talrarel.KorDss.Modules.Glp.Tests
         }
 
         /// <summary>
-        /// The stored records grouped as the record selection groups the chosen ones.
+        /// The record selection as its overlay opens, which tells its view model it was navigated
+        /// to. The ribbon's button cannot open it here: under Mono a region cannot activate or
+        /// remove a view, as it compares views with DependencyObject.Equals, which Mono's
+        /// WindowsBase leaves unimplemented.
+        /// </summary>
+        public SelectGlpDataViewModel OpenSelection()
+        {
+            var selection = Container.Resolve<SelectGlpDataViewModel>();
+            selection.OnNavigatedTo(null);
+            return selection;
+        }
+
+        /// <summary>
+        /// Every stored record chosen and applied in the record selection: the viewer's records,
+        /// which the ribbon exports.
         /// </summary>
         public IList<HandheldDescription> Chosen()
         {
-            var handhelds = new List<HandheldDescription>();
-            foreach (var record in Records())
-            {
-                var handheld = handhelds.FirstOrDefault(h => h.HandheldSN == record.HandheldSerialNumber);
-                if (handheld == null)
-                {
-                    handhelds.Add(handheld = new HandheldDescription { HandheldSN = record.HandheldSerialNumber, HandheldFW = record.HandheldFirmwareVersion });
-                }
-                var sensor = handheld.SensorDescriptionInfo.FirstOrDefault(s => s.SensorSN == record.SensorTypeEntity.SerialNumber);
-                if (sensor == null)
-                {
-                    handheld.SensorDescriptionInfo.Add(sensor = new SensorDescription { SensorType = record.SensorTypeEntity.Probe, SensorSN = record.SensorTypeEntity.SerialNumber, SensorFW = record.SensorFirmwareVersion, ParentDevice = handheld });
-                }
-                sensor.SensorCalInfo.Add(new CalInfo
-                {
-                    HandheldSerialNumber = record.HandheldSerialNumber,
-                    HandheldFirmwareVersion = record.HandheldFirmwareVersion,
-                    SensorFirmwareVersion = record.SensorFirmwareVersion,
-                    CalibratorName = record.CalibratorName,
-                    CalStatus = record.CalStatus,
-                    CalParm = record.CalParm,
-                    SensorCalDate = record.SensorCalDate,
-                    NotesList = record.NotesList.Where(n => !n.VirtualDeleted).ToList(),
-                    CalPointList = record.CalPointList,
-                    ParentSensorDesc = sensor
-                });
-            }
-            return handhelds;
+            var selection = OpenSelection();
+            selection.IsSelectAllEnabled = true;
+            selection.ApplyDataSelectionWindowDialog.Execute(null);
+            return Container.Resolve<IGlpViewerManager>().HandheldList;
         }
 
         public void Dispose()
         {
+            Container.Dispose();
             SQLiteConnection.ClearAllPools();
-            Directory.Delete(_dataDirectory, true);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", _userDataHome);
+            Directory.Delete(DataPath, true);
         }
 
-        public event SyncStartedEventHandler SyncStarted;
-        public event SyncCanceledEventHandler SyncCanceled;
-        public event SyncEndedEventHandler SyncEnded;
+        public void Show(IOkNotification notification)
+        {
+            Popups.Add(notification);
+        }
+
+        public void EnqueueOkMessage(string title, string message)
+        {
+            Popups.Add(message);
+        }
+
+        public void Show(IYesNoNotification notification) { }
+        public void ShowWaitScreen() { }
+        public void UpdateWaitScreenText(string text) { }
+        public void HideWaitScreen() { }
+        public void ShowPopupInterval(string title, TimeSpan minInterval, TimeSpan maxInterval, TimeSpan defaultInterval, Action<TimeSpan> successCallback) { }
+        public void ShowYesNoMessage(string title, string message, Action<bool> responseCallback) { }
+        public void ShowYesNoMessage(string title, string message, Action onYes, Action onNo) { }
+        public void ShowTextEnterPopup(string title, Action<string> callback) { }
 
         /// <summary>
-        /// Starts a sync of the handheld, as the shell does when one connects.
+        /// Registers the stand-in bus wherever the shell registers the WMI serial scanner, the WMI
+        /// attach and detach watchers and the serial port factory.
         /// </summary>
-        public bool StartSync(IHandheld currentDevice)
+        private sealed class SerialBusInPlaceOfWmi : UnityContainerExtension
         {
-            SyncStarted(currentDevice, new List<string>());
-            return true;
+            private static readonly Type[] BusServices =
+            {
+                typeof(ISerialPortFactory), typeof(IAttachedSerialDeviceDescriptorScanner), typeof(IAttachedEventWatcher), typeof(IDetachedEventWatcher)
+            };
+
+            private readonly StandInSerialBus _bus;
+
+            public SerialBusInPlaceOfWmi(StandInSerialBus bus)
+            {
+                _bus = bus;
+            }
+
+            protected override void Initialize()
+            {
+                Context.Registering += (sender, e) =>
+                {
+                    if (BusServices.Contains(e.TypeFrom))
+                    {
+                        Container.RegisterInstance(e.TypeFrom, null, _bus, new ExternallyControlledLifetimeManager());
+                    }
+                };
+            }
         }
 
-        public void CancelSync()
+        /// <summary>
+        /// Runs each call on the calling thread, as the dispatcher does for its own thread.
+        /// </summary>
+        private sealed class CallingThreadDispatcher : IDispatcher
         {
-            SyncCanceled();
+            public void Invoke(Action callback)
+            {
+                callback();
+            }
+
+            public void BeginInvoke(Action action)
+            {
+                action();
+            }
         }
-
-        public void RegisterSyncHandler(string syncHandlerId)
-        {
-        }
-
-        public void SyncHandlerCompleted(string syncHandlerId)
-        {
-            CompletedSyncHandlers.Add(syncHandlerId);
-        }
-
-        public void GlpSyncError()
-        {
-            GlpSyncErrors++;
-        }
-
-        public void CsvSyncError_ConfirmDeleteFiles(IEnumerable<string> erroredFiles, Action onYes) { }
-        public void BitmapSyncError_ConfirmDelete(List<string> erroredFiles, Action onYes) { }
-        public void CantImportSelectedFile() { }
-        public void ConfirmDelete(Action onConfirm, Action onDeny) { }
-        public void CantDeleteSiteGroup(List<string> names) { }
-        public void SaveSettingsFail() { }
-
-        public char CsvDelimiterChar { get { return ','; } }
-        public bool SyncGLPRecords { get { return true; } }
-        public string ExportDirectory { get { return _dataDirectory; } }
     }
 }
