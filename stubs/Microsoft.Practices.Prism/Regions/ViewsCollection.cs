@@ -8,6 +8,7 @@ namespace Microsoft.Practices.Prism.Regions
 {
     /// <summary>
     /// An ordered list of views that raises CollectionChanged (with the index) after each change.
+    /// Views are told apart by reference, as WPF's DependencyObject.Equals does (Mono's throws).
     /// </summary>
     internal class ViewsCollection : IViewsCollection
     {
@@ -23,7 +24,7 @@ namespace Microsoft.Practices.Prism.Regions
         /// </summary>
         public bool Contains(object value)
         {
-            return _views.Contains(value);
+            return _views.Exists(v => ReferenceEquals(v, value));
         }
 
         /// <summary>
@@ -40,7 +41,7 @@ namespace Microsoft.Practices.Prism.Regions
         /// </summary>
         public void Remove(object view)
         {
-            var index = _views.IndexOf(view);
+            var index = _views.FindIndex(v => ReferenceEquals(v, view));
             if (index < 0)
             {
                 return;
