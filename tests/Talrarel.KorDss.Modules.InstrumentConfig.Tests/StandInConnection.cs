@@ -21,23 +21,12 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.Tests
     /// </summary>
     internal sealed class StandInConnection : IConnectionManager
     {
-        public readonly StandInHandheld Handheld = new StandInHandheld(0x0100, ProbeType.Handheld_Exo, "15H100123")
-        {
-            UnitId = "Lake Station",
-            FirmwareVersion = new ushort[] { 2, 0, 3 },
-            HardwareVersion = new ushort[] { 1, 2 },
-            Parameters = { new StandInParameter(ParamCode.Baro_mmHg, 760f) }
-        };
+        public readonly StandInHandheld Handheld = CreateHandheld();
         private readonly StandInSerialBus _bus = new StandInSerialBus();
         private readonly DeviceProvider _provider;
 
         public StandInConnection()
         {
-            var sonde = Handheld.Attach(1, new StandInDevice(0x0200, ProbeType.Exo2_Exo, "15S200456"));
-            var ct = sonde.Attach(1, new StandInDevice(0x0301, ProbeType.CT_Exo, "15C301001") { Parameters = { new StandInParameter(ParamCode.Temp_C, 21.5f) } });
-            ct.Hold(17, 236, ElroLinFrame.BigEndian(5.0f));
-            ct.Hold(17, 234, ElroLinFrame.BigEndian(0.65f));
-            ct.Hold((ushort)ParamCode.SPC_us_cm, 24, ElroLinFrame.BigEndian(25f));
             _bus.Plug("COM7", Handheld);
             var messengerFactory = new Level3MessengerFactory(new CrcCalculator(), new SleepService(), new DateTimeProvider());
             var scanner = new DeviceScanner(messengerFactory, new Level3PacketFactory(new SequenceGenerator()));
@@ -59,6 +48,26 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.Tests
         public bool IsConnected
         {
             get { return ConnectedDevice != null; }
+        }
+
+        /// <summary>
+        /// The stand-in handheld with a sonde and a CT sensor behind it.
+        /// </summary>
+        public static StandInHandheld CreateHandheld()
+        {
+            var handheld = new StandInHandheld(0x0100, ProbeType.Handheld_Exo, "15H100123")
+            {
+                UnitId = "Lake Station",
+                FirmwareVersion = new ushort[] { 2, 0, 3 },
+                HardwareVersion = new ushort[] { 1, 2 },
+                Parameters = { new StandInParameter(ParamCode.Baro_mmHg, 760f) }
+            };
+            var sonde = handheld.Attach(1, new StandInDevice(0x0200, ProbeType.Exo2_Exo, "15S200456"));
+            var ct = sonde.Attach(1, new StandInDevice(0x0301, ProbeType.CT_Exo, "15C301001") { Parameters = { new StandInParameter(ParamCode.Temp_C, 21.5f) } });
+            ct.Hold(17, 236, ElroLinFrame.BigEndian(5.0f));
+            ct.Hold(17, 234, ElroLinFrame.BigEndian(0.65f));
+            ct.Hold((ushort)ParamCode.SPC_us_cm, 24, ElroLinFrame.BigEndian(25f));
+            return handheld;
         }
 
         /// <summary>

@@ -1,19 +1,19 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using GalaSoft.MvvmLight.Messaging;
+using Microsoft.Win32;
 using Talrarel.KorDss.Domain.Enums;
-using Talrarel.KorDss.Domain.Localization;
 using Talrarel.KorDss.Domain.MessageObjects;
 using Talrarel.KorDss.Domain.Models.Config.Handheld;
 using Talrarel.KorDss.Domain.Models.Sites;
-using Talrarel.KorDss.Domain.Services.Progress;
-using Talrarel.KorDss.Modules.InstrumentConfig.Messaging;
 using Talrarel.KorDss.Modules.InstrumentConfig.Services;
 using Talrarel.KorDss.Modules.InstrumentConfig.ViewModels;
 using Talrarel.KorDss.Modules.InstrumentConfig.ViewModels.DeviceConfigPages;
 using Talrarel.KorDss.ZenteNo.Services;
+using Unity;
 using Xunit;
 
 // Each rig's repositories raise their change events through the program's static ones.
@@ -52,12 +52,12 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.Tests
         [Fact]
         public void SendingATemplate_LeavesTheHandheldWithItsSettingsUsersAndSites_AndSavesIt()
         {
-            using (var rig = new TemplateRig())
-            using (var connection = new StandInConnection())
+            using (var shell = new ModuleRig())
             {
-                var config = BuildTemplate(rig);
+                var rig = shell.Rig;
+                var connection = shell.Connect();
 
-                Send(rig, connection, config);
+                shell.Container.Resolve<ISendAndSaveInstrumentConfigProcess>().ExecuteAsync(BuildTemplate(rig));
 
                 Assert.Equal(rig.Translations.InstrumentConfigurationSettingsSent, rig.NextMessage().Split(':')[0]);
                 var handheld = StandInConnection.Within(() => new InstrumentToConfigImporter().Import(connection.ConnectedDevice)).Handheld;
@@ -69,16 +69,13 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.Tests
         }
 
         [Fact]
-        public void ASendThatFails_IsReportedAsAnError_NotAsSent()
+        public void ASendWithNoHandheldConnected_IsReportedAsAnError_NotAsSent()
         {
-            using (var rig = new TemplateRig())
-            using (var connection = new StandInConnection())
+            using (var shell = new ModuleRig())
             {
-                connection.ConnectedDevice = null;
+                shell.Container.Resolve<ISendAndSaveInstrumentConfigProcess>().ExecuteAsync(new InstrumentConfig { Name = "Bay kit" });
 
-                Send(rig, connection, new InstrumentConfig { Name = "Bay kit" });
-
-                Assert.Equal(rig.Translations.AnErrorOccuredWhenSendingTheInstrumentConfiguration, rig.NextMessage().Split(':')[0]);
+                Assert.Equal(shell.Rig.Translations.AnErrorOccuredWhenSendingTheInstrumentConfiguration, shell.Rig.NextMessage().Split(':')[0]);
             }
         }
 
@@ -86,18 +83,43 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.Tests
         public void AnExportedCxml_ImportedIntoAnEmptyDatabase_GivesTheSameTemplate()
         {
             using (var rig = new TemplateRig())
-            using (var empty = new TemplateRig())
+            using (var empty = new ModuleRig())
             {
                 var config = BuildTemplate(rig);
-                var file = Path.Combine(empty.Folder, "Bay kit.cxml");
+                var file = Path.Combine(rig.Folder, "Bay kit.cxml");
                 new InstrumentConfigXmlPorter().Export(config, file);
-                var messenger = new Messenger();
-                var progressFactory = new MultipleFileImportProgressFactory(new ShellTranslations(empty.Localization));
-                new MessageHandlerService(messenger, null, new InstrumentConfigFileImporter(new InstrumentConfigXmlPorter(), empty.Configurations, progressFactory), empty.Localization, null).Register();
 
-                messenger.Send(new ImportConfigurationFromXmlMessage(new List<string> { file }, progress => { }));
+                empty.Container.Resolve<IMessenger>().Send(new ImportConfigurationFromXmlMessage(new List<string> { file }, progress => { }));
 
-                Assert.Equal(Describe(config), Describe(empty.Configurations.GetByName("Bay kit")));
+                Assert.Equal(Describe(config), Describe(empty.Rig.Configurations.GetByName("Bay kit")));
+            }
+        }
+
+        [WpfFact(AnswersSaveDialogs = true)]
+        public void TheCsvExport_ListsEverySetting()
+        {
+            using (var shell = new ModuleRig())
+            {
+                var file = Path.Combine(shell.Rig.Folder, "Bay kit.csv");
+                typeof(SaveFileDialog).GetProperty("NextFileName").SetValue(null, file);
+
+                // No program opens .csv files under Mono here, so opening the written file fails.
+                var opening = Record.Exception(() => shell.Container.Resolve<IConfigExporter>().Export(BuildTemplate(shell.Rig)));
+
+                Assert.True(opening == null || opening is Win32Exception);
+                var lines = File.ReadAllLines(file);
+                Assert.Equal(new[]
+                {
+                    "HANDHELD NAME:,Unit 7", "SAMPLING MODE:," + SamplingMode.Grab, "AVERAGING MODE:,Rapid", "USERS:,Ann,Bob", "TIME FORMAT:," + ClockType.TwelveHour,
+                    "USE PC LANGUAGE SETTINGS:,SimplifiedChinese", "LANGUAGE RADIX:,Period", "PROTECT CALIBRATION:,False", "STABLE HOLD:,False", "AUTO STABLE AUDIO:,False",
+                    "CONTINUOUS MODE:,False", "LOG SAMPLES:,False", "SAMPLE PERIOD:,1", "SAMPLE CUONT:,0", "LOGGING INTERVAL:,00:15", "LOGGING TYPE:,Single",
+                    "USER DEFINED FIELDS:,Weather", "USER DEFINED FIELD 1:,", "USER DEFINED FIELD 1 ENABLED:,False", "USER DEFINED FIELD 2:,", "USER DEFINED FIELD 2 ENABLED:,False",
+                    "ENABLE AUTO SHUTOFF:,True", "AUTO SHUTOFF INTERVAL:,00:30", "INDIVIDUAL SITE:", ",Lake", ",River", "SELECTED SITE GROUPS:"
+                }, lines.Skip(8).Take(27));
+                Assert.Equal(new[] { "CONDUCTIVITY", "TEMPERATURE", "PH", "ORP", "ODO", "TURBIDITY", "AMMONIUM", "NITRATE", "CHLORIDE", "DEPTH" },
+                    lines.Where(x => x.EndsWith(" CONFIGURATION SETTINGS")).Skip(1).Select(x => x.Replace(" CONFIGURATION SETTINGS", "")));
+                Assert.Equal(new[] { "AUTOMATIC STABLE:,False", "STABILITY:,0.4", "STABILITY TYPE:,Percent" }, lines.SkipWhile(x => !x.StartsWith("TEMPERATURE")).Skip(2).Take(3));
+                Assert.Equal("RECALIBRATION INTERVAL DAYS:,12", lines[lines.Length - 3]);
             }
         }
 
@@ -145,12 +167,6 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.Tests
         private static HandheldConfigPage2ViewModel Page2(TemplateRig rig)
         {
             return new HandheldConfigPage2ViewModel(new HandheldConfig(), new SiteConfigControlModel(rig.SiteGroups, rig.Sites), rig.Configurations, rig.UserFields, rig, rig.Translations);
-        }
-
-        private static void Send(TemplateRig rig, StandInConnection connection, InstrumentConfig config)
-        {
-            var pcSettings = new PcSettings(new CurrentCultureService(rig.Localization));
-            new SendAndSaveInstrumentConfigProcess(new ConfigToInstrumentExporter(pcSettings), rig, rig.Translations, rig, rig.Configurations, connection).ExecuteAsync(config);
         }
 
         /// <summary>

@@ -53,6 +53,22 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.Tests
         }
 
         /// <summary>
+        /// Set on a test that answers a save dialog: only WPF's stand-in (under Mono) can be
+        /// answered, through its SaveFileDialog.NextFileName; elsewhere it is skipped.
+        /// </summary>
+        public bool AnswersSaveDialogs
+        {
+            get { return false; }
+            set
+            {
+                if (value && typeof(Microsoft.Win32.SaveFileDialog).GetProperty("NextFileName") == null)
+                {
+                    Skip = "only WPF's stand-in answers a save dialog";
+                }
+            }
+        }
+
+        /// <summary>
         /// Runs the test body on an STA thread, as WPF objects require, and rethrows its failure.
         /// </summary>
         public static void OnStaThread(Action test)
