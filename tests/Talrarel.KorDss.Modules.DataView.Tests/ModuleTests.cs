@@ -6,6 +6,7 @@ using Talrarel.KorDss.Common.Services;
 using Talrarel.KorDss.Domain.Models;
 using Talrarel.KorDss.Domain.Models.Sites;
 using Talrarel.KorDss.Modules.DataView.ViewModels;
+using Talrarel.KorDss.Modules.DataView.ViewModels.Controls;
 using Unity;
 using Talrarel.KorDss.Wpf.ViewModels.Controls.Selector;
 using Xunit;
@@ -23,6 +24,7 @@ namespace Talrarel.KorDss.Modules.DataView.Tests
 
         public ModuleTests()
         {
+            WpfFactAttribute.HashByReference<SiteSessionListItemViewModel>();
             _device = new StandInConnection(_shell);
         }
 
@@ -94,7 +96,11 @@ namespace Talrarel.KorDss.Modules.DataView.Tests
         {
             var container = StartModule(_shell, _device.Manager);
             container.Resolve<IFilterStaticDataViewModel>().SetMapProvider(_shell.Map);
-            container.Resolve<IStaticDataViewModel>().SetMapProvider(_shell.Map);
+            var staticData = container.Resolve<IStaticDataViewModel>();
+            staticData.SetMapProvider(_shell.Map);
+            // A BindingList compares a changed row with Equals, which Mono's WindowsBase does not
+            // implement for a DependencyObject: there the graph tab's grid is not told of row changes.
+            staticData.GraphTab.ParameterRowItemViewModels.RaiseListChangedEvents = !WpfFactAttribute.OnMono;
             return container;
         }
 
