@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using KorDss.TestSupport;
 using Talrarel.Common.Enums;
 using Talrarel.ElroLin.Communication.Services;
 using Talrarel.KorDss.Domain.Exceptions;
@@ -51,7 +52,7 @@ namespace Talrarel.KorDss.Shell.Tests
                 connectionManager.DeviceConnectedEvent += serialNumber => connected = true;
                 rig.Bus.Unplug("COM7");
 
-                ShellRig.Within(() => { connectionManager.ConnectToDevice(description); return 0; });
+                DeviceJob.Within(() => { connectionManager.ConnectToDevice(description); return 0; });
 
                 Assert.False(connected);
                 Assert.False(connectionManager.IsConnected);

@@ -2,11 +2,11 @@ using System;
 using System.Linq;
 using System.Threading;
 using HandheldStandIn;
+using KorDss.TestSupport;
 using Talrarel.Common.Enums;
 using Talrarel.Common.Utilities;
 using Talrarel.ElroLin;
 using Talrarel.ElroLin.Communication.Services;
-using Talrarel.ElroLin.Serial;
 using Talrarel.KorDss.Common.Interfaces;
 using Talrarel.KorDss.Domain.Services;
 using Talrarel.KorDss.Shell.Helpers;
@@ -15,8 +15,6 @@ using Talrarel.KorDss.Shell.Startup;
 using Talrarel.KorDss.Shell.Utility;
 using Talrarel.KorDss.Wpf.Services;
 using Unity;
-using Unity.Extension;
-using Unity.Lifetime;
 using Xunit;
 
 namespace Talrarel.KorDss.Shell.Tests
@@ -75,7 +73,7 @@ namespace Talrarel.KorDss.Shell.Tests
         {
             var connectionManager = Container.Resolve<IConnectionManager>();
             var description = Container.Resolve<IDeviceProvider>().Scan().Single(d => d.MfgSerialNumber == Handheld.SerialNumber);
-            Within(() => { connectionManager.ConnectToDevice(description); return 0; });
+            DeviceJob.Within(() => { connectionManager.ConnectToDevice(description); return 0; });
             return connectionManager;
         }
 
@@ -85,16 +83,6 @@ namespace Talrarel.KorDss.Shell.Tests
         public static uint Address(string serialNumber)
         {
             return UnitConversion.SerialNumToAddress(serialNumber, false);
-        }
-
-        /// <summary>
-        /// Runs a device job, failing the test if it takes over 20 seconds.
-        /// </summary>
-        public static T Within<T>(Func<T> job)
-        {
-            var task = System.Threading.Tasks.Task.Run(job);
-            Assert.True(((IAsyncResult)task).AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(20)), "the device job did not finish");
-            return task.GetAwaiter().GetResult();
         }
 
         /// <summary>
@@ -109,52 +97,6 @@ namespace Talrarel.KorDss.Shell.Tests
         {
             Container.Resolve<IConnectionManager>().Dispose();
             Data.Dispose();
-        }
-
-        /// <summary>
-        /// Registers the stand-in bus wherever the shell registers the WMI serial scanner, the WMI
-        /// attach and detach watchers and the serial port factory.
-        /// </summary>
-        private sealed class SerialBusInPlaceOfWmi : UnityContainerExtension
-        {
-            private static readonly Type[] BusServices =
-            {
-                typeof(ISerialPortFactory), typeof(IAttachedSerialDeviceDescriptorScanner), typeof(IAttachedEventWatcher), typeof(IDetachedEventWatcher)
-            };
-
-            private readonly StandInSerialBus _bus;
-
-            public SerialBusInPlaceOfWmi(StandInSerialBus bus)
-            {
-                _bus = bus;
-            }
-
-            protected override void Initialize()
-            {
-                Context.Registering += (sender, e) =>
-                {
-                    if (BusServices.Contains(e.TypeFrom))
-                    {
-                        Container.RegisterInstance(e.TypeFrom, null, _bus, new ExternallyControlledLifetimeManager());
-                    }
-                };
-            }
-        }
-
-        /// <summary>
-        /// Runs each call on the calling thread, as the dispatcher does for its own thread.
-        /// </summary>
-        private sealed class CallingThreadDispatcher : IDispatcher
-        {
-            public void Invoke(Action callback)
-            {
-                callback();
-            }
-
-            public void BeginInvoke(Action action)
-            {
-                action();
-            }
         }
     }
 }

@@ -1,18 +1,14 @@
 using System;
-using System.Linq;
 using System.Runtime.CompilerServices;
 using HandheldStandIn;
+using KorDss.TestSupport;
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
-using Talrarel.ElroLin;
-using Talrarel.ElroLin.Serial;
 using Talrarel.KorDss.Domain.Services;
 using Talrarel.KorDss.Shell.Services;
 using Talrarel.KorDss.Shell.Startup;
 using Talrarel.KorDss.Shell.Utility;
 using Unity;
-using Unity.Extension;
-using Unity.Lifetime;
 
 namespace Talrarel.KorDss.Shell.Tests
 {
@@ -49,7 +45,7 @@ namespace Talrarel.KorDss.Shell.Tests
             ConfigureServiceLocator();
 
             new ShellContainerExtensionService().AddInterceptorExtension(Container);
-            Container.AddExtension(new SerialBusInPlaceOfWmi(_bus));
+            Container.AddExtension(new SerialBusInPlaceOfWmi(_bus, alsoAsSerialPortFactory: false));
             new DirectoryInitializer(CommonConst.UserLanguageDirectoryPath).Initialize();
             new ShellContainerRegistrationService(new TranslationServiceInitializer().GetLocalization()).RegisterDependencies(Container);
             return Container;
@@ -79,35 +75,6 @@ namespace Talrarel.KorDss.Shell.Tests
             if (disposing && Container != null)
             {
                 Container.Dispose();
-            }
-        }
-
-        /// <summary>
-        /// Registers the bus wherever the shell registers a WMI serial scanner or watcher.
-        /// </summary>
-        private sealed class SerialBusInPlaceOfWmi : UnityContainerExtension
-        {
-            private static readonly Type[] WmiServices =
-            {
-                typeof(IAttachedSerialDeviceDescriptorScanner), typeof(IAttachedEventWatcher), typeof(IDetachedEventWatcher)
-            };
-
-            private readonly StandInSerialBus _bus;
-
-            public SerialBusInPlaceOfWmi(StandInSerialBus bus)
-            {
-                _bus = bus;
-            }
-
-            protected override void Initialize()
-            {
-                Context.Registering += (sender, e) =>
-                {
-                    if (WmiServices.Contains(e.TypeFrom))
-                    {
-                        Container.RegisterInstance(e.TypeFrom, null, _bus, new ExternallyControlledLifetimeManager());
-                    }
-                };
             }
         }
     }

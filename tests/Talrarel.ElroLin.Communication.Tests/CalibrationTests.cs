@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using HandheldStandIn;
+using KorDss.TestSupport;
 using Talrarel.Common.Enums;
 using Talrarel.ElroLin.Communication.Enums;
 using Xunit;
@@ -21,11 +22,11 @@ namespace Talrarel.ElroLin.Communication.Tests
                 rig.Ct.Calibrate((ushort)ParamCode.Cond_us_cm, condTime, true, QcScore.Good);
                 rig.Odo.Calibrate((ushort)ParamCode.ODOSat, condTime.AddDays(1), false, QcScore.Warning);
                 rig.Ph.Calibrate((ushort)ParamCode.Ph, condTime.AddDays(2), true, QcScore.Bad);
-                StandInRig.Within(() => { handheld.UpdateRouteTable(); return 0; });
+                DeviceJob.Within(() => { handheld.UpdateRouteTable(); return 0; });
 
-                var calibrations = StandInRig.Within(() => handheld.GetNetworkCalibrationInfo()).OrderBy(c => c.Parameter)
+                var calibrations = DeviceJob.Within(() => handheld.GetNetworkCalibrationInfo()).OrderBy(c => c.Parameter)
                     .Select(c => Tuple.Create(c.Parameter, c.DeviceAddress, c.CalStatus, c.CalDateTime));
-                var scores = StandInRig.Within(() => handheld.GetNetworkQCScore()).OrderBy(c => c.Parameter)
+                var scores = DeviceJob.Within(() => handheld.GetNetworkQCScore()).OrderBy(c => c.Parameter)
                     .Select(c => Tuple.Create(c.Parameter, c.DeviceAddress, c.QCScoreResult));
 
                 Assert.Equal(new[]

@@ -1,4 +1,5 @@
 using System.Linq;
+using KorDss.TestSupport;
 using Talrarel.Common.Enums;
 using Xunit;
 
@@ -11,7 +12,7 @@ namespace Talrarel.ElroLin.Communication.Tests
         {
             using (var rig = new StandInRig())
             {
-                var found = StandInRig.Within(() => rig.Provider.Scan()).Single();
+                var found = DeviceJob.Within(() => rig.Provider.Scan()).Single();
 
                 Assert.Equal("15H100123", found.MfgSerialNumber);
                 Assert.Equal("Lake Station", found.UnitID);
@@ -26,7 +27,7 @@ namespace Talrarel.ElroLin.Communication.Tests
             {
                 rig.Handheld.UnitId = null;
 
-                Assert.Equal(string.Empty, StandInRig.Within(() => rig.Provider.Scan()).Single().UnitID);
+                Assert.Equal(string.Empty, DeviceJob.Within(() => rig.Provider.Scan()).Single().UnitID);
             }
         }
 
@@ -39,13 +40,13 @@ namespace Talrarel.ElroLin.Communication.Tests
 
                 Assert.Equal(0x0100u, handheld.Address);
                 Assert.Equal("2.0.3", handheld.GetFirmwareVersion());
-                var sonde = StandInRig.Within(() => handheld.GetDescription(0x0200));
+                var sonde = DeviceJob.Within(() => handheld.GetDescription(0x0200));
                 Assert.Equal("15S200456", sonde.MfgSerialNumber);
                 Assert.Equal(ProbeType.Exo2_Exo, sonde.Type);
-                Assert.Equal("1.2", StandInRig.Within(() => handheld.GetHardwareVersion(handheld.Address)));
-                Assert.Equal(ProbeType.CT_Exo, StandInRig.Within(() => handheld.GetDeviceType(0x0301)));
-                Assert.True(StandInRig.Within(() => handheld.IsSonde(0x0200)));
-                Assert.Equal(StatusCode.OK, StandInRig.Within(() => handheld.GetStatus(handheld.Address)));
+                Assert.Equal("1.2", DeviceJob.Within(() => handheld.GetHardwareVersion(handheld.Address)));
+                Assert.Equal(ProbeType.CT_Exo, DeviceJob.Within(() => handheld.GetDeviceType(0x0301)));
+                Assert.True(DeviceJob.Within(() => handheld.IsSonde(0x0200)));
+                Assert.Equal(StatusCode.OK, DeviceJob.Within(() => handheld.GetStatus(handheld.Address)));
             }
         }
 
@@ -54,7 +55,7 @@ namespace Talrarel.ElroLin.Communication.Tests
         {
             using (var rig = new StandInRig())
             {
-                StandInRig.Within(() => rig.Provider.Scan());
+                DeviceJob.Within(() => rig.Provider.Scan());
 
                 Assert.Null(rig.Provider.CreateConnectedHandheld("00X000000"));
             }

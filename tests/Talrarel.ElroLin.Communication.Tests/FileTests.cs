@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Threading;
+using KorDss.TestSupport;
 using Xunit;
 
 namespace Talrarel.ElroLin.Communication.Tests
@@ -18,13 +19,13 @@ namespace Talrarel.ElroLin.Communication.Tests
                 rig.Handheld.Files.Write(@"a:\data", "glp.txt", glp);
                 rig.Handheld.Files.Write(@"a:\sites", "Pier.site", new byte[] { 0xFF, 0xFE });
 
-                Assert.Equal(new[] { "Bay_0815.csv", "glp.txt" }, StandInRig.Within(() => handheld.GetFileNames()));
-                Assert.Equal(log, StandInRig.Within(() => handheld.GetFileAsMemoryStream("Bay_0815.csv", CancellationToken.None)).ToArray());
-                Assert.Equal(glp, StandInRig.Within(() => handheld.GetGlpFileAsMemoryStream(CancellationToken.None)).ToArray());
-                Assert.Empty(StandInRig.Within(() => handheld.GetGlp2FileAsMemoryStream(CancellationToken.None)).ToArray());
+                Assert.Equal(new[] { "Bay_0815.csv", "glp.txt" }, DeviceJob.Within(() => handheld.GetFileNames()));
+                Assert.Equal(log, DeviceJob.Within(() => handheld.GetFileAsMemoryStream("Bay_0815.csv", CancellationToken.None)).ToArray());
+                Assert.Equal(glp, DeviceJob.Within(() => handheld.GetGlpFileAsMemoryStream(CancellationToken.None)).ToArray());
+                Assert.Empty(DeviceJob.Within(() => handheld.GetGlp2FileAsMemoryStream(CancellationToken.None)).ToArray());
 
-                Assert.True(StandInRig.Within(() => handheld.DeleteFile("Bay_0815.csv")));
-                Assert.False(StandInRig.Within(() => handheld.DeleteFile("Bay_0815.csv")));
+                Assert.True(DeviceJob.Within(() => handheld.DeleteFile("Bay_0815.csv")));
+                Assert.False(DeviceJob.Within(() => handheld.DeleteFile("Bay_0815.csv")));
                 Assert.Equal(new[] { "glp.txt" }, rig.Handheld.Files.Names(@"a:\data"));
             }
         }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using KorDss.TestSupport;
 using Talrarel.ElroLin.Communication.Factories;
 using Talrarel.ElroLin.Communication.Services;
 using Talrarel.ElroLin.IntelHex;
@@ -34,7 +35,7 @@ namespace Talrarel.ElroLin.Communication.Tests
         {
             var commanders = new CommonCommanderFactory(new PacketFactory(StandInRig.ClientAddress, new SequenceGenerator()));
             var updater = new DeviceFirmwareUpdater(new FirmwareUpdaterFactory(commanders, new DateTimeProvider(), new SleepService()));
-            return StandInRig.Within(() => updater.Update(handheld, handheld.Address, hexFile));
+            return DeviceJob.Within(() => updater.Update(handheld, handheld.Address, hexFile));
         }
 
         [Fact]
@@ -46,7 +47,7 @@ namespace Talrarel.ElroLin.Communication.Tests
 
                 Assert.True(Update(handheld, HexFile(UpperAddress, AppStart, ProductCode, Code, AppEnd, EndOfFile)));
 
-                Assert.Equal("2.1.7", StandInRig.Within(() => handheld.GetFirmwareVersion(handheld.Address)));
+                Assert.Equal("2.1.7", DeviceJob.Within(() => handheld.GetFirmwareVersion(handheld.Address)));
                 Assert.Equal(0, rig.Handheld.StatusByte);
             }
         }
@@ -78,7 +79,7 @@ namespace Talrarel.ElroLin.Communication.Tests
                 rig.Handheld.Files.Write(@"a:\langs", "en_11.lang", new byte[] { 1 });
                 rig.Handheld.Hold(0xFF00, 0x56, new byte[] { 0, 0, 0, 12 });
 
-                StandInRig.Within(() => { handheld.UpdateLanguages(folder); return 0; });
+                DeviceJob.Within(() => { handheld.UpdateLanguages(folder); return 0; });
 
                 Assert.Equal(new[] { "en_12.lang", "fr_12.lang" }, rig.Handheld.Files.Names(@"a:\langs"));
                 Assert.Equal(Enumerable.Repeat((byte)'e', 100), rig.Handheld.Files.Read(@"a:\langs", "en_12.lang"));

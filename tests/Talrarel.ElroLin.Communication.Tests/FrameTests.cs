@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using HandheldStandIn;
+using KorDss.TestSupport;
 using Talrarel.Common.Enums;
 using Talrarel.ElroLin.Communication.CommandCodes;
 using Talrarel.ElroLin.Communication.CommandCodes.Common;
@@ -34,7 +35,7 @@ namespace Talrarel.ElroLin.Communication.Tests
             });
             var packetFactory = new PacketFactory(StandInRig.ClientAddress, new SequenceGenerator());
 
-            var reply = StandInRig.Within(() => MessengerOn(line).Send(packetFactory.Create(0x0100, new GetStatusRequestCommandCode()), TimeSpan.FromMilliseconds(500)));
+            var reply = DeviceJob.Within(() => MessengerOn(line).Send(packetFactory.Create(0x0100, new GetStatusRequestCommandCode()), TimeSpan.FromMilliseconds(500)));
 
             Assert.Equal(new byte[] { 0x60, 0x0D }, reply.Data);
             Assert.Equal(CommandCode.StatusCode.Dirty, reply.CommandCode.Status);
@@ -46,7 +47,7 @@ namespace Talrarel.ElroLin.Communication.Tests
             var line = new LineConnection(request => new[] { request.Reply(0x0100, ElroLinFrame.Nak, new byte[] { 5 }).ToBytes(LineConnection.Crc) });
             var command = new GetStatusRequestCommand(0x0100, MessengerOn(line), new PacketFactory(StandInRig.ClientAddress, new SequenceGenerator()));
 
-            var nak = Assert.Throws<NakException>(() => StandInRig.Within(command.Execute));
+            var nak = Assert.Throws<NakException>(() => DeviceJob.Within(command.Execute));
 
             Assert.StartsWith("Nak Type '5'", nak.Message);
         }
@@ -59,7 +60,7 @@ namespace Talrarel.ElroLin.Communication.Tests
                 var handheld = rig.Connect();
                 rig.Ct.StatusByte = (1 << (int)StatusCode.Fault) | (1 << (int)StatusCode.NeedNewAppCode);
 
-                Assert.Equal(StatusCode.Fault, StandInRig.Within(() => handheld.GetStatus(0x0301)));
+                Assert.Equal(StatusCode.Fault, DeviceJob.Within(() => handheld.GetStatus(0x0301)));
             }
         }
     }

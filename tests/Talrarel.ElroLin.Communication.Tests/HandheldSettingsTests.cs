@@ -1,4 +1,5 @@
 using HandheldStandIn;
+using KorDss.TestSupport;
 using Talrarel.ElroLin.Communication.Commands;
 using Xunit;
 
@@ -13,7 +14,7 @@ namespace Talrarel.ElroLin.Communication.Tests
             {
                 var handheld = rig.Connect();
 
-                StandInRig.Within(() =>
+                DeviceJob.Within(() =>
                 {
                     handheld.SetSamplingMode(SamplingMode.Grab);
                     handheld.SetPasswordProtectCalibration(true);
@@ -24,7 +25,7 @@ namespace Talrarel.ElroLin.Communication.Tests
                 });
 
                 Assert.Equal(new { Sampling = SamplingMode.Manual, Protect = true, Salinity = 35.5f, Period = 300, Name = "Pier 4" },
-                    StandInRig.Within(() => new
+                    DeviceJob.Within(() => new
                     {
                         Sampling = handheld.GetSamplingMode(),
                         Protect = handheld.GetPasswordProtectCalibration(),

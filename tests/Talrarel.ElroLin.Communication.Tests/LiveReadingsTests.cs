@@ -1,4 +1,5 @@
 using System.Linq;
+using KorDss.TestSupport;
 using Talrarel.Common.Enums;
 using Xunit;
 
@@ -12,10 +13,10 @@ namespace Talrarel.ElroLin.Communication.Tests
             using (var rig = new StandInRig())
             {
                 var handheld = rig.Connect();
-                StandInRig.Within(() => { handheld.UpdateRouteTable(); return 0; });
+                DeviceJob.Within(() => { handheld.UpdateRouteTable(); return 0; });
                 rig.Ct.Parameters[0].Value = 25f;
 
-                var readings = StandInRig.Within(() => handheld.GetListData());
+                var readings = DeviceJob.Within(() => handheld.GetListData());
 
                 var values = readings.ToDictionary(r => r.ParamCode, r => r.DataValue);
                 Assert.Equal(new[] { ParamCode.Baro_mmHg, ParamCode.Baro_mbar, ParamCode.Temp_C, ParamCode.Temp_F, ParamCode.Cond_us_cm, ParamCode.Cond_ms_cm, ParamCode.ODOSat, ParamCode.Ph }.OrderBy(c => c), values.Keys.OrderBy(c => c));

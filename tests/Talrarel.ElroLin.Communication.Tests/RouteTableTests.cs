@@ -1,4 +1,5 @@
 using System.Linq;
+using KorDss.TestSupport;
 using Talrarel.Common.Models;
 using Xunit;
 
@@ -13,7 +14,7 @@ namespace Talrarel.ElroLin.Communication.Tests
             {
                 var handheld = rig.Connect();
 
-                StandInRig.Within(() => { handheld.UpdateRouteTable(); return 0; });
+                DeviceJob.Within(() => { handheld.UpdateRouteTable(); return 0; });
 
                 var routes = handheld.CurrentRouteInfo.OrderBy(r => r.RouteTableInfo.Address)
                     .Select(r => new { r.RouteTableInfo.Address, r.DeviceInfo.ParentAddress, r.RouteTableInfo.Port }).ToList();
@@ -30,7 +31,7 @@ namespace Talrarel.ElroLin.Communication.Tests
                 Assert.Equal(new { CellConstant = 5.0f, Reference = CTReferenceTemp.Deg25 }, new { ct.CellConstant, Reference = ct.SpCondReferenceTemp });
 
                 rig.Sonde.Detach(2);
-                StandInRig.Within(() => { handheld.UpdateRouteTable(); return 0; });
+                DeviceJob.Within(() => { handheld.UpdateRouteTable(); return 0; });
 
                 Assert.DoesNotContain(handheld.CurrentRouteInfo, r => r.RouteTableInfo.Address == 0x0302);
                 Assert.Equal(4, handheld.CurrentRouteInfo.Count);

@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
-using System.Threading.Tasks;
 using HandheldStandIn;
+using KorDss.TestSupport;
 using Talrarel.Common.Enums;
 using Talrarel.Common.Services;
 using Talrarel.ElroLin.Communication.Factories;
 using Talrarel.ElroLin.Communication.Services;
 using Talrarel.ElroLin.Serial;
-using Xunit;
 
 namespace Talrarel.ElroLin.Communication.Tests
 {
@@ -66,21 +65,11 @@ namespace Talrarel.ElroLin.Communication.Tests
         /// </summary>
         public IHandheld Connect()
         {
-            return Within(() =>
+            return DeviceJob.Within(() =>
             {
                 Provider.Scan();
                 return Provider.CreateConnectedHandheld(Handheld.SerialNumber);
             });
-        }
-
-        /// <summary>
-        /// Runs a device job, failing the test if it takes over 20 seconds.
-        /// </summary>
-        public static T Within<T>(Func<T> job)
-        {
-            var task = Task.Run(job);
-            Assert.True(((IAsyncResult)task).AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(20)), "the device job did not finish");
-            return task.GetAwaiter().GetResult();
         }
 
         public void Dispose()

@@ -1,9 +1,9 @@
 using System;
 using System.Linq;
 using System.Threading;
-using System.Threading.Tasks;
 using Castle.DynamicProxy;
 using HandheldStandIn;
+using KorDss.TestSupport;
 using Talrarel.Common.Enums;
 using Talrarel.ElroLin.Communication.Services;
 using Talrarel.ElroLin.Serial;
@@ -56,21 +56,11 @@ namespace Talrarel.KorDss.Modules.DataView.Tests
         /// </summary>
         public void Connect()
         {
-            Within(() =>
+            DeviceJob.Within(() =>
             {
                 Manager.ConnectToDevice(_provider.Scan().Single());
                 return 0;
             });
-        }
-
-        /// <summary>
-        /// Runs a device job, failing the test if it takes over 20 seconds.
-        /// </summary>
-        public static T Within<T>(Func<T> job)
-        {
-            var task = Task.Run(job);
-            Assert.True(((IAsyncResult)task).AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(20)), "the device job did not finish");
-            return task.GetAwaiter().GetResult();
         }
 
         /// <summary>

@@ -8,12 +8,12 @@ using System.Threading;
 using System.Threading.Tasks;
 using CommonServiceLocator;
 using HandheldStandIn;
+using KorDss.TestSupport;
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Prism.UnityExtensions;
 using Talrarel.ElroLin;
 using Talrarel.ElroLin.Communication.Services;
-using Talrarel.ElroLin.Serial;
 using Talrarel.KorDss.Common.Interfaces;
 using Talrarel.KorDss.DataAccess;
 using Talrarel.KorDss.DataAccess.Services;
@@ -28,7 +28,6 @@ using Talrarel.KorDss.Shell.Settings;
 using Talrarel.KorDss.Shell.Startup;
 using Talrarel.KorDss.Shell.Utility;
 using Unity;
-using Unity.Extension;
 using Unity.Lifetime;
 using Xunit;
 
@@ -176,51 +175,5 @@ namespace Talrarel.KorDss.Modules.Glp.Tests
         public void ShowYesNoMessage(string title, string message, Action<bool> responseCallback) { }
         public void ShowYesNoMessage(string title, string message, Action onYes, Action onNo) { }
         public void ShowTextEnterPopup(string title, Action<string> callback) { }
-
-        /// <summary>
-        /// Registers the stand-in bus wherever the shell registers the WMI serial scanner, the WMI
-        /// attach and detach watchers and the serial port factory.
-        /// </summary>
-        private sealed class SerialBusInPlaceOfWmi : UnityContainerExtension
-        {
-            private static readonly Type[] BusServices =
-            {
-                typeof(ISerialPortFactory), typeof(IAttachedSerialDeviceDescriptorScanner), typeof(IAttachedEventWatcher), typeof(IDetachedEventWatcher)
-            };
-
-            private readonly StandInSerialBus _bus;
-
-            public SerialBusInPlaceOfWmi(StandInSerialBus bus)
-            {
-                _bus = bus;
-            }
-
-            protected override void Initialize()
-            {
-                Context.Registering += (sender, e) =>
-                {
-                    if (BusServices.Contains(e.TypeFrom))
-                    {
-                        Container.RegisterInstance(e.TypeFrom, null, _bus, new ExternallyControlledLifetimeManager());
-                    }
-                };
-            }
-        }
-
-        /// <summary>
-        /// Runs each call on the calling thread, as the dispatcher does for its own thread.
-        /// </summary>
-        private sealed class CallingThreadDispatcher : IDispatcher
-        {
-            public void Invoke(Action callback)
-            {
-                callback();
-            }
-
-            public void BeginInvoke(Action action)
-            {
-                action();
-            }
-        }
     }
 }

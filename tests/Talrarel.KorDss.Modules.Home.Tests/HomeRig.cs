@@ -5,14 +5,13 @@ using System.Linq;
 using System.Threading;
 using CommonServiceLocator;
 using HandheldStandIn;
+using KorDss.TestSupport;
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Prism.UnityExtensions;
 using Talrarel.Common.Enums;
 using Talrarel.Common.Utilities;
-using Talrarel.ElroLin;
 using Talrarel.ElroLin.Communication.Services;
-using Talrarel.ElroLin.Serial;
 using Talrarel.KorDss.Common.Interfaces;
 using Talrarel.KorDss.Domain.Services;
 using Talrarel.KorDss.Modules.Home.Domain;
@@ -22,8 +21,6 @@ using Talrarel.KorDss.Shell.Settings;
 using Talrarel.KorDss.Shell.Startup;
 using Talrarel.KorDss.Shell.Utility;
 using Unity;
-using Unity.Extension;
-using Unity.Lifetime;
 using Xunit;
 
 // Every rig points the program's one data folder (CommonConst) at its own.
@@ -147,52 +144,6 @@ namespace Talrarel.KorDss.Modules.Home.Tests
             var type = typeof(ShellContainerExtensionService).Assembly.GetType("Talrarel.KorDss.Shell.Services.ShellContainerRegistrationService", true);
             var service = Activator.CreateInstance(type, new TranslationServiceInitializer().GetLocalization());
             type.GetMethod("RegisterDependencies").Invoke(service, new object[] { Container });
-        }
-
-        /// <summary>
-        /// Registers the stand-in bus wherever the shell registers the WMI serial scanner, the WMI
-        /// attach and detach watchers and the serial port factory.
-        /// </summary>
-        private sealed class SerialBusInPlaceOfWmi : UnityContainerExtension
-        {
-            private static readonly Type[] BusServices =
-            {
-                typeof(ISerialPortFactory), typeof(IAttachedSerialDeviceDescriptorScanner), typeof(IAttachedEventWatcher), typeof(IDetachedEventWatcher)
-            };
-
-            private readonly StandInSerialBus _bus;
-
-            public SerialBusInPlaceOfWmi(StandInSerialBus bus)
-            {
-                _bus = bus;
-            }
-
-            protected override void Initialize()
-            {
-                Context.Registering += (sender, e) =>
-                {
-                    if (BusServices.Contains(e.TypeFrom))
-                    {
-                        Container.RegisterInstance(e.TypeFrom, null, _bus, new ExternallyControlledLifetimeManager());
-                    }
-                };
-            }
-        }
-
-        /// <summary>
-        /// Runs each call on the calling thread, as the dispatcher does for its own thread.
-        /// </summary>
-        private sealed class CallingThreadDispatcher : IDispatcher
-        {
-            public void Invoke(Action callback)
-            {
-                callback();
-            }
-
-            public void BeginInvoke(Action action)
-            {
-                action();
-            }
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using KorDss.TestSupport;
 using Talrarel.Common.Enums;
 using Talrarel.KorDss.Common.Extensions;
 using Talrarel.KorDss.Domain.Localization;

@@ -1,6 +1,6 @@
 using System;
-using System.Threading.Tasks;
 using HandheldStandIn;
+using KorDss.TestSupport;
 using Talrarel.Common.Enums;
 using Talrarel.Common.Utilities;
 using Talrarel.ElroLin;
@@ -11,7 +11,6 @@ using Talrarel.ElroLin.Communication.Services;
 using Talrarel.ElroLin.Serial;
 using Talrarel.KorDss.Common.Services;
 using Talrarel.KorDss.Domain.Services;
-using Xunit;
 
 namespace Talrarel.KorDss.Modules.Instrument.Tests
 {
@@ -92,7 +91,7 @@ namespace Talrarel.KorDss.Modules.Instrument.Tests
         /// </summary>
         public void Connect()
         {
-            ConnectedDevice = Within(() =>
+            ConnectedDevice = DeviceJob.Within(() =>
             {
                 _provider.Scan();
                 var handheld = _provider.CreateConnectedHandheld(Handheld.SerialNumber);
@@ -142,16 +141,6 @@ namespace Talrarel.KorDss.Modules.Instrument.Tests
         public static uint Address(string serialNumber)
         {
             return UnitConversion.SerialNumToAddress(serialNumber, false);
-        }
-
-        /// <summary>
-        /// Runs a device job, failing the test if it takes over 20 seconds.
-        /// </summary>
-        public static T Within<T>(Func<T> job)
-        {
-            var task = Task.Run(job);
-            Assert.True(((IAsyncResult)task).AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(20)), "the device job did not finish");
-            return task.GetAwaiter().GetResult();
         }
 
         private StandInDevice Sensor(byte port, ProbeType type, string serialNumber, ParamCode parameter)

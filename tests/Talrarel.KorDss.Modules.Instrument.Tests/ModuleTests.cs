@@ -1,4 +1,5 @@
 using System.Threading;
+using KorDss.TestSupport;
 using Talrarel.KorDss.Domain.MessageObjects;
 using Talrarel.KorDss.Modules.Instrument.ViewModels;
 using Talrarel.KorDss.Modules.Instrument.Views;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
+using KorDss.TestSupport;
 using Talrarel.Common.Enums;
 using Talrarel.KorDss.Domain.Models;
 using Talrarel.KorDss.Modules.Instrument.Models;

@@ -5,10 +5,10 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using GalaSoft.MvvmLight.Messaging;
 using HandheldStandIn;
+using KorDss.TestSupport;
 using Microsoft.Practices.Prism.Modularity;
 using Talrarel.ElroLin;
 using Talrarel.ElroLin.Communication.Services;
-using Talrarel.ElroLin.Serial;
 using Talrarel.KorDss.Common.Interfaces;
 using Talrarel.KorDss.Domain.Interfaces;
 using Talrarel.KorDss.Domain.Services;
@@ -16,7 +16,6 @@ using Talrarel.KorDss.Shell.Services;
 using Talrarel.KorDss.Shell.Startup;
 using Talrarel.KorDss.Shell.Utility;
 using Unity;
-using Unity.Extension;
 using Unity.Lifetime;
 
 namespace Talrarel.KorDss.Modules.InstrumentConfig.Tests
@@ -71,7 +70,7 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.Tests
         {
             var connectionManager = Container.Resolve<IConnectionManager>();
             var description = Container.Resolve<IDeviceProvider>().Scan().Single();
-            StandInConnection.Within(() => { connectionManager.ConnectToDevice(description); return 0; });
+            DeviceJob.Within(() => { connectionManager.ConnectToDevice(description); return 0; });
             return connectionManager;
         }
 
@@ -85,36 +84,6 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.Tests
                 Messenger.Reset();
                 Environment.SetEnvironmentVariable("XDG_DATA_HOME", _userDataHome);
                 Rig.Dispose();
-            }
-        }
-
-        /// <summary>
-        /// Registers the stand-in bus wherever the shell registers the WMI serial scanner, the WMI
-        /// attach and detach watchers and the serial port factory.
-        /// </summary>
-        private sealed class SerialBusInPlaceOfWmi : UnityContainerExtension
-        {
-            private static readonly Type[] BusServices =
-            {
-                typeof(ISerialPortFactory), typeof(IAttachedSerialDeviceDescriptorScanner), typeof(IAttachedEventWatcher), typeof(IDetachedEventWatcher)
-            };
-
-            private readonly StandInSerialBus _bus;
-
-            public SerialBusInPlaceOfWmi(StandInSerialBus bus)
-            {
-                _bus = bus;
-            }
-
-            protected override void Initialize()
-            {
-                Context.Registering += (sender, e) =>
-                {
-                    if (BusServices.Contains(e.TypeFrom))
-                    {
-                        Container.RegisterInstance(e.TypeFrom, null, _bus, new ExternallyControlledLifetimeManager());
-                    }
-                };
             }
         }
     }

@@ -6,6 +6,7 @@ using System.Text;
 using System.Threading;
 using Castle.DynamicProxy;
 using GalaSoft.MvvmLight.Messaging;
+using KorDss.TestSupport;
 using Microsoft.Practices.Prism.Regions;
 using Talrarel.ElroLin;
 using Talrarel.KorDss.Domain.Models.Sites;
@@ -164,7 +165,7 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.Tests
                 var sync = new SyncStandIn();
                 new SyncSiteService(sync, null, new SiteImporter(rig.Sites), new SiteProviderFactory()).Register();
 
-                StandInConnection.Within(() => sync.StartSync(connection.ConnectedDevice));
+                DeviceJob.Within(() => sync.StartSync(connection.ConnectedDevice));
 
                 Assert.Equal(new[] { "Bay Pier north 44.25 -71.5 3 Buoy 7", "Ford ford 44.5 -71.25 " },
                     rig.Sites.GetAll().OrderBy(x => x.Name).Select(x => string.Join(" ", x.Name, x.Description, x.GpsCoordinate.Latitude, x.GpsCoordinate.Longitude,

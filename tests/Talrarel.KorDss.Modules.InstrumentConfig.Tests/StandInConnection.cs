@@ -1,6 +1,6 @@
 using System;
-using System.Threading.Tasks;
 using HandheldStandIn;
+using KorDss.TestSupport;
 using Talrarel.Common.Enums;
 using Talrarel.Common.Services;
 using Talrarel.ElroLin;
@@ -11,7 +11,6 @@ using Talrarel.ElroLin.Serial;
 using Talrarel.KorDss.Common.Services;
 using Talrarel.KorDss.Domain.Services;
 using Talrarel.KorDss.ZenteNo.Services;
-using Xunit;
 
 namespace Talrarel.KorDss.Modules.InstrumentConfig.Tests
 {
@@ -34,7 +33,7 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.Tests
                 new AttachedSerialDeviceScanner(_bus, _bus, new SerialDeviceObserver(_bus, _bus, _bus)),
                 scanner,
                 new Level3DeviceFactory(scanner, messengerFactory));
-            ConnectedDevice = Within(() =>
+            ConnectedDevice = DeviceJob.Within(() =>
             {
                 _provider.Scan();
                 var handheld = _provider.CreateConnectedHandheld(Handheld.SerialNumber);
@@ -68,16 +67,6 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.Tests
             ct.Hold(17, 234, ElroLinFrame.BigEndian(0.65f));
             ct.Hold((ushort)ParamCode.SPC_us_cm, 24, ElroLinFrame.BigEndian(25f));
             return handheld;
-        }
-
-        /// <summary>
-        /// Runs a device job, failing the test if it takes over 20 seconds.
-        /// </summary>
-        public static T Within<T>(Func<T> job)
-        {
-            var task = Task.Run(job);
-            Assert.True(((IAsyncResult)task).AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(20)), "the device job did not finish");
-            return task.GetAwaiter().GetResult();
         }
 
         public void Dispose()

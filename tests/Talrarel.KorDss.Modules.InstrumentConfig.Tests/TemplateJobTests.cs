@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using GalaSoft.MvvmLight.Messaging;
+using KorDss.TestSupport;
 using Microsoft.Win32;
 using Talrarel.KorDss.Domain.Enums;
 using Talrarel.KorDss.Domain.MessageObjects;
@@ -60,7 +61,7 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.Tests
                 shell.Container.Resolve<ISendAndSaveInstrumentConfigProcess>().ExecuteAsync(BuildTemplate(rig));
 
                 Assert.Equal(rig.Translations.InstrumentConfigurationSettingsSent, rig.NextMessage().Split(':')[0]);
-                var handheld = StandInConnection.Within(() => new InstrumentToConfigImporter().Import(connection.ConnectedDevice)).Handheld;
+                var handheld = DeviceJob.Within(() => new InstrumentToConfigImporter().Import(connection.ConnectedDevice)).Handheld;
                 Assert.Equal(new object[] { "Unit 7", SamplingMode.Grab, TimeSpan.FromSeconds(15), "Ann,Bob", "Weather", "Lake,River" },
                     new object[] { handheld.Name, handheld.SamplingMode, handheld.LoggingInterval, string.Join(",", handheld.Users.Select(x => x.Name)),
                         string.Join(",", handheld.UserDefinedFields.IncludedFields), string.Join(",", handheld.IndividualSites.Select(x => x.Name).OrderBy(x => x)) });

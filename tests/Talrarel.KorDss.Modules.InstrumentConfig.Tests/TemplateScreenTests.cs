@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using Castle.DynamicProxy;
+using KorDss.TestSupport;
 using Talrarel.KorDss.Common.Services;
 using Talrarel.KorDss.Domain.Models.Config.Handheld;
 using Talrarel.KorDss.Modules.InstrumentConfig.Services;

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Input;
 using System.Windows.Threading;
+using KorDss.TestSupport;
 using Talrarel.Wpf.Utilities;
 using Xunit;
 

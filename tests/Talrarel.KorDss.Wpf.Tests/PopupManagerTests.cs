@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Windows;
+using KorDss.TestSupport;
 using Talrarel.KorDss.Common.Interfaces;
 using Talrarel.KorDss.Wpf.Services;
 using Talrarel.KorDss.Wpf.ViewModels;

@@ -1,4 +1,5 @@
 using System;
+using KorDss.TestSupport;
 using Talrarel.KorDss.Wpf.ViewModels;
 using Talrarel.KorDss.Wpf.Views;
 using Xunit;

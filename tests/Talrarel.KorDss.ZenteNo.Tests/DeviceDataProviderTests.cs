@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using HandheldStandIn;
+using KorDss.TestSupport;
 using Talrarel.Common.Enums;
 using Talrarel.KorDss.Domain.Models;
 using Talrarel.KorDss.Domain.Models.Sites;
@@ -18,8 +19,8 @@ namespace Talrarel.KorDss.ZenteNo.Tests
             {
                 var provider = new DeviceDataProvider(rig);
 
-                var values = HandheldRig.Within(() => provider.GetMultiSensorParameterMeasurement()).SensorParameterMeasurements;
-                var state = HandheldRig.Within(() => provider.GetHandheldState("Morning", "Ann", new Site { Name = "North Pier" }, new DateTime(2024, 5, 1)));
+                var values = DeviceJob.Within(() => provider.GetMultiSensorParameterMeasurement()).SensorParameterMeasurements;
+                var state = DeviceJob.Within(() => provider.GetHandheldState("Morning", "Ann", new Site { Name = "North Pier" }, new DateTime(2024, 5, 1)));
 
                 Assert.Equal(21.5, values[new SensorParameter(ParamCode.Temp_C, "15C301001")], 3);
                 Assert.Equal(98.5, values[new SensorParameter(ParamCode.ODOSat, "15D302002")], 3);
@@ -40,7 +41,7 @@ namespace Talrarel.KorDss.ZenteNo.Tests
                 Assert.False(provider.IsProODOConnected);
 
                 rig.Sonde.Attach(3, new StandInDevice(0x0303, ProbeType.ProODO_L3, "15P303003"));
-                HandheldRig.Within(() => { rig.ConnectedDevice.UpdateRouteTable(); return 0; });
+                DeviceJob.Within(() => { rig.ConnectedDevice.UpdateRouteTable(); return 0; });
 
                 Assert.True(provider.IsProODOConnected);
             }

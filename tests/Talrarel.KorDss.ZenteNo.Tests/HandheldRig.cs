@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Threading.Tasks;
 using HandheldStandIn;
+using KorDss.TestSupport;
 using Talrarel.Common.Enums;
 using Talrarel.Common.Services;
 using Talrarel.ElroLin;
@@ -12,7 +12,6 @@ using Talrarel.ElroLin.Serial;
 using Talrarel.KorDss.Common.Services;
 using Talrarel.KorDss.Domain.Services;
 using Talrarel.KorDss.ZenteNo.Services;
-using Xunit;
 
 namespace Talrarel.KorDss.ZenteNo.Tests
 {
@@ -50,7 +49,7 @@ namespace Talrarel.KorDss.ZenteNo.Tests
                 new AttachedSerialDeviceScanner(Bus, Bus, new SerialDeviceObserver(Bus, Bus, Bus)),
                 scanner,
                 new Level3DeviceFactory(scanner, messengerFactory));
-            ConnectedDevice = Within(() =>
+            ConnectedDevice = DeviceJob.Within(() =>
             {
                 _provider.Scan();
                 var handheld = _provider.CreateConnectedHandheld(Handheld.SerialNumber);
@@ -64,16 +63,6 @@ namespace Talrarel.KorDss.ZenteNo.Tests
         public bool IsConnected
         {
             get { return true; }
-        }
-
-        /// <summary>
-        /// Runs a device job, failing the test if it takes over 20 seconds.
-        /// </summary>
-        public static T Within<T>(Func<T> job)
-        {
-            var task = Task.Run(job);
-            Assert.True(((IAsyncResult)task).AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(20)), "the device job did not finish");
-            return task.GetAwaiter().GetResult();
         }
 
         public void Dispose()

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using KorDss.TestSupport;
 using Talrarel.KorDss.Domain.Enums;
 using Talrarel.KorDss.Domain.Enums.Units;
 using Talrarel.KorDss.Domain.Interfaces;
@@ -27,8 +28,8 @@ namespace Talrarel.KorDss.ZenteNo.Tests
                 config.Handheld.IndividualSites.Add(NewSite("South Dock", "Crane"));
                 rig.Handheld.Files.Write(@"a:\sites", "Old.site", new byte[] { 0xFF, 0xFE });
 
-                HandheldRig.Within(() => { new ConfigToInstrumentExporter(this).Export(config, rig.ConnectedDevice); return 0; });
-                var read = HandheldRig.Within(() => new InstrumentToConfigImporter().Import(rig.ConnectedDevice));
+                DeviceJob.Within(() => { new ConfigToInstrumentExporter(this).Export(config, rig.ConnectedDevice); return 0; });
+                var read = DeviceJob.Within(() => new InstrumentToConfigImporter().Import(rig.ConnectedDevice));
 
                 config.Handheld.IndividualSites.RemoveAt(0);
                 config.Handheld.IndividualSites.Insert(0, config.Handheld.SiteGroups[0].Sites[0]);
@@ -44,8 +45,8 @@ namespace Talrarel.KorDss.ZenteNo.Tests
                 var config = NewConfig();
                 config.Handheld.IsLanguageSyncEnabled = true;
 
-                HandheldRig.Within(() => { new ConfigToInstrumentExporter(this).Export(config, rig.ConnectedDevice); return 0; });
-                var read = HandheldRig.Within(() => new InstrumentToConfigImporter().Import(rig.ConnectedDevice)).Handheld;
+                DeviceJob.Within(() => { new ConfigToInstrumentExporter(this).Export(config, rig.ConnectedDevice); return 0; });
+                var read = DeviceJob.Within(() => new InstrumentToConfigImporter().Import(rig.ConnectedDevice)).Handheld;
 
                 Assert.Equal(new object[] { HandheldLanguage.Italian, RadixType.Period }, new object[] { read.Language, read.RadixType });
             }

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Threading;
+using KorDss.TestSupport;
 using Talrarel.KorDss.ZenteNo.Factories;
 using Xunit;
 
@@ -18,7 +19,7 @@ namespace Talrarel.KorDss.ZenteNo.Tests
                 rig.Handheld.Files.Write(@"a:\sites", "Lake.site", new byte[] { 0xFF, 0xFE }.Concat(Encoding.Unicode.GetBytes(text)).ToArray());
                 rig.Handheld.Files.Write(@"a:\sites", "notes.txt", new byte[] { 0xFF, 0xFE });
 
-                var site = HandheldRig.Within(() => new SiteProviderFactory().Create(rig.ConnectedDevice).GetSites(CancellationToken.None)).Single();
+                var site = DeviceJob.Within(() => new SiteProviderFactory().Create(rig.ConnectedDevice).GetSites(CancellationToken.None)).Single();
 
                 Assert.Equal(new[] { "Lake", "Reed bed", "lake.png" }, new[] { site.Name, site.Description, site.ImageFileName });
                 Assert.Equal(new DateTime(2024, 5, 1), site.CreationDate);
