@@ -4,7 +4,6 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Threading;
-using System.Windows;
 using Xunit;
 
 namespace KorDss.TestSupport
@@ -21,7 +20,7 @@ namespace KorDss.TestSupport
 
         public WpfFactAttribute()
         {
-            foreach (var type in new[] { "System.Windows.Visibility" + PresentationCore, "System.Windows.Media.ImageSource" + PresentationCore, "System.Windows.Media.SolidColorBrush" + PresentationCore, "System.Windows.Media.ColorConverter" + PresentationCore, "System.Windows.FrameworkElement" + PresentationFramework, "System.Windows.Controls.HeaderedItemsControl" + PresentationFramework })
+            foreach (var type in new[] { "System.Windows.Visibility" + PresentationCore, "System.Windows.Media.ImageSource" + PresentationCore, "System.Windows.Media.SolidColorBrush" + PresentationCore, "System.Windows.Media.ColorConverter" + PresentationCore, "System.Windows.FrameworkElement" + PresentationFramework, "System.Windows.Controls.HeaderedItemsControl" + PresentationFramework, "System.Windows.Media.Imaging.BitmapImage" + PresentationCore })
             {
                 if (Type.GetType(type) == null)
                 {
@@ -36,61 +35,6 @@ namespace KorDss.TestSupport
         public static bool OnMono
         {
             get { return Type.GetType("Mono.Runtime") != null; }
-        }
-
-        /// <summary>
-        /// Set for a test that removes view models (DependencyObjects) from lists: Mono's WindowsBase
-        /// leaves DependencyObject.Equals unimplemented, so there the test is skipped.
-        /// </summary>
-        public bool RemovesItems
-        {
-            get { return false; }
-            set
-            {
-                try
-                {
-                    if (value)
-                    {
-                        new DependencyObject().Equals(null);
-                    }
-                }
-                catch (NotImplementedException)
-                {
-                    Skip = "DependencyObject.Equals is not implemented here (Mono's WindowsBase), so no view model leaves a list";
-                }
-            }
-        }
-
-        /// <summary>
-        /// Set on a test whose view models hash DependencyObjects (Distinct, dictionaries): Mono's
-        /// WindowsBase does not implement DependencyObject.GetHashCode, so there it is skipped.
-        /// </summary>
-        public bool HashesDependencyObjects
-        {
-            get { return false; }
-            set
-            {
-                if (value && OnMono)
-                {
-                    Skip = "Mono's WindowsBase cannot hash a DependencyObject";
-                }
-            }
-        }
-
-        /// <summary>
-        /// Set on a test whose view models hold bitmaps (BitmapImage, as the site list and the site
-        /// picture do): where PresentationCore has none, as under Mono now, it is skipped.
-        /// </summary>
-        public bool UsesBitmaps
-        {
-            get { return false; }
-            set
-            {
-                if (value && Type.GetType("System.Windows.Media.Imaging.BitmapImage" + PresentationCore) == null)
-                {
-                    Skip = "PresentationCore has no BitmapImage here";
-                }
-            }
         }
 
         /// <summary>

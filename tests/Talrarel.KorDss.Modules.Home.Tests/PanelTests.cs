@@ -22,9 +22,13 @@ namespace Talrarel.KorDss.Modules.Home.Tests
             return panel.Handhelds.Single();
         }
 
-        [WpfFact(RemovesItems = true)]
+        [WpfFact]
         public void Handheld_AppearsInThePanel_AndLeavesItWhenDetached()
         {
+            // The panel's list finds the item to remove by Equals, which WPF answers by reference
+            // and Mono's WindowsBase does not answer at all.
+            WpfFactAttribute.HashByReference<AttachedHandheldListItemViewModel>();
+            WpfFactAttribute.HashByReference<Talrarel.KorDss.Modules.Home.Domain.HandheldDevice>();
             using (var rig = new HomeRig())
             {
                 var panel = rig.Container.Resolve<IAttachedHandheldsPanelViewModel>();

@@ -28,7 +28,7 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.Tests
     {
         private const string OnePixelPng = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAQAAAC1HAwCAAAAC0lEQVR42mNkYAAAAAYAAjCB0C8AAAAASUVORK5CYII=";
 
-        [WpfFact(UsesBitmaps = true)]
+        [WpfFact]
         public void ASiteWithPositionFieldsAndPicture_SavesListsReopensWithTheSameValuesAndDeletes()
         {
             WpfFactAttribute.OnStaThread(() =>
@@ -68,7 +68,7 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.Tests
             });
         }
 
-        [WpfFact(UsesBitmaps = true)]
+        [WpfFact]
         public void ATakenOrBadSiteNameOrAnOutOfRangePosition_IsRefused_AndNothingIsSaved()
         {
             WpfFactAttribute.OnStaThread(() =>
@@ -100,7 +100,7 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.Tests
             });
         }
 
-        [WpfFact(UsesBitmaps = true)]
+        [WpfFact]
         public void APictureWhoseNameIsTaken_IsCopiedUnderAFreeImageName_AndDeletingItRemovesItFromTheImageFolder()
         {
             WpfFactAttribute.OnStaThread(() =>
@@ -121,7 +121,7 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.Tests
             });
         }
 
-        [WpfFact(UsesBitmaps = true)]
+        [WpfFact]
         public void AGroupOfTwoSitesEditedToOne_KeepsExactlyOne()
         {
             WpfFactAttribute.OnStaThread(() =>

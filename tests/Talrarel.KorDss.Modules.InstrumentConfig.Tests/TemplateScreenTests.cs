@@ -19,9 +19,12 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.Tests
     public class TemplateScreenTests
     {
 
-        [WpfFact(HashesDependencyObjects = true)]
+        [WpfFact]
         public void TheTemplateScreen_SavesThroughTheRibbon_AndTheManagerOpensAndDeletesIt()
         {
+            // The manager's Distinct hashes its configuration view models, which WPF does by
+            // reference and Mono's WindowsBase does not do at all.
+            WpfFactAttribute.HashByReference<ConfigurationViewModel>();
             WpfFactAttribute.OnStaThread(() =>
             {
                 using (var rig = new TemplateRig())
