@@ -38,6 +38,22 @@ namespace KorDss.TestSupport
         }
 
         /// <summary>
+        /// Set on a test whose view models hash DependencyObjects (Distinct, dictionaries): Mono's
+        /// WindowsBase does not implement DependencyObject.GetHashCode, so there it is skipped.
+        /// </summary>
+        public bool HashesDependencyObjects
+        {
+            get { return false; }
+            set
+            {
+                if (value && OnMono)
+                {
+                    Skip = "Mono's WindowsBase cannot hash a DependencyObject";
+                }
+            }
+        }
+
+        /// <summary>
         /// Set on a test that answers a save dialog: only WPF's stand-in (under Mono) can be
         /// answered, through its SaveFileDialog.NextFileName; elsewhere it is skipped.
         /// </summary>

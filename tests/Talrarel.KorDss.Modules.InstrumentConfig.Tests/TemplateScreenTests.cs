@@ -19,12 +19,9 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.Tests
     public class TemplateScreenTests
     {
 
-        [WpfFact]
+        [WpfFact(HashesDependencyObjects = true)]
         public void TheTemplateScreen_SavesThroughTheRibbon_AndTheManagerOpensAndDeletesIt()
         {
-            // The manager's Distinct hashes its configuration view models, which WPF does by
-            // reference and Mono's WindowsBase does not do at all.
-            WpfFactAttribute.HashByReference<ConfigurationViewModel>();
             WpfFactAttribute.OnStaThread(() =>
             {
                 using (var rig = new TemplateRig())
