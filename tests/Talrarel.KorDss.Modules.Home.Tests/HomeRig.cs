@@ -48,7 +48,7 @@ namespace Talrarel.KorDss.Modules.Home.Tests
         };
         public readonly StandInDevice Odo;
         public readonly IUnityContainer Container = new UnityContainer();
-        public readonly ManualTimers Timers = new ManualTimers();
+        public readonly Talrarel.KorDss.Shell.Tests.ManualTimerFactory Timers = new Talrarel.KorDss.Shell.Tests.ManualTimerFactory();
         private readonly string _userDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
 
         /// <summary>
