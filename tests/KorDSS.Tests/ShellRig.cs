@@ -21,24 +21,17 @@ namespace Talrarel.KorDss.Shell.Tests
 {
     /// <summary>
     /// A stand-in ProDSS handheld on COM7 (a bulkhead with an ODO and a CT sensor behind it) and the
-    /// shell's container as the bootstrapper fills it on an empty data folder. The stand-in bus
-    /// takes the place of the WMI serial scanner and watchers and of the serial ports. Mono's
-    /// WindowsBase runs no dispatcher and compares no dependency objects, so there is no window to
-    /// show pop-ups and wait screens in, calls are dispatched on the calling thread and the timers
-    /// tick when the test says.
+    /// shell's services as its registrations build them on an empty data folder.
     /// </summary>
     internal sealed class ShellRig : IDisposable
     {
         public readonly DataFolder Data = new DataFolder();
-        public readonly StandInSerialBus Bus = new StandInSerialBus();
+        public readonly ShellServices Services = new ShellServices();
         public readonly StandInHandheld Handheld = new StandInHandheld(Address("10H100001"), ProbeType.ProDss, "10H100001")
         {
             Parameters = { new StandInParameter(ParamCode.Baro_mmHg, 760f) }
         };
         public readonly StandInDevice Odo, Ct;
-        public readonly IUnityContainer Container = new UnityContainer();
-        public readonly ManualTimerFactory Timers = new ManualTimerFactory();
-        public readonly PopupLog Popups = new PopupLog();
 
         public ShellRig()
         {
@@ -52,17 +45,26 @@ namespace Talrarel.KorDss.Shell.Tests
             Handheld.Hold(0xFF00, 208, ElroLinFrame.BigEndian(512f));
             Handheld.Hold(0xFF00, 209, ElroLinFrame.BigEndian(80f));
             Bus.Plug("COM7", Handheld);
+        }
 
-            new DirectoryInitializer(CommonConst.UserLanguageDirectoryPath).Initialize();
-            new DirectoryInitializer(CommonConst.FirmwareDirectoryPath).Initialize();
-            new ShellContainerExtensionService().AddInterceptorExtension(Container);
-            Container.AddExtension(new SerialBusInPlaceOfWmi(Bus));
-            new ShellContainerRegistrationService(new TranslationServiceInitializer().GetLocalization()).RegisterDependencies(Container);
+        public IUnityContainer Container
+        {
+            get { return Services.Container; }
+        }
 
-            Container.RegisterInstance<IPopupManager>(Popups);
-            Container.RegisterInstance<IProgressWaitScreenManager>(Popups);
-            Container.RegisterType<IDispatcher, CallingThreadDispatcher>();
-            Container.RegisterInstance<IDispatcherTimerFactory>(Timers);
+        public StandInSerialBus Bus
+        {
+            get { return Services.Bus; }
+        }
+
+        public ManualTimerFactory Timers
+        {
+            get { return Services.Timers; }
+        }
+
+        public PopupLog Popups
+        {
+            get { return Services.Popups; }
         }
 
         /// <summary>
@@ -96,6 +98,7 @@ namespace Talrarel.KorDss.Shell.Tests
         public void Dispose()
         {
             Container.Resolve<IConnectionManager>().Dispose();
+            Services.Dispose();
             Data.Dispose();
         }
     }

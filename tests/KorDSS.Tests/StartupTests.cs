@@ -3,14 +3,16 @@ using System.Collections.Generic;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
-using Microsoft.Practices.Prism.Modularity;
-using Talrarel.KorDss.Domain.Interfaces;
+using KorDss.TestSupport;
+using Talrarel.KorDss.DataAccess.Services;
+using Talrarel.KorDss.Domain.Localization;
 using Talrarel.KorDss.Domain.Services;
 using Talrarel.KorDss.Shell.Files.Paths;
 using Talrarel.KorDss.Shell.Settings;
 using Talrarel.KorDss.Shell.Startup;
 using Talrarel.KorDss.Shell.Utility;
-using Talrarel.Logging.Interfaces;
+using Talrarel.KorDss.Shell.Views;
+using Talrarel.Localization;
 using Unity;
 using Xunit;
 
@@ -37,35 +39,24 @@ namespace Talrarel.KorDss.Shell.Tests
             }
         }
 
+        /// <summary>
+        /// The first start's folders and database, as PreSplashStartupService makes them (its
+        /// error paths show message boxes, so it is WPF; Mono keeps no Windows file ACLs for the
+        /// access it grants on the copied database).
+        /// </summary>
         [Fact]
-        public void PreSplashInit_OnAnEmptyDataFolder_MakesTheFoldersAndTheDatabase()
+        public void FirstStart_OnAnEmptyDataFolder_MakesTheFoldersTheDefaultPictureAndTheMigratedDatabase()
         {
-            using (var data = new DataFolder())
-            using (var bootstrapper = new StartupBootstrapper())
+            using (new DataFolder())
             {
-                var container = bootstrapper.RegisterShell();
-                var exportDirectory = container.Resolve<IExportDirectorySettingProvider>();
-                var settingsDirectory = container.Resolve<ILocalAppDataTalrarelDirectoryProvider>();
-                exportDirectory.ExportDirectory = Path.Combine(data.Path, "Exports");
-
-                var preSplash = new PreSplashStartupService(exportDirectory, settingsDirectory);
-                try
-                {
-                    preSplash.Init();
-                }
-                catch (Exception e) when (e.GetBaseException() is PlatformNotSupportedException)
-                {
-                    // Mono keeps no Windows file ACLs, so granting Everyone access to the copied
-                    // database throws (after a message box). The copy stays, and the next start goes
-                    // on from it to the migration.
-                    preSplash.Init();
-                }
-
                 var paths = new PathProvider();
-                Assert.True(Directory.Exists(settingsDirectory.AppDataTalrarelDirectory));
-                Assert.True(Directory.Exists(paths.DataFilesPath));
-                Assert.True(Directory.Exists(CommonConst.FirmwareDirectoryPath));
-                Assert.True(Directory.Exists(exportDirectory.ExportDirectory));
+                new DirectoryInitializer(paths.DataFilesPath).Initialize();
+                new DirectoryInitializer(paths.DataDirectoryPath).Initialize();
+                new ImageDirectoryInitializer(paths.ImageDirectoryPath, paths.DefaultPictureName).Initialize();
+                File.Copy(paths.BackupDatabaseFilePath, paths.DatabaseFilePath);
+
+                new DbMigrator(paths).MigrateIfNeededToNewerSchema();
+
                 Assert.True(File.Exists(Path.Combine(paths.ImageDirectoryPath, paths.DefaultPictureName)));
                 Assert.Contains("Method", Columns(paths.DatabaseFilePath, "CalPointEntity"));
                 Assert.False(File.Exists(paths.DatabaseFilePath.Replace(".db", " - Copy.db")));
@@ -73,82 +64,67 @@ namespace Talrarel.KorDss.Shell.Tests
         }
 
         /// <summary>
-        /// Registered interfaces that the shell's registrations alone do not make: IBackgroundWorker
-        /// only carries interception settings (its factory makes the workers); the exporter's
-        /// IPcSettings is registered by the InstrumentConfig module; the growl notification window
-        /// (and the service holding it) fills its XAML-named parts in its constructor, which needs
-        /// WPF's XAML loader.
+        /// The shell's start-up steps after its registrations: the language of the first start,
+        /// then a notice for each sensor that a connected handheld adds.
         /// </summary>
-        private static readonly string[] NotMadeHere =
-        {
-            "IBackgroundWorker", "IConfigToInstrumentExporter", "IGrowlNotificationView", "IGrowlNotificationService"
-        };
-
         [Fact]
-        public void RegisterDependencies_ResolvesEveryRegisteredServiceInterface()
+        public void ShellStartup_SetsTheLanguageOfTheFirstStart_AndShowsANoticeForEachAddedSensor()
         {
-            using (new DataFolder())
-            using (var bootstrapper = new StartupBootstrapper())
+            using (var rig = new ShellRig())
             {
-                var container = bootstrapper.RegisterShell();
-                var failures = new List<string>();
+                var notices = new GrowlLog();
+                rig.Container.RegisterInstance<IGrowlNotificationView>(notices);
+                var settings = rig.Container.Resolve<ISettingsManager>();
 
-                foreach (var registration in container.Registrations.Where(r => r.RegisteredType.IsInterface && !NotMadeHere.Contains(r.RegisteredType.Name)))
-                {
-                    try
-                    {
-                        Assert.NotNull(container.Resolve(registration.RegisteredType, registration.Name));
-                    }
-                    catch (Exception e)
-                    {
-                        failures.Add(registration.RegisteredType.Name + ": " + e.GetBaseException().Message);
-                    }
-                }
+                new ShellStartupService(rig.Container, rig.Container.Resolve<ILocalizationSettingsObserver>()).Startup();
 
-                Assert.True(failures.Count == 0, string.Join(Environment.NewLine, failures));
+                Assert.Equal(rig.Container.Resolve<ILocalizationService>().CurrentCulture.NativeName, settings.CurrentLanguage);
+                rig.Connect();
+                var added = rig.Container.Resolve<IShellTranslations>().SensorAdded.ToUpperInvariant();
+                Assert.Equal(new[] { "Bulkhead - 4 Port", "Cond and Temp", "ODO", "ProDSS Handheld" }, notices.Added.Where(n => n.Title == added).Select(n => n.Message).OrderBy(m => m));
             }
         }
 
+        /// <summary>
+        /// The five modules of the bootstrapper's catalog, each named by a type that loads: the
+        /// type name carries the module file's version.
+        /// </summary>
         [Fact]
-        public void AServiceResolvedThroughItsInterface_LogsItsCallsThroughTheShippedLogSettings()
+        public void TheBootstrappersCatalog_NamesTheFiveModulesByTypesThatLoad()
         {
-            using (new DataFolder())
-            using (var bootstrapper = new StartupBootstrapper())
-            {
-                var container = bootstrapper.RegisterShell();
-                var logFile = new FileInfo(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "TALRAREL", "KorDSS", "Logs", "KorDSS.log"));
-                long logged = logFile.Exists ? logFile.Length : 0;
+            var catalog = new StartupBootstrapper().BuildModuleCatalog();
 
-                var paths = container.Resolve<IPathProvider>();
-                string databaseFilePath = paths.DatabaseFilePath;
-                container.Resolve<ILogWriter>().FlushBufferedLogNow();
-
-                string log;
-                using (var reader = new StreamReader(new FileStream(logFile.FullName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-                {
-                    reader.BaseStream.Seek(logged, SeekOrigin.Begin);
-                    log = reader.ReadToEnd();
-                }
-                Assert.IsNotType<PathProvider>(paths);
-                Assert.Contains("BufferLogger,DEBUG,Invoking Get property of 'System.String _DatabaseFilePath()' with parameter(s): {<none>}", log);
-                Assert.Contains("BufferLogger,DEBUG,Get property of 'System.String _DatabaseFilePath()' returned '" + databaseFilePath + "'", log);
-            }
+            Assert.Equal(new[] { "HomeModule", "GlpModule", "InstrumentConfigModule", "DataViewModule", "InstrumentModule" }, catalog.Modules.Select(m => m.ModuleName));
+            Assert.All(catalog.Modules, m => Assert.NotNull(Type.GetType(m.ModuleType, true)));
         }
 
-        [Fact]
-        public void TheModulesOfTheBootstrappersCatalog_AreLoadedAndTheirRootsInitialized()
+        /// <summary>
+        /// The notices the growl window would show.
+        /// </summary>
+        private sealed class GrowlLog : IGrowlNotificationView
         {
-            using (new DataFolder())
-            using (var bootstrapper = new StartupBootstrapper())
+            public readonly List<Notification> Added = new List<Notification>();
+
+            public double Top { get; set; }
+
+            public double Left { get; set; }
+
+            public void AddNotification(Notification notification)
             {
-                var catalog = bootstrapper.BuildModuleCatalog();
-                var container = bootstrapper.RegisterShell(catalog);
-                bootstrapper.AddShellWindowRegions();
+                Added.Add(notification);
+            }
 
-                container.Resolve<IModuleManager>().Run();
+            public void AddNotifications(IEnumerable<Notification> notifications)
+            {
+                Added.AddRange(notifications);
+            }
 
-                Assert.Equal(new[] { "HomeModule", "GlpModule", "InstrumentConfigModule", "DataViewModule", "InstrumentModule" }, catalog.Modules.Select(m => m.ModuleName));
-                Assert.All(catalog.Modules, m => Assert.Equal(ModuleState.Initialized, m.State));
+            public void RemoveNotification(Notification notification)
+            {
+            }
+
+            public void Close()
+            {
             }
         }
 

@@ -6,12 +6,10 @@ using System.Text;
 using System.Threading;
 using System.Xml.Linq;
 using ICSharpCode.SharpZipLib.Zip;
-using Talrarel.KorDss.Domain.Localization;
 using Talrarel.KorDss.Domain.Services;
 using Talrarel.KorDss.Shell.Services;
 using Talrarel.KorDss.Shell.Services.UpdateAcquisition;
 using Talrarel.KorDss.Shell.Settings;
-using Talrarel.KorDss.Shell.ViewModels;
 using Unity;
 using UpdateServerStandIn;
 using Xunit;
@@ -25,7 +23,7 @@ namespace Talrarel.KorDss.Shell.Tests
     [Collection("data folder")]
     public class UpdateTests
     {
-        private static readonly string ThisVersion = typeof(AboutViewModel).Assembly.GetName().Version.ToString();
+        private static readonly string ThisVersion = typeof(IUpdaterMediator).Assembly.GetName().Version.ToString();
 
         [Fact]
         public void CheckForUpdates_StagesANewerSoftwareForTheUpdater_AndANewerFirmwarePackageInTheFirmwareFolder()
@@ -37,18 +35,18 @@ namespace Talrarel.KorDss.Shell.Tests
                 Publish(rig, "SoftwareManifest.xml", "KorDSS_9.0.0.0.zip", "9.0.0.0", software, MD5.Create().ComputeHash(software));
                 var firmware = Zip("FirmwareManifest.xml", "<manifest><version>1.0.5.0</version></manifest>", "L3_handheld_2.1.8.hex", ":00000001FF");
                 Publish(rig, "FirmwareManifest.xml", "Firmware_1.0.5.0.zip", "1.0.5.0", firmware, SHA256.Create().ComputeHash(firmware));
-                var about = rig.Container.Resolve<AboutViewModel>();
-                Assert.Same(rig.Container.Resolve<IUpdaterMediator>(), rig.Container.Resolve<IUpdaterMediator>());
+                var mediator = rig.Container.Resolve<IUpdaterMediator>();
+                Assert.Same(mediator, rig.Container.Resolve<IUpdaterMediator>());
 
-                about.ManuallyDownloadUpdateCmd.Execute(null);
+                // As About's "check for updates" runs it.
+                mediator.UpdateAsync();
 
                 AwaitChecks(rig);
                 var paths = rig.Container.Resolve<IPathProvider>();
-                Assert.Equal(UpdateState.UpdatePreparedForApplication, about.SoftwareUpdaterState);
-                Assert.Equal(rig.Container.Resolve<IShellTranslations>().AnUpdateIsAvailableForKORDSSTheUpdateWillBeAppliedTheNextTimeKORDSSIsStarted, about.UpdateSoftwareText);
+                Assert.Equal(UpdateState.UpdatePreparedForApplication, mediator.SoftwareUpdaterState);
                 Assert.Equal("the newer program", File.ReadAllText(Path.Combine(paths.TempDirectoryPath, "KorDSS.exe")));
-                Assert.Equal(UpdateState.UpdatePreparedForApplication, about.FirmwareUpdaterState);
-                Assert.Equal("1.0.5.0", about.FirmwarePackageVersion);
+                Assert.Equal(UpdateState.UpdatePreparedForApplication, mediator.FirmwareUpdaterState);
+                Assert.Equal("1.0.5.0", mediator.FirmwarePackageVersion);
                 Assert.True(File.Exists(Path.Combine(paths.FirmwareDirectory.FullName, "L3_handheld_2.1.8.hex")));
                 Assert.Empty(Directory.GetFiles(paths.FileDownloadFolderPath));
             }

@@ -1,57 +1,37 @@
-using System.Collections.Generic;
-using System.Windows.Forms;
 using Talrarel.KorDss.Common.Enums;
 using Talrarel.KorDss.Domain.Interfaces;
-using Talrarel.KorDss.Domain.Localization;
-using Talrarel.KorDss.Shell.Utility;
-using Talrarel.KorDss.Shell.ViewModels;
+using Talrarel.KorDss.Shell.Settings;
 using Unity;
 using Xunit;
 
 namespace Talrarel.KorDss.Shell.Tests
 {
     /// <summary>
-    /// The first-run wizard's view model as the shell window gets it. The stand-in wizard draws no
-    /// buttons, so its Finish is run as the window's handler runs it.
+    /// The first start as the shell window runs it around the first-run wizard: the start is saved
+    /// as done, the wizard's licence page tries its key (split on ';') and its Finish refreshes the
+    /// feature set. The wizard itself is WPF.
     /// </summary>
     [Collection("data folder")]
     public class WizardTests
     {
         [Fact]
-        public void PremiumModeWithARefusedKey_KeepsNextBlocked_AndFinishLeavesTheFallbackFeatureSet()
+        public void TheFirstStart_IsSavedAsDone_AndAKeyRefusedOnTheWizardLeavesTheFallbackFeatureSet()
         {
             using (var rig = new ShellRig())
             {
                 SettingsTests.MakeSettingsFolder(rig);
-                var shown = new ShownMessageBoxes();
-                rig.Container.RegisterInstance<IMessageBoxWrapper>(shown);
-                var wizard = rig.Container.Resolve<IWizardViewModel>();
-                wizard.ResetSettings();
-                wizard.EnablePremiumMode = true;
-                Assert.False(wizard.CanGoNext);
+                var settings = rig.Container.Resolve<ISettingsManager>();
+                Assert.True(settings.FirstTimeStartup);
+                settings.FirstTimeStartup = false;
+                settings.Save();
 
-                wizard.NewLicenseKeyText = "not a licence key";
-                wizard.SetLicenseCmd.Execute(null);
-
-                Assert.False(wizard.CanGoNext);
-                Assert.Equal(new[] { rig.Container.Resolve<ShellTranslations>().InvalidLicenseKeyEntered }, shown.Titles);
                 var licence = rig.Container.Resolve<ILicenseFeatureSetManager>();
+                string message;
+                Assert.False(licence.TrySaveNewLicenseKey("not a licence key", ';', out message));
                 Assert.False(licence.RefreshLicensedFeatureSet());
+
                 Assert.Equal(FeatureSetType.Level3, licence.CurrentFeatureSetType);
-            }
-        }
-
-        /// <summary>
-        /// The message boxes the wizard would show, kept for the test to read.
-        /// </summary>
-        private sealed class ShownMessageBoxes : IMessageBoxWrapper
-        {
-            public readonly List<string> Titles = new List<string>();
-
-            public DialogResult Show(string message, string title)
-            {
-                Titles.Add(title);
-                return DialogResult.OK;
+                Assert.False(new SettingsManager(rig.Container.Resolve<ISettingsPersister>()).FirstTimeStartup);
             }
         }
     }

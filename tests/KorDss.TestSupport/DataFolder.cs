@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using Talrarel.KorDss.Domain.Services;
 
-namespace Talrarel.KorDss.Shell.Tests
+namespace KorDss.TestSupport
 {
     /// <summary>
     /// Points the program's data folder (CommonConst, read by PathProvider) and, under Mono, the

@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using Talrarel.KorDss.Shell.Helpers;
 
-namespace Talrarel.KorDss.Shell.Tests
+namespace KorDss.TestSupport
 {
     /// <summary>
     /// Timers that tick when the test calls Tick, each while it is enabled.
     /// </summary>
-    internal sealed class ManualTimerFactory : IDispatcherTimerFactory
+    public sealed class ManualTimerFactory : IDispatcherTimerFactory
     {
         private readonly List<ManualTimer> _timers = new List<ManualTimer>();
 

@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using Talrarel.KorDss.Common.Interfaces;
 using Talrarel.KorDss.Wpf.Services;
 
-namespace Talrarel.KorDss.Shell.Tests
+namespace KorDss.TestSupport
 {
     /// <summary>
     /// The pop-ups and the progress wait screen with no window to show them in: the OK messages
     /// are kept, questions go unanswered.
     /// </summary>
-    internal sealed class PopupLog : IPopupManager, IProgressWaitScreenManager
+    public sealed class PopupLog : IPopupManager, IProgressWaitScreenManager
     {
         public readonly List<string> OkMessages = new List<string>();
 
