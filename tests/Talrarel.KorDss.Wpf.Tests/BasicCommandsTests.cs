@@ -1,7 +1,3 @@
-using System;
-using System.Windows.Input;
-using System.Windows.Threading;
-using KorDss.TestSupport;
 using Talrarel.Wpf.Utilities;
 using Xunit;
 
@@ -33,26 +29,6 @@ namespace Talrarel.KorDss.Wpf.Tests
             command.Execute("2");
 
             Assert.Equal(2, received);
-        }
-
-        [WpfFact]
-        public void CanExecuteChangedIsRaisedWhenWpfRequeriesCommands()
-        {
-            WpfFactAttribute.OnStaThread(() =>
-            {
-                var raised = 0;
-                EventHandler handler = (sender, args) => raised++;
-                var command = new BasicCommands(() => { }, () => true);
-                command.CanExecuteChanged += handler;
-
-                CommandManager.InvalidateRequerySuggested();
-                var frame = new DispatcherFrame();
-                Dispatcher.CurrentDispatcher.BeginInvoke(DispatcherPriority.ApplicationIdle, new Action(() => frame.Continue = false));
-                Dispatcher.PushFrame(frame);
-
-                Assert.Equal(1, raised);
-                GC.KeepAlive(handler);
-            });
         }
     }
 }

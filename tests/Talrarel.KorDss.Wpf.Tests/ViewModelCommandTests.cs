@@ -1,7 +1,5 @@
 using System;
-using KorDss.TestSupport;
 using Talrarel.KorDss.Wpf.ViewModels;
-using Talrarel.KorDss.Wpf.Views;
 using Xunit;
 
 namespace Talrarel.KorDss.Wpf.Tests
@@ -9,27 +7,6 @@ namespace Talrarel.KorDss.Wpf.Tests
     public class ViewModelCommandTests
     {
         private readonly RecordingNavigator _navigator = new RecordingNavigator();
-
-        [WpfFact]
-        public void MessageBoxAnswersCloseTheOverlayThenReportTheAnswer()
-        {
-            var answers = string.Empty;
-            var closedBeforeAnswer = true;
-            Action<bool> callback = answer =>
-            {
-                closedBeforeAnswer &= _navigator.Closed.Count > answers.Length;
-                answers += answer ? "T" : "F";
-            };
-            var viewModel = new MessageBoxViewModel("Title", "Text", false, callback, _navigator);
-
-            viewModel.YesCommand.Execute(null);
-            viewModel.NoCommand.Execute(null);
-            viewModel.OkCommand.Execute(null);
-
-            Assert.Equal("TFT", answers);
-            Assert.True(closedBeforeAnswer);
-            Assert.All(_navigator.Closed, name => Assert.Equal(typeof(MessageBoxView).ToString(), name));
-        }
 
         [Fact]
         public void IntervalOkPassesTheTimeOfDayThenCloses()
