@@ -1,8 +1,9 @@
-// Stand-in for the real handheld: the boot loader's side of an application code upload. It takes
-// the address range of the new code, an upper address, then packets (lower address, code bytes)
-// into its image, refusing code outside the range; at the end it reads the version from the
-// application header at the start of the range: the signature D0 DD DD DD, then major, minor and
-// build, each two bytes, low byte first.
+// Stand-in for the real handheld: a device's side of a code upload, of application code into its
+// boot loader or, for a sensor, of new boot code. It takes the address range of the new code (two
+// addresses of two or of four bytes), an upper address, then packets (lower address, code bytes)
+// into its image, refusing code outside the range; at the end it reads the version from the header
+// at the start of the range: the signature D0 DD DD DD (application) or E0 EE EE EE (boot code),
+// then major, minor and build, each two bytes, low byte first.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,30 +16,37 @@ namespace HandheldStandIn
     public class StandInCodeUpload
     {
         private static readonly byte[] AppStart = { 0xD0, 0xDD, 0xDD, 0xDD };
+        private static readonly byte[] BootStart = { 0xE0, 0xEE, 0xEE, 0xEE };
 
         private readonly Dictionary<uint, byte> _image = new Dictionary<uint, byte>();
         private uint _low, _high, _upper;
         private bool _isOpen;
 
         /// <summary>
-        /// Starts an upload with an empty image.
+        /// Whether the upload that runs, or ran last, is of boot code.
         /// </summary>
-        public void Begin()
+        public bool IsBootCode { get; private set; }
+
+        /// <summary>
+        /// Starts an upload, of application or of boot code, with an empty image.
+        /// </summary>
+        public void Begin(bool bootCode = false)
         {
+            IsBootCode = bootCode;
             _image.Clear();
             _low = _high = _upper = 0;
             _isOpen = true;
         }
 
         /// <summary>
-        /// Upload configuration: the lowest and highest address of the code, four bytes each,
-        /// big-endian.
+        /// Upload configuration: the lowest and highest address of the code, big-endian, two bytes
+        /// each (variable 12, a sensor's updater) or four (variable 30, the extended one).
         /// </summary>
         public void Configure(byte[] data)
         {
-            Require(data.Length == 8, "the range is two four-byte addresses");
-            _low = Number(data, 0, 4);
-            _high = Number(data, 4, 4);
+            Require(data.Length == 8 || data.Length == 4, "the range is two addresses");
+            _low = Number(data, 0, data.Length / 2);
+            _high = Number(data, data.Length / 2, data.Length / 2);
         }
 
         /// <summary>
@@ -65,15 +73,15 @@ namespace HandheldStandIn
         }
 
         /// <summary>
-        /// Ends the upload: the version in the new code's header, or null where the header is
-        /// missing.
+        /// Ends the upload: the version in the new code's header, or null where the header of its
+        /// kind of code is missing.
         /// </summary>
         public ushort[] End()
         {
             Require(_isOpen, "no upload started");
             _isOpen = false;
             var header = Enumerable.Range(0, 10).Select(i => _image.TryGetValue(_low + (uint)i, out var b) ? b : (byte)0xFF).ToArray();
-            if (!header.Take(4).SequenceEqual(AppStart))
+            if (!header.Take(4).SequenceEqual(IsBootCode ? BootStart : AppStart))
             {
                 return null;
             }

@@ -173,6 +173,7 @@ namespace HandheldStandIn
                         return new byte[0];
                     case 14:
                         return InitiateCodeUpload(data);
+                    case 12:
                     case 30:
                         _codeUpload.Configure(data);
                         return new byte[0];
@@ -188,14 +189,19 @@ namespace HandheldStandIn
         /// <summary>
         /// Initiate code upload, its last byte the upload type. Starting an application upload
         /// while the application runs reboots into the boot loader (status OffBoot); in the boot
-        /// loader it begins the upload. Stopping runs the new code (status Off), with its version,
-        /// when the code has a header.
+        /// loader it begins the upload. A boot code upload (a sensor's) begins at once. Stopping
+        /// runs the new code when it has a header: new application code (status Off) with its
+        /// version; new boot code restarts into the boot loader, which waits for the application
+        /// (status Initialization, the same bit as OffBoot).
         /// </summary>
         private byte[] InitiateCodeUpload(byte[] data)
         {
             const byte offBoot = 1 << (int)StatusCode.OffBoot;
             switch (data.Length == 0 ? -1 : data[data.Length - 1])
             {
+                case 0x00:
+                    _codeUpload.Begin(bootCode: true);
+                    return new byte[0];
                 case 0x01:
                     if (StatusByte != offBoot)
                     {
@@ -207,8 +213,13 @@ namespace HandheldStandIn
                     }
                     return new byte[0];
                 case 0xFF:
+                    var bootCode = _codeUpload.IsBootCode;
                     var version = _codeUpload.End();
-                    if (version != null)
+                    if (version != null && bootCode)
+                    {
+                        StatusByte = offBoot;
+                    }
+                    else if (version != null)
                     {
                         FirmwareVersion = version;
                         StatusByte = 0;

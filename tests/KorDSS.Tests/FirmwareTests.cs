@@ -30,6 +30,20 @@ namespace Talrarel.KorDss.Shell.Tests
             "000001"
         };
 
+        /// <summary>
+        /// An .ExoSensor image for version 9.0.0, as Intel HEX records: the boot code (its header
+        /// E0EEEEEE and version, code, its end E1EEEEEE), then the application (header D0DDDDDD,
+        /// version 9.0.0, the product code after its signature 78563412, code, end D1DDDDDD).
+        /// </summary>
+        private static readonly string[] ExoSensorVersion900 =
+        {
+            "100000" + "E0EEEEEE" + "010000000000" + "AAAAAAAAAAAA",
+            "101000" + "0102030405060708090A0B0C" + "E1EEEEEE",
+            "200000" + "D0DDDDDD" + "090000000000" + "78563412" + "000F00010001",
+            "201400" + "1112131415161718191A1B1C" + "D1DDDDDD",
+            "000001"
+        };
+
         private static string Record(string fields)
         {
             var bytes = Enumerable.Range(0, fields.Length / 2).Select(i => Convert.ToByte(fields.Substring(2 * i, 2), 16)).ToList();
@@ -52,6 +66,31 @@ namespace Talrarel.KorDss.Shell.Tests
 
                 ShellRig.Await(completed, 60, "the firmware update did not end");
                 Assert.Equal(new ushort[] { 2, 1, 7 }, rig.Handheld.FirmwareVersion);
+                Assert.False(connectionManager.DevicesNeedFirmwareUpdate);
+                Assert.Equal(rig.Container.Resolve<IShellTranslations>().UpdatingOfAllDevicesIsNowComplete, Assert.Single(rig.Popups.OkMessages));
+            }
+        }
+
+        /// <summary>
+        /// The name of an .ExoSensor file has six version parts, the sensor reports three: a newer
+        /// file is offered, its boot code and then its application uploaded, and once the sensor
+        /// reports the file's version it is offered nothing more.
+        /// </summary>
+        [Fact]
+        public void EnsureAllFirmwareIsUpToDate_UpdatesAnExoSensorFromANewerSixPartFile_ThenFlagsItNoMore()
+        {
+            using (var rig = new ShellRig())
+            {
+                File.WriteAllLines(Path.Combine(CommonConst.FirmwareDirectoryPath, "603725-06REF_Firmware_ODO_9_0_0_0_0_0.ExoSensor"), ExoSensorVersion900.Select(Record));
+                var connectionManager = rig.Connect();
+                var completed = new ManualResetEvent(false);
+                connectionManager.FirmwareUpdateCompleteEvent += device => completed.Set();
+
+                Assert.True(connectionManager.DevicesNeedFirmwareUpdate);
+                connectionManager.EnsureAllFirmwareIsUpToDate(false);
+
+                ShellRig.Await(completed, 60, "the firmware update did not end");
+                Assert.Equal(new ushort[] { 9, 0, 0 }, rig.Odo.FirmwareVersion);
                 Assert.False(connectionManager.DevicesNeedFirmwareUpdate);
                 Assert.Equal(rig.Container.Resolve<IShellTranslations>().UpdatingOfAllDevicesIsNowComplete, Assert.Single(rig.Popups.OkMessages));
             }

@@ -107,6 +107,7 @@ namespace KorDss.TestSupport
                 .RegisterType<IUserManualLauncher, UserManualLauncher>(Singleton())
                 .RegisterType<IUserManualFilePathProvider, UserManualFilePathProvider>(Singleton())
                 .RegisterType<ICurrentCultureNameProvider, CurrentCultureNameProvider>(Singleton())
+                .RegisterType<DeviceAttachmentPollStateProvider>(Singleton())
                 .RegisterType<IDeviceAttachmentPollStateProvider, DeviceAttachmentPollStateProvider>(Singleton())
                 .RegisterType<IPollStateProvider, DeviceAttachmentPollStateProvider>(Singleton())
                 .RegisterType<IUpdateUrlChooser, UpdaterUrlChooser>(Singleton())

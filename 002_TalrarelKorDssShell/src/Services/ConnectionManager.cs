@@ -203,11 +203,21 @@ namespace Talrarel.KorDss.Shell.Services
                 uint address = route.RouteTableInfo.Address;
                 string version = device.GetFirmwareVersion(address);
                 string latest = _firmwareFileService.GetLatestVersion(device.GetDeviceType(address), version);
-                if (latest != "" && FirmwareFileUtils.CompareByVersion(latest, version) > 0)
+                if (latest != "" && FirmwareFileUtils.CompareByVersion(SixParts(latest), SixParts(version)) > 0)
                 {
                     yield return address;
                 }
             }
+        }
+
+        /// <summary>
+        /// A version in the six two-digit parts that GetVersion gives an .ExoSensor file name,
+        /// missing parts as 0: a device reports three ("1.0.0"), a .hex name has three, an
+        /// .ExoSensor name six ("09.00.00.00.00.00").
+        /// </summary>
+        private static string SixParts(string version)
+        {
+            return (version + ".0.0.0.0.0").GetVersion();
         }
 
         /// <summary>

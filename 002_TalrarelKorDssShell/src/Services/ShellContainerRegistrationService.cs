@@ -257,6 +257,8 @@ namespace Talrarel.KorDss.Shell.Services
                     new Interceptor<InterfaceInterceptor>(),
                     new InterceptionBehavior<LoggingInterceptionBehavior<CannotLogCommandFailureExceptionPolicy>>())
 
+                // One poll state for the firmware update that pauses polling and the poller that reads it.
+                .RegisterType<DeviceAttachmentPollStateProvider>(new ContainerControlledLifetimeManager())
                 .RegisterType<IDeviceAttachmentPollStateProvider, DeviceAttachmentPollStateProvider>(
                     new ContainerControlledLifetimeManager())
 

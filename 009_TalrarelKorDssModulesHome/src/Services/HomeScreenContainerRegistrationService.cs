@@ -47,6 +47,8 @@ namespace Talrarel.KorDss.Modules.Home.Services
                 .RegisterType<IDeviceAttachmentHandler, DeviceAttachmentHandler>(
                     new ContainerControlledLifetimeManager(),
                     new InterceptionBehavior<LoggingInterceptionBehavior<LogAllExceptionPolicy>>())
+                // The tab's view takes the class: one instance for it and the interface.
+                .RegisterType<HomeScreenRibbonTabViewModel>(new ContainerControlledLifetimeManager())
                 .RegisterType<IHomeScreenRibbonTabViewModel, HomeScreenRibbonTabViewModel>(
                     new ContainerControlledLifetimeManager(),
                     new InterceptionBehavior<LoggingInterceptionBehavior<LogAllExceptionPolicy>>())

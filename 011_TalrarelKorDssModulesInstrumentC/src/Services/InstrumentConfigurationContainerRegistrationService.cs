@@ -71,6 +71,8 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.Services
 				.RegisterType<IInstrumentConfigFileImporter, InstrumentConfigFileImporter>(
 				new ContainerControlledLifetimeManager(),
 				new InterceptionBehavior<LoggingInterceptionBehavior<LogAllExceptionPolicy>>())
+				// The template screen takes the class, the ribbon the interface: one instance for both.
+				.RegisterType<InstrumentTemplateViewModel>(new ContainerControlledLifetimeManager())
 				.RegisterType<IInstrumentTemplateViewModel, InstrumentTemplateViewModel>(
 				new ContainerControlledLifetimeManager(),
 				new InterceptionBehavior<LoggingInterceptionBehavior<LogAllExceptionPolicy>>())
