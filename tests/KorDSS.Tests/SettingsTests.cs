@@ -86,6 +86,7 @@ namespace Talrarel.KorDss.Shell.Tests
                 var window = rig.Container.Resolve<ISettingsWindowViewModel>();
                 var general = Tab<GeneralSettingsViewModel>(window);
                 var barometer = Tab<BarometerSettingsViewModel>(window);
+                Assert.True(general.CanChangeRegionalSettings);
                 general.SelectedCsvDelimiter = translations.UseTabAsDelimiter;
                 window.Save();
 

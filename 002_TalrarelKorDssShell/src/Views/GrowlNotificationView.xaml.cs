@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Windows;
+using System.Windows.Threading;
 
 namespace Talrarel.KorDss.Shell.Views
 {
@@ -9,6 +11,8 @@ namespace Talrarel.KorDss.Shell.Views
     /// </summary>
     public partial class GrowlNotificationView : Window, IGrowlNotificationView
     {
+        private static readonly TimeSpan NotificationLifetime = TimeSpan.FromSeconds(5);
+
         private readonly Notifications _notifications = new Notifications();
 
         public GrowlNotificationView()
@@ -18,12 +22,19 @@ namespace Talrarel.KorDss.Shell.Views
         }
 
         /// <summary>
-        /// Adds a notification and shows the window.
+        /// Adds a notification and shows the window; the notification leaves after a few seconds.
         /// </summary>
         public void AddNotification(Notification notification)
         {
             _notifications.Add(notification);
             Show();
+            var timer = new DispatcherTimer { Interval = NotificationLifetime };
+            timer.Tick += (sender, e) =>
+            {
+                timer.Stop();
+                RemoveNotification(notification);
+            };
+            timer.Start();
         }
 
         /// <summary>

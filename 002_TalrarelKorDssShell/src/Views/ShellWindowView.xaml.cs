@@ -380,6 +380,7 @@ namespace Talrarel.KorDss.Shell.Views
                     break;
                 case 14:
                     AboutTabItem = ((IconnedBackstageTabItem)(target));
+                    AboutTabItem.Loaded += BackstageTabItemLoaded;
                     break;
                 case 15:
                     ClientArea = ((Grid)(target));

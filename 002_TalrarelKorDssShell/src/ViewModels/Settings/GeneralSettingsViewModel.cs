@@ -42,6 +42,7 @@ namespace Talrarel.KorDss.Shell.ViewModels.Settings
                     RaisePropertyChangedEvent(() => UseLanguageRegionalSetting);
                 }
             };
+            AdjustUseOsRegionalSettingOptionBasedOnSelection();
         }
 
         private readonly IFolderDialog _folderDialog;
