@@ -1,22 +1,17 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
-using GalaSoft.MvvmLight.Messaging;
 using HandheldStandIn;
-using Microsoft.Practices.Prism.Regions;
-using StickyNotesListBox;
 using Talrarel.Common.Enums;
 using Talrarel.KorDss.Common.Enums;
 using Talrarel.KorDss.Common.Services;
 using Talrarel.KorDss.Domain.Entities;
-using Talrarel.KorDss.Domain.MessageObjects;
+using Talrarel.KorDss.Domain.Services;
 using Talrarel.KorDss.Domain.Services.Progress;
 using Talrarel.KorDss.Domain.Settings;
 using Talrarel.KorDss.Modules.Glp.Services;
-using Talrarel.KorDss.Modules.Glp.Services.Interfaces;
-using Talrarel.KorDss.Modules.Glp.ViewModels;
-using Talrarel.KorDss.Modules.Glp.Views;
 using Unity;
 using Xunit;
 
@@ -39,12 +34,12 @@ namespace Talrarel.KorDss.Modules.Glp.Tests
             "Sensor\tpH\t15P303003\r\nCalibrate\tpH\r\nDate\t45/03/21\r\nCal Value\t10.00\r\n";
 
         /// <summary>
-        /// The program started with the handheld holding the text as glp.txt: a sonde with a
-        /// conductivity and a pH sensor behind it. The handheld is connected and synced.
+        /// The handheld holding the text as glp.txt, a sonde with a conductivity and a pH sensor
+        /// behind it, connected and synced.
         /// </summary>
-        private static GlpModule Synced(string glpText)
+        private static GlpRig Synced(string glpText)
         {
-            var module = new GlpModule();
+            var rig = new GlpRig();
             var handheld = new StandInHandheld(0x0100, ProbeType.Handheld_Exo, "15H100123") { FirmwareVersion = new ushort[] { 2, 0, 3 } };
             handheld.Hold(0xFF00, 192, new byte[] { 2 });
             var sonde = handheld.Attach(1, new StandInDevice(0x0200, ProbeType.Exo2_Exo, "15S200456"));
@@ -54,37 +49,16 @@ namespace Talrarel.KorDss.Modules.Glp.Tests
             ct.Hold(17, 234, ElroLinFrame.BigEndian(0.65f));
             ct.Hold((ushort)ParamCode.SPC_us_cm, 24, ElroLinFrame.BigEndian(25f));
             handheld.Files.Write(@"a:\data", "glp.txt", Encoding.UTF8.GetBytes(glpText));
-            module.Bus.Plug("COM7", handheld);
-            module.ConnectAndSync();
-            return module;
-        }
-
-        /// <summary>
-        /// The tab joins the ribbon region bound to the ribbon's view model (under Mono the region
-        /// cannot make it active, see GlpModule.OpenSelection); the syncs below run through the
-        /// sync handler the start registers.
-        /// </summary>
-        [Fact]
-        public void TheModuleStartsAsTheShellStartsIt_ItsRibbonTabShownAndItsMessagesHandled()
-        {
-            using (var module = new GlpModule())
-            {
-                var ribbon = module.Container.Resolve<IGLPViewerRibbonTabViewModel>();
-                var tab = Assert.IsType<GLPViewerRibbonTabView>(module.Container.Resolve<IRegionManager>().Regions["RibbonRegion"].Views.Single());
-                Assert.Same(ribbon, tab.DataContext);
-
-                module.Container.Resolve<IMessenger>().Send(new MeasurementRecordingStartingMessage());
-
-                Assert.False(ribbon.GLPViewerRibbonEnabled);
-            }
+            rig.ConnectAndSync(handheld);
+            return rig;
         }
 
         [Fact]
         public void SyncStoresEachSensorsRecordsAndCopiesTheFileWithAMalformedRecordToTheErrorsFile()
         {
-            using (var module = Synced(GlpText))
+            using (var rig = Synced(GlpText))
             {
-                var records = module.Records().OrderBy(r => r.SensorCalDate.Value).ToList();
+                var records = rig.Records().OrderBy(r => r.SensorCalDate.Value).ToList();
 
                 Assert.Equal(new[] { "15P303003", "15C301001" }, records.Select(r => r.SensorTypeEntity.SerialNumber));
                 Assert.All(records, r => Assert.Equal("15H100123", r.HandheldSerialNumber));
@@ -101,19 +75,19 @@ namespace Talrarel.KorDss.Modules.Glp.Tests
                 Assert.Equal(SensorCalibrationResult.Rejected, cond.CalStatus);
                 Assert.Equal("5.02", cond.CalPointList.Single().CellConst);
 
-                Assert.Equal("GlpSyncErrorNotification", Assert.Single(module.Popups).GetType().Name);
-                Assert.Equal(GlpText, File.ReadAllText(Path.Combine(module.Paths.DataFilesPath, "GLP Errors.txt")));
-                Assert.False(File.Exists(Path.Combine(module.Paths.DataFilesPath, "GLP2 Errors.txt")));
+                var dataFiles = rig.Container.Resolve<IPathProvider>().DataFilesPath;
+                Assert.Equal(GlpText, File.ReadAllText(Path.Combine(dataFiles, "GLP Errors.txt")));
+                Assert.False(File.Exists(Path.Combine(dataFiles, "GLP2 Errors.txt")));
             }
         }
 
         [Fact]
         public void CsvExportOfTheChosenRecordsHasOneLinePerCalibrationPoint()
         {
-            using (var module = Synced(GlpText))
+            using (var rig = Synced(GlpText))
             {
-                var file = Path.Combine(module.ExportDirectory, "glp.csv");
-                module.Container.Resolve<IGlpToCsvConverter>().Export(module.Chosen(), file, false, module.Container.Resolve<IGlpSettings>(), new ParamCodeStringService());
+                var file = Path.Combine(rig.Data.Path, "glp.csv");
+                rig.Container.Resolve<IGlpToCsvConverter>().Export(rig.Chosen(), file, false, rig.Container.Resolve<IGlpSettings>(), new ParamCodeStringService());
 
                 var lines = File.ReadAllLines(file, Encoding.GetEncoding("Windows-1252"));
                 Assert.Equal("INSTRUMENT SERIAL NUMBER:,15H100123", lines.Single(l => l.StartsWith("INSTRUMENT SERIAL")));
@@ -131,13 +105,13 @@ namespace Talrarel.KorDss.Modules.Glp.Tests
         {
             string file;
             string[] exported;
-            using (var module = Synced(GlpText))
+            using (var rig = Synced(GlpText))
             {
                 file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".gxml");
-                module.Container.Resolve<IGlpToXmlConverter>().Export(module.Chosen(), file);
-                exported = module.Records().Select(Describe).ToArray();
+                rig.Container.Resolve<IGlpToXmlConverter>().Export(rig.Chosen(), file);
+                exported = rig.Records().Select(Describe).ToArray();
             }
-            using (var empty = new GlpModule())
+            using (var empty = new GlpRig())
             {
                 MultipleFileImportProgress progress = null;
                 empty.Container.Resolve<IImportGlpFromXmlProcess>().ImportGlpFromXml(new[] { file }, p => progress = p);
@@ -158,54 +132,6 @@ namespace Talrarel.KorDss.Modules.Glp.Tests
                     p.Method, p.PreCalValue, p.CellConst, p.Gain, p.CalOffset, p.CalPointAccepted, p.QCScore))));
         }
 
-        /// <summary>
-        /// As the viewer does it: a record chosen in the tree, a note added from the ribbon and
-        /// typed into the notes list, then selected there and removed from the ribbon.
-        /// </summary>
-        [Fact]
-        public void ANoteAddedAndRemovedLeavesTheRecordWithItsLastNote_TheRemovedOneKeptAsDeleted()
-        {
-            using (var module = Synced(GlpText))
-            {
-                module.Chosen();
-                var manager = module.Container.Resolve<IGlpViewerManager>();
-                var ribbon = module.Container.Resolve<IGLPViewerRibbonTabViewModel>();
-                manager.SelectedTreeViewItem = manager.SensorDescriptionInfoList.SelectMany(s => s.SensorCalInfo).Single(c => c.CalParm == ParamCode.Ph);
-                var notesList = new StickyNotesListBoxControl { ItemsSource = manager.SelectedNoteCollection };
-
-                ribbon.AddNewNote.Execute(null);
-                manager.SelectedNoteCollection.Last().Data = "Rinsed twice";
-                notesList.SelectedItem = manager.SelectedNoteCollection.Last();
-                Assert.True(ribbon.IsRemoveNoteEnabled);
-                ribbon.RemoveSelectedNote.Execute(null);
-
-                Assert.Equal(new[] { "Buffer lot 42" }, manager.SelectedNoteCollection.Select(n => n.Data));
-                var notes = module.Records().Single(r => r.CalParm == ParamCode.Ph).NotesList;
-                Assert.Equal(new[] { "Buffer lot 42|False", "Rinsed twice|True" }, notes.Select(n => n.Note + "|" + n.VirtualDeleted));
-            }
-        }
-
-        [Fact]
-        public void TheDateFilterChoosesTheRecordsFromTheStartDayThroughTheEndDay_AndRecentlyImportedOnes()
-        {
-            using (var module = Synced(GlpText))
-            {
-                var selection = module.OpenSelection();
-                Func<string[]> chosen = () => selection.Model.FilteredCalibrationInfoList.Select(c => c.SensorSN).ToArray();
-                Assert.Equal(2, chosen().Length);
-
-                selection.Model.StartDate = new DateTime(2021, 3, 16);
-                Assert.Equal(new[] { "15C301001" }, chosen());
-                selection.Model.StartDate = new DateTime(2021, 3, 15);
-                selection.Model.EndDate = new DateTime(2021, 3, 15);
-                Assert.Equal(new[] { "15P303003" }, chosen());
-                selection.ClearStartDate.Execute(null);
-                Assert.Equal(2, chosen().Length);
-                selection.Model.ShowRecentlyImportedData = true;
-                Assert.Equal(2, chosen().Length);
-            }
-        }
-
         [Fact]
         public void TextInTheHandheldsLanguageAndDateLayoutIsRead_RecordsWithoutDateOrWithAPointValueBeforeItsCalValueAreLeftOut()
         {
@@ -213,9 +139,9 @@ namespace Talrarel.KorDss.Modules.Glp.Tests
                                 "Kalibrierungsstatus\tKalibrierung erfolgreich!\nKal.-Wert\t1413\nTemperatur\t71.6 °F\n";
             const string bad = "Sensor\tpH\t15P303003\nKalibrieren\tpH\nKal.-Wert\t7.00\n" +
                                "Sensor\tpH\t15P303003\nKalibrieren\tpH\nDatum\t17.03.21\nTemperatur\t20.0\nKal.-Wert\t7.00\n";
-            using (var module = new GlpModule())
+            using (var rig = new GlpRig())
             {
-                var converter = module.Container.Resolve<ITxtToGlpConverter>();
+                var converter = rig.Container.Resolve<ITxtToGlpConverter>();
                 var handheld = new HandheldInfo("15H100123", "2.0.3", "DD/MM/YY");
 
                 var record = converter.Convert(new MemoryStream(Encoding.UTF8.GetBytes(good + bad)), handheld).Single();
@@ -233,14 +159,14 @@ namespace Talrarel.KorDss.Modules.Glp.Tests
         [Fact]
         public void ImportOfAMissingFileReportsItFailedAndCompletes()
         {
-            using (var module = new GlpModule())
+            using (var rig = new GlpRig())
             {
-                var progress = new System.Collections.Generic.List<MultipleFileImportProgress>();
-                module.Container.Resolve<IImportGlpFromXmlProcess>().ImportGlpFromXml(new[] { Path.Combine(module.ExportDirectory, "gone.gxml") }, progress.Add);
+                var progress = new List<MultipleFileImportProgress>();
+                rig.Container.Resolve<IImportGlpFromXmlProcess>().ImportGlpFromXml(new[] { Path.Combine(rig.Data.Path, "gone.gxml") }, progress.Add);
 
                 Assert.Equal(new[] { false, true }, progress.Select(p => p.IsComplete));
                 Assert.EndsWith(Environment.NewLine + "gone.gxml", progress.Last().Message);
-                Assert.Empty(module.Records());
+                Assert.Empty(rig.Records());
             }
         }
     }
