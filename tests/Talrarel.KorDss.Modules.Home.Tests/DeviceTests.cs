@@ -1,16 +1,26 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
+using Talrarel.Common.Enums;
+using Talrarel.KorDss.Common.Services;
+using Talrarel.KorDss.Domain.Models;
 using Talrarel.KorDss.Domain.Services;
 using Talrarel.KorDss.Modules.Home.Domain;
 using Talrarel.KorDss.Modules.Home.ViewModels;
+using Talrarel.KorDss.Shell.Services;
+using Talrarel.KorDss.Shell.Settings;
 using Unity;
 using Xunit;
 
 namespace Talrarel.KorDss.Modules.Home.Tests
 {
     /// <summary>
-    /// The attached handheld through the module's device hub and the device model its panel item
-    /// stands on, with the shell's connection manager and sync behind them.
+    /// The attached handheld through the module's device hub and the device model that each item of
+    /// the home screen's panel stands on, with the shell's connection manager, sync and QC monitor
+    /// behind them. The panel and its items need WPF.
     /// </summary>
     public class DeviceTests
     {
@@ -23,7 +33,8 @@ namespace Talrarel.KorDss.Modules.Home.Tests
         }
 
         /// <summary>
-        /// Leaving is tested on the panel: under Mono no DependencyObject leaves a list.
+        /// Detaching is not run: the hub takes a device out of its list by Equals, which Mono's
+        /// WindowsBase DependencyObject does not answer.
         /// </summary>
         [Fact]
         public void AttachedHandheld_JoinsTheHub_Disconnected_WithItsUnitId()
@@ -68,15 +79,19 @@ namespace Talrarel.KorDss.Modules.Home.Tests
         [Fact]
         public void Download_RunsTheSyncToItsEnd_AndMarksTheDeviceSynced()
         {
-            using (var rig = new HomeRig(syncCsvs: true))
+            using (var rig = new HomeRig())
             {
+                var exports = Directory.CreateDirectory(Path.Combine(rig.Data.Path, "Exports")).FullName;
+                rig.Container.Resolve<ISettingsManager>().ExportDirectory = exports;
+                // As the shell's start-up registers the CSV sync when its service setting is on.
+                rig.Container.Resolve<SyncCsvService>().Register();
                 rig.Handheld.Files.Write(@"a:\data", "survey.csv", Encoding.ASCII.GetBytes("Date,Temp\r\n2024-05-01,21.5\r\n"));
                 var model = ConnectedModel(rig);
 
                 model.DownloadDataAsync();
 
                 HomeRig.WaitUntil(() => model.SyncState == HandheldSyncingState.Complete, "the sync did not end");
-                Assert.True(File.Exists(Path.Combine(rig.DataPath, "Exports", "survey.csv")));
+                Assert.Equal("Date,Temp\r\n2024-05-01,21.5\r\n", File.ReadAllText(Path.Combine(exports, "survey.csv")));
             }
         }
 
@@ -92,6 +107,45 @@ namespace Talrarel.KorDss.Modules.Home.Tests
                 model.CancelDownloadDataAsync();
 
                 HomeRig.WaitUntil(() => model.SyncState == HandheldSyncingState.Canceled, "the sync did not end as canceled");
+            }
+        }
+
+        /// <summary>
+        /// What a panel item shows of the QC monitor: the lesser score of every list that names its
+        /// handheld. Entries with no QC record (the handheld's barometer, a sensor's derived
+        /// parameters) are NotStarted, which the lesser-score rule passes over, so the sensor's score
+        /// is shown.
+        /// </summary>
+        [Fact]
+        public void QcMonitor_TellsTheConnectedHandheldsScore_AndATickTellsOfARecalibration()
+        {
+            using (var rig = new HomeRig())
+            {
+                var time = new DateTime(2024, 5, 1, 8, 0, 0, DateTimeKind.Utc);
+                rig.Odo.Calibrate((ushort)ParamCode.ODOSat, time, true, QcScore.Good);
+                var notifier = rig.Container.Resolve<IQCScoreNotifier>();
+                var begun = new List<string>();
+                var scores = new BlockingCollection<QcScore>();
+                Action<List<DeviceMapInformation>> shown = list =>
+                {
+                    if (list.Any(entry => entry.MfgSerialNumber == rig.Handheld.SerialNumber))
+                    {
+                        scores.Add(new QcScoreComparisonProvider().GetLesserQcScore(list.Select(entry => entry.QCScore).ToList()));
+                    }
+                };
+                notifier.BeginQCScoreUpdate += serialNumber => begun.Add(serialNumber);
+                notifier.NewQCScoreAvailableEvent += list => shown(list);
+                notifier.UpdateToQCScoreEvent += list => shown(list);
+
+                ConnectedModel(rig);
+                Assert.True(scores.TryTake(out var score, TimeSpan.FromSeconds(20)), "no QC list was told on connecting");
+                Assert.Equal(QcScore.Good, score);
+                rig.Odo.Calibrate((ushort)ParamCode.ODOSat, time.AddDays(1), false, QcScore.Bad);
+                rig.Services.Timers.Tick();
+
+                Assert.True(scores.TryTake(out score, TimeSpan.FromSeconds(20)), "a tick told of no QC update");
+                Assert.Equal(QcScore.Bad, score);
+                Assert.Equal(new[] { rig.Handheld.SerialNumber }, begun);
             }
         }
     }

@@ -1,26 +1,22 @@
 using System;
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Threading;
-using CommonServiceLocator;
 using HandheldStandIn;
 using KorDss.TestSupport;
-using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Prism.UnityExtensions;
 using Talrarel.Common.Enums;
 using Talrarel.Common.Utilities;
+using Talrarel.ElroLin;
 using Talrarel.ElroLin.Communication.Services;
 using Talrarel.KorDss.Common.Interfaces;
 using Talrarel.KorDss.Domain.Services;
 using Talrarel.KorDss.Modules.Home.Domain;
-using Talrarel.KorDss.Shell.Helpers;
-using Talrarel.KorDss.Shell.Services;
+using Talrarel.KorDss.Modules.Home.Services;
+using Talrarel.KorDss.Modules.Home.ViewModels;
 using Talrarel.KorDss.Shell.Settings;
-using Talrarel.KorDss.Shell.Startup;
-using Talrarel.KorDss.Shell.Utility;
 using Unity;
+using Unity.Lifetime;
 using Xunit;
 
 // Every rig points the program's one data folder (CommonConst) at its own.
@@ -29,33 +25,31 @@ using Xunit;
 namespace Talrarel.KorDss.Modules.Home.Tests
 {
     /// <summary>
-    /// The program as the bootstrapper starts it on an empty data folder: the shell's container,
-    /// then the Home module loaded by the type the bootstrapper names and initialized by Prism. A stand-in ProDSS handheld (a bulkhead with an ODO sensor behind it)
-    /// waits to be plugged in on COM7; the stand-in bus takes the place of the WMI serial scanner,
-    /// watchers and ports. Under Mono, whose WindowsBase dispatcher does not run, calls are
-    /// dispatched on the calling thread and the timers tick when the test says.
+    /// The shell's services and the Home module's WPF-free classes, registered as
+    /// HomeScreenContainerRegistrationService registers them (less the views, the home view model
+    /// and the panel and its items, which need WPF), on an empty data folder. The module's start is
+    /// followed as far as it names no view: its message handler registers and its attachment
+    /// handler starts listening. A stand-in ProDSS handheld (a bulkhead with an ODO sensor behind
+    /// it) waits to be plugged in on COM7; the processes that the module starts are kept.
     /// </summary>
     internal sealed class HomeRig : IDisposable
     {
         public const string Port = "COM7";
 
-        public readonly string DataPath = Path.Combine(Path.GetTempPath(), "KorDss.Home.Tests", Guid.NewGuid().ToString("N"));
-        public readonly StandInSerialBus Bus = new StandInSerialBus();
+        public readonly DataFolder Data = new DataFolder();
+        public readonly ShellServices Services = new ShellServices();
         public readonly StandInHandheld Handheld = new StandInHandheld(Address("10H100001"), ProbeType.ProDss, "10H100001")
         {
             UnitId = "Lake Station",
             Parameters = { new StandInParameter(ParamCode.Baro_mmHg, 760f) }
         };
         public readonly StandInDevice Odo;
-        public readonly IUnityContainer Container = new UnityContainer();
-        public readonly Talrarel.KorDss.Shell.Tests.ManualTimerFactory Timers = new Talrarel.KorDss.Shell.Tests.ManualTimerFactory();
-        private readonly string _userDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+        public readonly ProcessLog Processes = new ProcessLog();
 
         /// <summary>
-        /// Fills the container as the shell does and starts the module; with syncCsvs the shell's
-        /// CSV sync service joins every sync, as when its service setting is on.
+        /// With autoConnect, the setting that connects a handheld as it is attached is on.
         /// </summary>
-        public HomeRig(bool syncCsvs = false, bool autoConnect = false)
+        public HomeRig(bool autoConnect = false)
         {
             var bulkhead = Handheld.Attach(1, new StandInDevice(Address("10B200002"), ProbeType.Bulkhead_4Port_L3, "10B200002"));
             Odo = bulkhead.Attach(1, new StandInDevice(Address("10D300003"), ProbeType.ODO_Exo, "10D300003") { Parameters = { new StandInParameter(ParamCode.ODOSat, 98.5f) } });
@@ -64,35 +58,26 @@ namespace Talrarel.KorDss.Modules.Home.Tests
             Handheld.Hold(0xFF00, 208, ElroLinFrame.BigEndian(512f));
             Handheld.Hold(0xFF00, 209, ElroLinFrame.BigEndian(80f));
 
-            CommonConst.DataDirectoryPath = DataPath;
-            CommonConst.UserLanguageDirectoryPath = Path.Combine(DataPath, CommonConst.LanguagesDirectoryName);
-            CommonConst.FirmwareDirectoryPath = Path.Combine(DataPath, "DeviceFirmwareFiles");
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(DataPath, "User"));
-            new DirectoryInitializer(CommonConst.UserLanguageDirectoryPath).Initialize();
-            new DirectoryInitializer(CommonConst.FirmwareDirectoryPath).Initialize();
+            var home = typeof(IHomeModuleNavigatorService).Assembly;
+            Container
+                // Prism's bootstrapper registers the region manager that the shell's navigator uses.
+                .RegisterType<IRegionManager, RegionManager>(Singleton())
+                // In place of ProcessWrapper: no help viewer or browser runs here.
+                .RegisterInstance<IProcessWrapper>(Processes)
+                .RegisterType(typeof(IHomeModuleNavigatorService), home.GetType("Talrarel.KorDss.Modules.Home.Services.HomeModuleNavigatorService", true), Singleton())
+                .RegisterType(typeof(IHomeMessageHandlerService), home.GetType("Talrarel.KorDss.Modules.Home.Services.HomeMessageHandlerService", true), Singleton())
+                .RegisterType<IHandheldDeviceModelFactory, HandheldDeviceModelFactory>(Singleton())
+                .RegisterType<IDeviceHub, DeviceHub>(Singleton())
+                .RegisterType<IDeviceAttachmentHandler, DeviceAttachmentHandler>(Singleton())
+                .RegisterType<IHomeScreenRibbonTabViewModel, HomeScreenRibbonTabViewModel>(Singleton());
+            Container.Resolve<ISettingsManager>().EnableAutomaticHHConnection = autoConnect;
+            Container.Resolve<IHomeMessageHandlerService>().Register();
+            Container.Resolve<IDeviceAttachmentHandler>();
+        }
 
-            new ShellContainerExtensionService().AddInterceptorExtension(Container);
-            Container.AddExtension(new SerialBusInPlaceOfWmi(Bus));
-            RegisterShellDependencies();
-            Container.RegisterInstance<IRegionManager>(new RegionManager());
-            Container.RegisterType<IDispatcher, CallingThreadDispatcher>();
-            Container.RegisterInstance<IDispatcherTimerFactory>(Timers);
-            var settings = Container.Resolve<ISettingsManager>();
-            settings.ExportDirectory = Directory.CreateDirectory(Path.Combine(DataPath, "Exports")).FullName;
-            settings.EnableAutomaticHHConnection = autoConnect;
-            if (syncCsvs)
-            {
-                // The shell's start-up registers this sync service when its service setting is on.
-                Container.Resolve<SyncCsvService>().Register();
-            }
-
-            ServiceLocator.SetLocatorProvider(() => new UnityServiceLocatorAdapter(Container));
-            var dll = typeof(HomeScreenModuleRoot).Assembly.Location;
-            new ModuleInitializer(ServiceLocator.Current).Initialize(new ModuleInfo
-            {
-                ModuleName = "HomeModule",
-                ModuleType = "Talrarel.KorDss.Modules.Home.HomeScreenModuleRoot, Talrarel.KorDss.Modules.Home, Version=" + FileVersionInfo.GetVersionInfo(dll).FileVersion + ", Culture=neutral, PublicKeyToken=null"
-            });
+        public IUnityContainer Container
+        {
+            get { return Services.Container; }
         }
 
         /// <summary>
@@ -100,7 +85,7 @@ namespace Talrarel.KorDss.Modules.Home.Tests
         /// </summary>
         public HandheldDevice PlugIn()
         {
-            Bus.Plug(Port, Handheld);
+            Services.Bus.Plug(Port, Handheld);
             var hub = Container.Resolve<IDeviceHub>();
             HandheldDevice device = null;
             WaitUntil(() => (device = hub.Devices.ToArray().FirstOrDefault(d => d.SerialNumber == Handheld.SerialNumber)) != null, "the attached handheld did not join the hub");
@@ -130,20 +115,14 @@ namespace Talrarel.KorDss.Modules.Home.Tests
 
         public void Dispose()
         {
-            Container.Dispose();
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", _userDataHome);
-            Directory.Delete(DataPath, true);
+            Container.Resolve<IConnectionManager>().Dispose();
+            Services.Dispose();
+            Data.Dispose();
         }
 
-        /// <summary>
-        /// The shell's registrations, as the bootstrapper makes them (the service is internal to the
-        /// shell).
-        /// </summary>
-        private void RegisterShellDependencies()
+        private static ContainerControlledLifetimeManager Singleton()
         {
-            var type = typeof(ShellContainerExtensionService).Assembly.GetType("Talrarel.KorDss.Shell.Services.ShellContainerRegistrationService", true);
-            var service = Activator.CreateInstance(type, new TranslationServiceInitializer().GetLocalization());
-            type.GetMethod("RegisterDependencies").Invoke(service, new object[] { Container });
+            return new ContainerControlledLifetimeManager();
         }
     }
 }
