@@ -4,6 +4,7 @@ using System.IO;
 using System.Reflection;
 using GalaSoft.MvvmLight.Messaging;
 using HandheldStandIn;
+using Microsoft.Practices.Prism.Regions;
 using Talrarel.Common.Services;
 using Talrarel.ElroLin;
 using Talrarel.ElroLin.Communication.Factories;
@@ -79,6 +80,8 @@ namespace KorDss.TestSupport
             var localization = new TranslationServiceInitializer().GetLocalization();
 
             Container
+                // Prism's bootstrapper registers the region manager that the shell's navigator uses.
+                .RegisterType<IRegionManager, RegionManager>(Singleton())
                 .RegisterType<IPingProvider, PingProvider>(Singleton())
                 .RegisterInstance<IMessenger>(new Messenger())
                 .RegisterType<SharedSettings>()

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading;
 using HandheldStandIn;
 using KorDss.TestSupport;
-using Microsoft.Practices.Prism.Regions;
 using Talrarel.Common.Enums;
 using Talrarel.Common.Utilities;
 using Talrarel.ElroLin;
@@ -60,8 +59,6 @@ namespace Talrarel.KorDss.Modules.Home.Tests
 
             var home = typeof(IHomeModuleNavigatorService).Assembly;
             Container
-                // Prism's bootstrapper registers the region manager that the shell's navigator uses.
-                .RegisterType<IRegionManager, RegionManager>(Singleton())
                 // In place of ProcessWrapper: no help viewer or browser runs here.
                 .RegisterInstance<IProcessWrapper>(Processes)
                 .RegisterType(typeof(IHomeModuleNavigatorService), home.GetType("Talrarel.KorDss.Modules.Home.Services.HomeModuleNavigatorService", true), Singleton())
@@ -69,6 +66,7 @@ namespace Talrarel.KorDss.Modules.Home.Tests
                 .RegisterType<IHandheldDeviceModelFactory, HandheldDeviceModelFactory>(Singleton())
                 .RegisterType<IDeviceHub, DeviceHub>(Singleton())
                 .RegisterType<IDeviceAttachmentHandler, DeviceAttachmentHandler>(Singleton())
+                .RegisterType<HomeScreenRibbonTabViewModel>(Singleton())
                 .RegisterType<IHomeScreenRibbonTabViewModel, HomeScreenRibbonTabViewModel>(Singleton());
             Container.Resolve<ISettingsManager>().EnableAutomaticHHConnection = autoConnect;
             Container.Resolve<IHomeMessageHandlerService>().Register();
