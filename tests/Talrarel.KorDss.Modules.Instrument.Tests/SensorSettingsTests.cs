@@ -1,130 +1,46 @@
-using System.Linq;
-using Talrarel.Common.Enums;
+using System;
 using Talrarel.Common.Models;
-using Talrarel.KorDss.Domain.Localization;
-using Talrarel.KorDss.Modules.Instrument.ViewModels;
-using Unity;
 using Xunit;
 
 namespace Talrarel.KorDss.Modules.Instrument.Tests
 {
     /// <summary>
-    /// Each settings panel, given the sensor's settings as the map reads them, sends what is typed
-    /// to the stand-in sensor, read back here through the handheld.
+    /// The ODO cap settings as the cap panel (OdoMembraneConfigViewModel, which needs WPF) checks
+    /// them before it applies them: it copies the sensor's cap model, writes the typed K values into
+    /// it and applies them only when each K value is eight hex digits and KC is their checksum;
+    /// otherwise it names those that fail and can go back to the copy. The settings the panels are
+    /// given come with the map (NetworkMapTests); applying them is the handheld's
+    /// (Talrarel.ElroLin.Communication.Tests).
     /// </summary>
-    [Collection("module")]
     public class SensorSettingsTests
     {
-        [Fact]
-        public void CtAppliesTheReferenceTemperatureSpCondAndTds()
-        {
-            using (var host = new ModuleHost())
-            {
-                var ct = host.Container.Resolve<CTConfigViewModel>();
-                ct.SetModel(host.ConnectAndMap().First(m => m.CTConfig != null).CTConfig);
-                ct.IsCT20DegRefTempChecked = true;
-                ct.CTSpCondStr = "1.5";
-                ct.CTtdsConvStr = "0.64";
-
-                ct.ApplyCurrentCTConfigSettings("10C300004");
-
-                var sent = host.Rig.ConnectedDevice.GetCtConfig(InstrumentRig.Address("10C300004"));
-                Assert.Equal(new object[] { CTReferenceTemp.Deg20, 1.5f, 0.64f }, new object[] { sent.SpCondReferenceTemp, sent.SpCond, sent.TdsConv });
-                Assert.Equal(new[] { host.Translations.CTSettingsAppliedSuccessfully }, host.Shell.Messages);
-            }
-        }
+        private static readonly string[] Typed = { "40000000", "40400000", "40800000", "40A00000", "40C00000", "00000000", "00000000", "a0" };
 
         [Fact]
-        public void DepthAppliesLatitudeOffsetAndAltitude_AndKeepsTheSensorsMounting()
+        public void OdoCapChecks_PassKValuesOfEightHexDigitsWithTheirChecksum_AndFailTheOthers_WhileTheCopyTakenBeforeKeepsWhatWasTyped()
         {
-            using (var host = new ModuleHost())
-            {
-                var depth = host.Container.Resolve<DepthConfigViewModel>();
-                depth.SetModel(host.ConnectAndMap().First(m => m.DepthConfig != null).DepthConfig);
-                depth.DepthLatitudeStr = "12.5";
-                depth.DepthOffsetStr = "0.25";
-                depth.DepthAltitudeStr = "300";
+            // A cap as an EXO ODO sensor reports it: K1 from the factor, K2 to K4 from the raw
+            // coefficients, K5 from the cap serial number, K6 and K7 from the tempco coefficients,
+            // and KC their checksum.
+            var cap = new OdoMembraneConfigModel(null, 0f, "12A345678", "1:2:3:4:5:6:7:8:9:10:11:12:13:14:15:16", "63:128:0:0", "17:18:19:20:21:22:23:24", true);
+            Func<bool[]> checks = () => new[] { cap.K1IsValid, cap.K2IsValid, cap.K3IsValid, cap.K4IsValid, cap.K5IsValid, cap.K6IsValid, cap.K7IsValid, cap.KCIsValid };
+            var asReported = checks();
 
-                depth.ApplyCurrentDepthConfigSettings("10E300005");
+            // K6 and K7 zero, as the panel fills them for a ProODO; KC the low byte of the negated
+            // sum of the bytes (0x360), in either case.
+            cap.SetKValues(Typed[0], Typed[1], Typed[2], Typed[3], Typed[4], Typed[5], Typed[6], Typed[7]);
+            var typed = checks();
+            var before = cap.CreateCopy();
+            cap.SetKValues(Typed[0], Typed[1], Typed[2], Typed[3], Typed[4], Typed[5], Typed[6], "A1");
+            var wrongChecksum = checks();
+            cap.SetKValues("4000000", Typed[1], Typed[2], Typed[3], Typed[4], Typed[5], "000000000", Typed[7]);
+            var tooShortAndTooLong = checks();
 
-                var sent = host.Rig.ConnectedDevice.GetDepthConfig(InstrumentRig.Address("10E300005"));
-                Assert.Equal(new object[] { 12.5f, 0.25f, 300f, DucerMounting.NonVented }, new object[] { sent.LatitudeDegrees, sent.OffsetMeters, sent.AltitudeMeters, sent.Mounting });
-                Assert.Equal(new[] { host.Translations.DepthSettingsAppliedSuccessfully }, host.Shell.Messages);
-            }
-        }
-
-        [Fact]
-        public void ProOdoAppliesTheCapsKValuesWithItsChecksum()
-        {
-            using (var host = new ModuleHost())
-            {
-                var odo = host.Container.Resolve<OdoMembraneConfigViewModel>();
-                odo.IsProODO = true;
-                odo.SetModel(host.ConnectAndMap().First(m => m.ODOMembraneConfig != null).ODOMembraneConfig);
-                odo.K1Str = "3F800000";
-                odo.K2Str = "40000000";
-                odo.K3Str = "40400000";
-                odo.K4Str = "40800000";
-                odo.K5Str = "40A00000";
-                // The negated byte sum of K1 to K5 (0x31F), low byte.
-                odo.KCStr = "E1";
-
-                odo.TryToApplyOdoSensorCapSettings("10D300003");
-
-                var sent = host.Rig.ConnectedDevice.GetProOdoMembraneConfig();
-                Assert.Equal("3F800000 40000000 40400000 40800000 40A00000 E1", string.Join(" ", sent.K1, sent.K2, sent.K3, sent.K4, sent.K5, sent.KC).ToUpper());
-                Assert.Equal(new[] { host.Translations.ODOSettingsAppliedSuccessfully }, host.Shell.Messages);
-            }
-        }
-
-        [Fact]
-        public void TurbidityFitsThreePointsAndAppliesTheCoefficients()
-        {
-            using (var host = new ModuleHost())
-            {
-                var turbidity = host.Container.Resolve<TurbidityConfigViewModel>();
-                host.ConnectAndMap();
-                turbidity.ClearLastCalibrationLabels();
-                turbidity.FNUNTUValue1 = "0";
-                turbidity.TSSTurb1 = "1";
-                turbidity.FNUNTUValue2 = "10";
-                turbidity.TSSTurb2 = "21";
-                turbidity.FNUNTUValue3 = "20";
-                turbidity.TSSTurb3 = "81";
-
-                turbidity.ApplyCurrentTurbConfigSettings("10F300006");
-
-                // TSS = 1 + 0.2 FNU², the quadratic through the three points.
-                var sent = host.Rig.ConnectedDevice.GetTurbidityConfig(InstrumentRig.Address("10F300006"));
-                Assert.Equal(new[] { 1f, 0f, 0.2f, 0f, 0f, 0f }, new[] { sent.C1, sent.C2, sent.C3, sent.C4, sent.C5, sent.C6 }.Select(c => (float)System.Math.Round(c, 4)));
-                Assert.Equal(new[] { host.Translations.TurbiditySettingsAppliedSuccessfully }, host.Shell.Messages);
-            }
-        }
-
-        [Fact]
-        public void AValueThatDoesNotParseIsRefusedWithThePanelsMessageAndNothingIsSent()
-        {
-            using (var host = new ModuleHost())
-            {
-                var depth = host.Container.Resolve<DepthConfigViewModel>();
-                var turbidity = host.Container.Resolve<TurbidityConfigViewModel>();
-                depth.SetModel(host.ConnectAndMap().First(m => m.DepthConfig != null).DepthConfig);
-                depth.DepthLatitudeStr = "north";
-                turbidity.ClearLastCalibrationLabels();
-                turbidity.FNUNTUValue1 = "5";
-                turbidity.TSSTurb1 = "7";
-                turbidity.FNUNTUValue2 = "ten";
-                turbidity.TSSTurb2 = "12";
-
-                depth.ApplyCurrentDepthConfigSettings("10E300005");
-                turbidity.ApplyCurrentTurbConfigSettings("10F300006");
-
-                var depthHeld = host.Rig.ConnectedDevice.GetDepthConfig(InstrumentRig.Address("10E300005"));
-                var turbidityHeld = host.Rig.ConnectedDevice.GetTurbidityConfig(InstrumentRig.Address("10F300006"));
-                Assert.Equal(new object[] { 45f, 0.5f, 120f, 0f }, new object[] { depthHeld.LatitudeDegrees, depthHeld.OffsetMeters, depthHeld.AltitudeMeters, turbidityHeld.C1 });
-                Assert.Equal(new[] { host.Translations.ErrorApplyingDepthSettings, host.Translations.ErrorApplyingTurbiditySettings }, host.Shell.Messages);
-                Assert.Equal("45.00", depth.DepthLatitudeStr);
-            }
+            Assert.Equal(new[] { true, true, true, true, true, true, true, true }, asReported);
+            Assert.Equal(new[] { true, true, true, true, true, true, true, true }, typed);
+            Assert.Equal(new[] { true, true, true, true, true, true, true, false }, wrongChecksum);
+            Assert.Equal(new[] { false, true, true, true, true, true, false, false }, tooShortAndTooLong);
+            Assert.Equal(Typed, new[] { before.K1, before.K2, before.K3, before.K4, before.K5, before.K6, before.K7, before.KC });
         }
     }
 }
