@@ -1,65 +1,71 @@
 using System;
-using System.IO;
-using System.IO.Packaging;
 using System.Linq;
-using System.Runtime.CompilerServices;
-using GalaSoft.MvvmLight.Messaging;
 using HandheldStandIn;
 using KorDss.TestSupport;
-using Microsoft.Practices.Prism.Modularity;
-using Talrarel.ElroLin;
+using Talrarel.Common.Enums;
 using Talrarel.ElroLin.Communication.Services;
-using Talrarel.KorDss.Common.Interfaces;
 using Talrarel.KorDss.Domain.Interfaces;
 using Talrarel.KorDss.Domain.Services;
-using Talrarel.KorDss.Shell.Services;
-using Talrarel.KorDss.Shell.Startup;
-using Talrarel.KorDss.Shell.Utility;
+using Talrarel.KorDss.Modules.InstrumentConfig.Messaging;
+using Talrarel.KorDss.Modules.InstrumentConfig.Services;
+using Talrarel.KorDss.Modules.InstrumentConfig.ViewModels;
+using Talrarel.KorDss.Modules.InstrumentConfig.ViewModels.DeviceConfigPages;
 using Unity;
 using Unity.Lifetime;
 
 namespace Talrarel.KorDss.Modules.InstrumentConfig.Tests
 {
     /// <summary>
-    /// The module as the shell starts it, on the template rig's copy of the seed database as the
-    /// program's data folder: the bootstrapper's container, Prism's services and module catalog
-    /// (its InstrumentConfig entry), the shell's registrations, then Prism's module manager. The
-    /// rig stands in for the shell window's parts (pop-ups, navigation, dispatcher); the stand-in
-    /// bus, with the stand-in handheld on COM7, for the WMI scanner, watchers and serial ports.
+    /// The shell's services on a copy of the seed database, with the module's classes that load
+    /// without WPF registered as InstrumentConfigurationContainerRegistrationService registers them
+    /// (each a singleton). Left out: the views and the view models and services that need WPF (the
+    /// template, ribbon, template manager and site screens, the picture control, the navigator, the
+    /// file-dialog exports) and those that can only be built on them (the message handler service
+    /// and the startup service). The stand-in handheld, with a sonde and a CT sensor behind it, is
+    /// on COM7.
     /// </summary>
-    internal sealed class ModuleRig : Bootstrapper
+    internal sealed class ModuleRig : IDisposable
     {
-        public readonly TemplateRig Rig = new TemplateRig();
-        public readonly StandInHandheld Handheld = StandInConnection.CreateHandheld();
-        private readonly StandInSerialBus _bus = new StandInSerialBus();
-        private readonly string _userDataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+        public readonly DataFolder Data = new DataFolder();
+        public readonly ShellServices Services = new ShellServices().WithSeedDatabase();
+        public readonly StandInHandheld Handheld = new StandInHandheld(0x0100, ProbeType.Handheld_Exo, "15H100123")
+        {
+            UnitId = "Lake Station",
+            FirmwareVersion = new ushort[] { 2, 0, 3 },
+            HardwareVersion = new ushort[] { 1, 2 },
+            Parameters = { new StandInParameter(ParamCode.Baro_mmHg, 760f) }
+        };
 
         public ModuleRig()
         {
-            CommonConst.DataDirectoryPath = Rig.Folder;
-            CommonConst.UserLanguageDirectoryPath = Path.Combine(Rig.Folder, CommonConst.LanguagesDirectoryName);
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Rig.Folder, "User"));
-            _bus.Plug("COM7", Handheld);
-            // In the running program WPF has registered the pack: URI scheme (WindowsBase's
-            // PackUriHelper does it), which the template screen names its tab icons by.
-            RuntimeHelpers.RunClassConstructor(typeof(PackUriHelper).TypeHandle);
+            var sonde = Handheld.Attach(1, new StandInDevice(0x0200, ProbeType.Exo2_Exo, "15S200456"));
+            var ct = sonde.Attach(1, new StandInDevice(0x0301, ProbeType.CT_Exo, "15C301001") { Parameters = { new StandInParameter(ParamCode.Temp_C, 21.5f) } });
+            ct.Hold(17, 236, ElroLinFrame.BigEndian(5.0f));
+            ct.Hold(17, 234, ElroLinFrame.BigEndian(0.65f));
+            ct.Hold((ushort)ParamCode.SPC_us_cm, 24, ElroLinFrame.BigEndian(25f));
+            Services.Bus.Plug("COM7", Handheld);
 
-            ModuleCatalog = new ModuleCatalog();
-            ((ModuleCatalog)ModuleCatalog).AddModule(CreateModuleCatalog().Modules.Single(m => m.ModuleName == "InstrumentConfigModule"));
-            Container = CreateContainer();
-            ConfigureContainer();
-            ConfigureServiceLocator();
-            new ShellContainerExtensionService().AddInterceptorExtension(Container);
-            Container.AddExtension(new SerialBusInPlaceOfWmi(_bus));
-            new DirectoryInitializer(CommonConst.UserLanguageDirectoryPath).Initialize();
-            // The shell's registrations (its service is internal to the shell).
-            var registrations = typeof(ShellContainerExtensionService).Assembly.GetType("Talrarel.KorDss.Shell.Services.ShellContainerRegistrationService", true);
-            registrations.GetMethod("RegisterDependencies").Invoke(Activator.CreateInstance(registrations, new TranslationServiceInitializer().GetLocalization()), new object[] { Container });
-            Container.RegisterInstance<IPopupManager>(Rig, new ExternallyControlledLifetimeManager());
-            Container.RegisterInstance<IShellNavigatorService>(Rig, new ExternallyControlledLifetimeManager());
-            Container.RegisterInstance<IDispatcher>(Rig, new ExternallyControlledLifetimeManager());
+            Container
+                .RegisterType<ISiteImporter, SiteImporter>(new ContainerControlledLifetimeManager())
+                .RegisterType<ISyncSiteService, SyncSiteService>(new ContainerControlledLifetimeManager())
+                .RegisterType<IInstrumentConfigPorter, InstrumentConfigXmlPorter>(new ContainerControlledLifetimeManager())
+                .RegisterType<SiteFileGenerator>(new ContainerControlledLifetimeManager())
+                .RegisterType<InstrumentConfigToInstrumentConfigViewModelTransformer>(new ContainerControlledLifetimeManager())
+                .RegisterType<IImageDirectoryCleaner, ImageDirectoryCleaner>(new ContainerControlledLifetimeManager())
+                .RegisterType<ISendAndSaveInstrumentConfigProcess, SendAndSaveInstrumentConfigProcess>(new ContainerControlledLifetimeManager())
+                .RegisterType<IPcSettings, PcSettings>(new ContainerControlledLifetimeManager())
+                .RegisterType<IInstrumentConfigFileImporter, InstrumentConfigFileImporter>(new ContainerControlledLifetimeManager())
+                .RegisterType<IHandheldConfigPage2ViewModel, HandheldConfigPage2ViewModel>(new ContainerControlledLifetimeManager());
+        }
 
-            Container.Resolve<IModuleManager>().Run();
+        public IUnityContainer Container
+        {
+            get { return Services.Container; }
+        }
+
+        public PopupLog Popups
+        {
+            get { return Services.Popups; }
         }
 
         /// <summary>
@@ -74,17 +80,11 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.Tests
             return connectionManager;
         }
 
-        protected override void Dispose(bool disposing)
+        public void Dispose()
         {
-            base.Dispose(disposing);
-            if (disposing)
-            {
-                Container.Dispose();
-                // The module's handlers stay registered on the shell's messenger, the default one.
-                Messenger.Reset();
-                Environment.SetEnvironmentVariable("XDG_DATA_HOME", _userDataHome);
-                Rig.Dispose();
-            }
+            Container.Resolve<IConnectionManager>().Dispose();
+            Services.Dispose();
+            Data.Dispose();
         }
     }
 }

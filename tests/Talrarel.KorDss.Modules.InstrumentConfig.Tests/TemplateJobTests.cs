@@ -1,149 +1,157 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.IO;
 using System.Linq;
-using GalaSoft.MvvmLight.Messaging;
+using System.Threading;
 using KorDss.TestSupport;
-using Microsoft.Win32;
 using Talrarel.KorDss.Domain.Enums;
-using Talrarel.KorDss.Domain.MessageObjects;
+using Talrarel.KorDss.Domain.Interfaces.Repositories;
+using Talrarel.KorDss.Domain.Localization;
 using Talrarel.KorDss.Domain.Models.Config.Handheld;
 using Talrarel.KorDss.Domain.Models.Sites;
+using Talrarel.KorDss.Domain.Services;
+using Talrarel.KorDss.Domain.Services.Progress;
+using Talrarel.KorDss.Modules.InstrumentConfig.Messaging;
 using Talrarel.KorDss.Modules.InstrumentConfig.Services;
 using Talrarel.KorDss.Modules.InstrumentConfig.ViewModels;
 using Talrarel.KorDss.Modules.InstrumentConfig.ViewModels.DeviceConfigPages;
-using Talrarel.KorDss.ZenteNo.Services;
 using Unity;
+using Unity.Resolution;
 using Xunit;
 
-// Each rig's repositories raise their change events through the program's static ones.
+// The repositories raise their change events through the program's static ones, and each rig
+// points the program's data folder at its own.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Talrarel.KorDss.Modules.InstrumentConfig.Tests
 {
     using Talrarel.KorDss.Domain.Models.Config;
 
+    /// <summary>
+    /// The template jobs: build, save, open and delete a template on its pages, send it to the
+    /// handheld, export and import it, print it. The template screen, its ribbon and the template
+    /// manager need WPF, so each job starts from the pages, the repository or the service below them.
+    /// </summary>
     public class TemplateJobTests
     {
         [Fact]
         public void ATemplateBuiltOnItsPages_SavesListsReopensWithTheSameValuesAndDeletes()
         {
-            using (var rig = new TemplateRig())
+            using (var rig = new ModuleRig())
             {
+                var configurations = rig.Container.Resolve<IConfigurationRepository>();
                 var config = BuildTemplate(rig);
-                rig.Configurations.Save(config);
+                configurations.Save(config);
 
-                Assert.Contains("Bay kit", rig.Configurations.GetAll().Select(x => new ConfigurationViewModel { Configuration = x }.Name));
-                var read = rig.Configurations.GetByName("Bay kit");
-                var page1 = new HandheldConfigPage1ViewModel(new HandheldConfig(), rig.Users, rig.Configurations, rig.Translations, rig);
+                Assert.Contains("Bay kit", configurations.GetAllNames());
+                var read = configurations.GetByName("Bay kit");
+                var page1 = Page1(rig, read.Handheld);
                 var page2 = Page2(rig);
-                page1.SetModel(read.Handheld);
                 page2.SetModel(read.Handheld);
                 Assert.Equal(new[] { "Ann", "Bob" }, page1.SelectedUserNames);
                 Assert.Equal(new[] { "Weather" }, page2.IncludedUserDefinedFields);
                 Assert.Equal(new[] { "Lake", "River" }, page2.SiteConfigControl.IncludedIndividualSiteNames);
                 Assert.Equal(Describe(config), Describe(read));
 
-                rig.Configurations.Delete(read);
-                Assert.DoesNotContain("Bay kit", rig.Configurations.GetAllNames());
+                // A user that a saved template names is kept when another template asks to delete it.
+                var other = Page1(rig, new HandheldConfig());
+                other.RemoveCurrentUserCmd.Execute(other.AvailableUserNames.IndexOf("Ann"));
+                var translations = rig.Container.Resolve<IInstrumentConfigTranslations>();
+                Assert.Equal(translations.CannotDeleteUserBecauseItIsInUse + " " + Environment.NewLine + "Bay kit", rig.Popups.OkMessages.Single());
+                Assert.Contains("Ann", other.AvailableUserNames);
+
+                configurations.Delete(read);
+                Assert.DoesNotContain("Bay kit", configurations.GetAllNames());
             }
         }
 
         [Fact]
         public void SendingATemplate_LeavesTheHandheldWithItsSettingsUsersAndSites_AndSavesIt()
         {
-            using (var shell = new ModuleRig())
+            using (var rig = new ModuleRig())
             {
-                var rig = shell.Rig;
-                var connection = shell.Connect();
+                var connection = rig.Connect();
 
-                shell.Container.Resolve<ISendAndSaveInstrumentConfigProcess>().ExecuteAsync(BuildTemplate(rig));
+                rig.Container.Resolve<ISendAndSaveInstrumentConfigProcess>().ExecuteAsync(BuildTemplate(rig));
 
-                Assert.Equal(rig.Translations.InstrumentConfigurationSettingsSent, rig.NextMessage().Split(':')[0]);
-                var handheld = DeviceJob.Within(() => new InstrumentToConfigImporter().Import(connection.ConnectedDevice)).Handheld;
+                var translations = rig.Container.Resolve<IInstrumentConfigTranslations>();
+                Assert.Equal(translations.InstrumentConfigurationSentToHandheld + Environment.NewLine + translations.PressOkToContinue, NextMessage(rig));
+                var handheld = DeviceJob.Within(() => rig.Container.Resolve<IInstrumentToConfigImporter>().Import(connection.ConnectedDevice)).Handheld;
                 Assert.Equal(new object[] { "Unit 7", SamplingMode.Grab, TimeSpan.FromSeconds(15), "Ann,Bob", "Weather", "Lake,River" },
-                    new object[] { handheld.Name, handheld.SamplingMode, handheld.LoggingInterval, string.Join(",", handheld.Users.Select(x => x.Name)),
-                        string.Join(",", handheld.UserDefinedFields.IncludedFields), string.Join(",", handheld.IndividualSites.Select(x => x.Name).OrderBy(x => x)) });
-                Assert.Contains("Bay kit", rig.Configurations.GetAllNames());
+                    new object[] { handheld.Name, handheld.SamplingMode, handheld.LoggingInterval, string.Join(",", handheld.Users.Select(user => user.Name)),
+                        string.Join(",", handheld.UserDefinedFields.IncludedFields), string.Join(",", handheld.IndividualSites.Select(site => site.Name).OrderBy(name => name)) });
+                Assert.Contains("Bay kit", rig.Container.Resolve<IConfigurationRepository>().GetAllNames());
             }
         }
 
         [Fact]
-        public void ASendWithNoHandheldConnected_IsReportedAsAnError_NotAsSent()
+        public void ASendWithNoHandheldConnected_IsReportedAsAnError_AndTheTemplateIsStillSaved()
         {
-            using (var shell = new ModuleRig())
+            using (var rig = new ModuleRig())
             {
-                shell.Container.Resolve<ISendAndSaveInstrumentConfigProcess>().ExecuteAsync(new InstrumentConfig { Name = "Bay kit" });
+                rig.Container.Resolve<ISendAndSaveInstrumentConfigProcess>().ExecuteAsync(new InstrumentConfig { Name = "Bay kit" });
 
-                Assert.Equal(shell.Rig.Translations.AnErrorOccuredWhenSendingTheInstrumentConfiguration, shell.Rig.NextMessage().Split(':')[0]);
+                Assert.Equal("No handheld is connected.", NextMessage(rig));
+                Assert.Contains("Bay kit", rig.Container.Resolve<IConfigurationRepository>().GetAllNames());
             }
         }
 
         [Fact]
-        public void AnExportedCxml_ImportedIntoAnEmptyDatabase_GivesTheSameTemplate()
+        public void AnExportedCxml_ImportsAsTheSameTemplate_AndABrokenFileIsReportedWithoutStoppingTheImport()
         {
-            using (var rig = new TemplateRig())
-            using (var empty = new ModuleRig())
+            using (var rig = new ModuleRig())
             {
                 var config = BuildTemplate(rig);
-                var file = Path.Combine(rig.Folder, "Bay kit.cxml");
-                new InstrumentConfigXmlPorter().Export(config, file);
+                var file = Path.Combine(rig.Data.Path, "Bay kit.cxml");
+                var broken = Path.Combine(rig.Data.Path, "broken.cxml");
+                rig.Container.Resolve<IInstrumentConfigPorter>().Export(config, file);
+                File.WriteAllText(broken, "<InstrumentConfig>");
+                var progress = new List<MultipleFileImportProgress>();
 
-                empty.Container.Resolve<IMessenger>().Send(new ImportConfigurationFromXmlMessage(new List<string> { file }, progress => { }));
+                rig.Container.Resolve<IInstrumentConfigFileImporter>().Import(new List<string> { broken, file }, progress.Add);
 
-                Assert.Equal(Describe(config), Describe(empty.Rig.Configurations.GetByName("Bay kit")));
+                Assert.True(progress.Last().IsComplete);
+                Assert.Equal(rig.Container.Resolve<IShellTranslations>().TheFollowingFilesCouldNotBeImported + Environment.NewLine + "broken.cxml", progress.Last().Message);
+                Assert.Equal(Describe(config), Describe(rig.Container.Resolve<IConfigurationRepository>().GetByName("Bay kit")));
             }
         }
 
-        [WpfFact(AnswersSaveDialogs = true)]
-        public void TheCsvExport_ListsEverySetting()
+        [Fact]
+        public void ThePrintedTemplate_ShowsItsSettingsInWords()
         {
-            using (var shell = new ModuleRig())
+            using (var rig = new ModuleRig())
             {
-                var file = Path.Combine(shell.Rig.Folder, "Bay kit.csv");
-                typeof(SaveFileDialog).GetProperty("NextFileName").SetValue(null, file);
+                var printed = rig.Container.Resolve<InstrumentConfigToInstrumentConfigViewModelTransformer>().Transform(BuildTemplate(rig));
 
-                // No program opens .csv files under Mono here, so opening the written file fails.
-                var opening = Record.Exception(() => shell.Container.Resolve<IConfigExporter>().Export(BuildTemplate(shell.Rig)));
-
-                Assert.True(opening == null || opening is Win32Exception);
-                var lines = File.ReadAllLines(file);
-                Assert.Equal(new[]
-                {
-                    "HANDHELD NAME:,Unit 7", "SAMPLING MODE:," + SamplingMode.Grab, "AVERAGING MODE:,Rapid", "USERS:,Ann,Bob", "TIME FORMAT:," + ClockType.TwelveHour,
-                    "USE PC LANGUAGE SETTINGS:,SimplifiedChinese", "LANGUAGE RADIX:,Period", "PROTECT CALIBRATION:,False", "STABLE HOLD:,False", "AUTO STABLE AUDIO:,False",
-                    "CONTINUOUS MODE:,False", "LOG SAMPLES:,False", "SAMPLE PERIOD:,1", "SAMPLE CUONT:,0", "LOGGING INTERVAL:,00:15", "LOGGING TYPE:,Single",
-                    "USER DEFINED FIELDS:,Weather", "USER DEFINED FIELD 1:,", "USER DEFINED FIELD 1 ENABLED:,False", "USER DEFINED FIELD 2:,", "USER DEFINED FIELD 2 ENABLED:,False",
-                    "ENABLE AUTO SHUTOFF:,True", "AUTO SHUTOFF INTERVAL:,00:30", "INDIVIDUAL SITE:", ",Lake", ",River", "SELECTED SITE GROUPS:"
-                }, lines.Skip(8).Take(27));
-                Assert.Equal(new[] { "CONDUCTIVITY", "TEMPERATURE", "PH", "ORP", "ODO", "TURBIDITY", "AMMONIUM", "NITRATE", "CHLORIDE", "DEPTH" },
-                    lines.Where(x => x.EndsWith(" CONFIGURATION SETTINGS")).Skip(1).Select(x => x.Replace(" CONFIGURATION SETTINGS", "")));
-                Assert.Equal(new[] { "AUTOMATIC STABLE:,False", "STABILITY:,0.4", "STABILITY TYPE:,Percent" }, lines.SkipWhile(x => !x.StartsWith("TEMPERATURE")).Skip(2).Take(3));
-                Assert.Equal("RECALIBRATION INTERVAL DAYS:,12", lines[lines.Length - 3]);
+                var handheld = printed.HandheldConfig;
+                Assert.Equal(new object[] { "Bay kit", "Unit 7", "Manual", "Ann,Bob", "Weather", TimeSpan.FromSeconds(15) },
+                    new object[] { printed.Name, handheld.Name, handheld.SamplingMode, string.Join(",", handheld.UserIds), string.Join(",", handheld.UserDefinedFields), handheld.LoggingInterval });
+                Assert.Equal(new object[] { "Percent", 0.4f, "Nist", 12 },
+                    new object[] { printed.CTConfig.Temperature.StabilityType, printed.CTConfig.Temperature.StabilityValue, printed.PhOrpConfig.PhConfig.BufferType, printed.VentedDepth10mConfig.RecalibrationPromptInterval });
             }
         }
 
         /// <summary>
-        /// A template named "Bay kit" built on the handheld pages and the sensor view models as
-        /// the template screen shows them: two users, a user field, two sites and some settings.
+        /// A template named "Bay kit" built on the handheld pages and the sensor view models as the
+        /// template screen builds them: two users, a user field and two sites (stored as the text
+        /// entry pop-ups and the site screen store them), and some settings.
         /// </summary>
-        private static InstrumentConfig BuildTemplate(TemplateRig rig)
+        private static InstrumentConfig BuildTemplate(ModuleRig rig)
         {
-            rig.Sites.Save(new Site { Name = "Lake", Description = "north", GpsCoordinate = new GpsCoordinate(44.25f, -71.5f) });
-            rig.Sites.Save(new Site { Name = "River", Description = "ford", GpsCoordinate = new GpsCoordinate(44.5f, -71.25f) });
+            var sites = rig.Container.Resolve<ISiteRepository>();
+            sites.Save(new Site { Name = "Lake", Description = "north", GpsCoordinate = new GpsCoordinate(44.25f, -71.5f) });
+            sites.Save(new Site { Name = "River", Description = "ford", GpsCoordinate = new GpsCoordinate(44.5f, -71.25f) });
+            rig.Container.Resolve<IUserRepository>().Save(new InstrumentUser("Ann"));
+            rig.Container.Resolve<IUserRepository>().Save(new InstrumentUser("Bob"));
+            rig.Container.Resolve<IUserFieldRepository>().Save("Weather");
             var config = new InstrumentConfig { Name = "Bay kit" };
-            var page1 = new HandheldConfigPage1ViewModel(config.Handheld, rig.Users, rig.Configurations, rig.Translations, rig);
+            var page1 = Page1(rig, config.Handheld);
             var page2 = Page2(rig);
             page2.SetModel(config.Handheld);
             foreach (var user in new[] { "Ann", "Bob" })
             {
-                rig.TypedTexts.Enqueue(user);
-                page1.AddNewUserCmd.Execute(null);
                 page1.MoveUserRightCmd.Execute(page1.AvailableUserNames.IndexOf(user));
             }
-            rig.TypedTexts.Enqueue("Weather");
-            page2.AddUserDefinedFieldCmd.Execute(null);
             page2.MoveUserDefinedFieldRightCmd.Execute(page2.AvailableUserDefinedFields.IndexOf("Weather"));
             foreach (var site in new[] { "Lake", "River" })
             {
@@ -160,14 +168,34 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.Tests
             temperature.UsePercent = true;
             temperature.Model.StabilityValue = 0.4f;
             new PhOrpSensorConfigViewModel(config.PhOrp).SelectedBufferType = PhBufferType.Nist;
-            new DepthSensorConfigViewModel(config.Depth, rig.Translations).RecalPromptIntervalConfigControlViewModel.RecalIntervalDays = 12;
+            new DepthSensorConfigViewModel(config.Depth, rig.Container.Resolve<IInstrumentConfigTranslations>()).RecalPromptIntervalConfigControlViewModel.RecalIntervalDays = 12;
             config.Handheld = page2.GetModel();
             return config;
         }
 
-        private static HandheldConfigPage2ViewModel Page2(TemplateRig rig)
+        /// <summary>
+        /// The first handheld page on a handheld model, as the template view model builds it.
+        /// </summary>
+        private static HandheldConfigPage1ViewModel Page1(ModuleRig rig, HandheldConfig model)
         {
-            return new HandheldConfigPage2ViewModel(new HandheldConfig(), new SiteConfigControlModel(rig.SiteGroups, rig.Sites), rig.Configurations, rig.UserFields, rig, rig.Translations);
+            return rig.Container.Resolve<HandheldConfigPage1ViewModel>(new DependencyOverride<HandheldConfig>(model));
+        }
+
+        /// <summary>
+        /// The second handheld page, which the template view model is given by the container.
+        /// </summary>
+        private static HandheldConfigPage2ViewModel Page2(ModuleRig rig)
+        {
+            return (HandheldConfigPage2ViewModel)rig.Container.Resolve<IHandheldConfigPage2ViewModel>();
+        }
+
+        /// <summary>
+        /// Waits for the OK message that a job ending on a worker thread shows.
+        /// </summary>
+        private static string NextMessage(ModuleRig rig)
+        {
+            Assert.True(SpinWait.SpinUntil(() => rig.Popups.OkMessages.Any(), TimeSpan.FromSeconds(30)), "no message was shown");
+            return rig.Popups.OkMessages.Single();
         }
 
         /// <summary>
@@ -175,17 +203,18 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.Tests
         /// </summary>
         private static IList<string> Describe(InstrumentConfig config)
         {
-            var h = config.Handheld;
+            var handheld = config.Handheld;
             var sensors = new[] { config.CT.Conductivity, config.PhOrp.Ph, config.PhOrp.Orp, config.Odo, config.Turbidity, config.Ammonium, config.Nitrate, config.Chloride };
             var lines = new List<string>
             {
-                string.Join(" ", config.Name, h.Name, h.ClockType, h.SamplingMode, h.AveragingMode, h.Language, h.RadixType, h.LoggingInterval, h.LoggingType, h.IsAutoShutoffEnabled, h.AutoShutoffInterval),
-                "users " + string.Join(",", h.Users.Select(u => u.Name)) + " fields " + string.Join(",", h.UserDefinedFields.IncludedFields),
-                "sites " + string.Join(",", h.IndividualSites.Select(s => s.Name + " " + s.Description + " " + s.GpsCoordinate.Latitude + " " + s.GpsCoordinate.Longitude)),
+                string.Join(" ", config.Name, handheld.Name, handheld.ClockType, handheld.SamplingMode, handheld.AveragingMode, handheld.Language, handheld.RadixType,
+                    handheld.LoggingInterval, handheld.LoggingType, handheld.IsAutoShutoffEnabled, handheld.AutoShutoffInterval),
+                "users " + string.Join(",", handheld.Users.Select(user => user.Name)) + " fields " + string.Join(",", handheld.UserDefinedFields.IncludedFields),
+                "sites " + string.Join(",", handheld.IndividualSites.Select(site => site.Name + " " + site.Description + " " + site.GpsCoordinate.Latitude + " " + site.GpsCoordinate.Longitude)),
                 "temperature " + string.Join(" ", config.CT.Temperature.IsAutoStableEnabled, config.CT.Temperature.StabilityValue, config.CT.Temperature.StabilityValueType),
                 "ph buffer " + config.PhOrp.Ph.BufferType + ", depth " + config.Depth.RecalInterval.IsEnabled + " " + config.Depth.RecalInterval.Days
             };
-            lines.AddRange(sensors.Select(s => string.Join(" ", s.IsAutoStableEnabled, s.StabilityValue, s.StabilityValueType, s.RecalInterval.IsEnabled, s.RecalInterval.Days)));
+            lines.AddRange(sensors.Select(sensor => string.Join(" ", sensor.IsAutoStableEnabled, sensor.StabilityValue, sensor.StabilityValueType, sensor.RecalInterval.IsEnabled, sensor.RecalInterval.Days)));
             return lines;
         }
     }
