@@ -26,8 +26,7 @@ namespace Talrarel.KorDss.DataAccess.Tests
                 SensorParameterMeasurements = { { new SensorParameter(ParamCode.Temp_C, "S1"), 12.5 + i } }
             }).ToList();
             sessions.Save(new MultiSensorParameterMeasurementSession(state, points, "run1.bin"));
-            var dataFile = Path.Combine(Paths.DataFilesPath, "run1.xml");
-            Assert.True(File.Exists(dataFile));
+            var dataFile = Directory.GetFiles(Paths.DataFilesPath, "run1_*.xml").Single();
 
             var read = sessions.GetByIds(new[] { "Run 1" }).Single();
             Assert.Equal("Lake", read.State.Site.Name);

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -35,10 +36,10 @@ namespace Talrarel.KorDss.DataAccess.Repositories
             using (var uow = _unitOfWorkFactory.Create())
             {
                 var multiSensorParameterMeasurementSessionEntity = _transformer.ToEntity(measurementSession, uow.Session);
-                // The XML name is derived from the source name, e.g. "run1.bin" becomes
-                // "run1.xml". Replace removes every ".bin" occurrence, not only the extension, so
-                // "a.bin.bin" also gives "a.xml".
-                multiSensorParameterMeasurementSessionEntity.DataPointsFileName = multiSensorParameterMeasurementSessionEntity.SourceFileName.Replace(".bin", "") + ".xml";
+                // The XML name is the source name and a new GUID, e.g. "run1.bin" becomes
+                // "run1_<guid>.xml", so each session of one log has a readings file of its own.
+                // Replace removes every ".bin" occurrence, not only the extension.
+                multiSensorParameterMeasurementSessionEntity.DataPointsFileName = multiSensorParameterMeasurementSessionEntity.SourceFileName.Replace(".bin", "") + "_" + Guid.NewGuid().ToString("N") + ".xml";
                 // SaveOrUpdate is given a freshly built entity, so each call writes a new session
                 // row.
                 uow.Session.SaveOrUpdate(multiSensorParameterMeasurementSessionEntity);

@@ -282,6 +282,7 @@ namespace Talrarel.KorDss.Modules.DataView.ViewModels
 
 			RaisePropertyChangedEvent(() => ParameterDataGridRows);
 			RaisePropertyChangedEvent(() => IsAnyGraphEnabled);
+			RaisePropertyChangedEvent(() => PleaseSelectGraphTextVisibility);
 		}
 
         /// <summary>
@@ -345,6 +346,7 @@ namespace Talrarel.KorDss.Modules.DataView.ViewModels
 			else
 				_timeCharts.RemoveSeries(parameterKey);
 			RaisePropertyChangedEvent(() => IsAnyGraphEnabled);
+			RaisePropertyChangedEvent(() => PleaseSelectGraphTextVisibility);
 		}
 
         /// <summary>
@@ -359,6 +361,7 @@ namespace Talrarel.KorDss.Modules.DataView.ViewModels
 			else
 				_depthCharts.RemoveSeries(parameterKey);
 			RaisePropertyChangedEvent(() => IsAnyGraphEnabled);
+			RaisePropertyChangedEvent(() => PleaseSelectGraphTextVisibility);
 		}
 	}
 }

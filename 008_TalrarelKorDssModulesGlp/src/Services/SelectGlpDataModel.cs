@@ -247,6 +247,9 @@ namespace Talrarel.KorDss.Modules.Glp.Services
         {
 			InitProbeTypeEnablementViewModels();
 			InitParamCodeEnablementViewModels();
+			// The view shows the new lists, the ones the filter reads.
+			RaisePropertyChangedEvent(() => ProbeTypeEnablementViewModels);
+			RaisePropertyChangedEvent(() => ParamCodeEnablementViewModels);
 		}
 
 		private void InitProbeTypeEnablementViewModels()

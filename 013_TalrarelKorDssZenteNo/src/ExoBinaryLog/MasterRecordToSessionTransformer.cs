@@ -58,9 +58,10 @@ namespace Talrarel.KorDss.ZenteNo.ExoBinaryLog
             var result = new List<MultiSensorParameterMeasurementSession>();
             foreach (var dataTypeRecord in masterRecord.DataTypeRecords)
             {
-                // Each session uses the site record sharing its unique id. This throws if the log
-                // holds none.
-                var siteRecord = masterRecord.SiteRecords.First(x => x.UniqueId == dataTypeRecord.UniqueId);
+                // Each session uses the site record sharing its unique id; a session with none of
+                // its own (its site frame failed its check, say) takes the log's first. This
+                // throws if the log holds none.
+                var siteRecord = masterRecord.SiteRecords.FirstOrDefault(x => x.UniqueId == dataTypeRecord.UniqueId) ?? masterRecord.SiteRecords.First();
                 var sessionHandheldState = BuildHandheldState(siteRecord, masterRecord.DataRecords, dataTypeRecord, masterRecord.DeviceFileName);
                 var sessionMeasurements = BuildMeasurements(masterRecord.DataRecords, dataTypeRecord);
                 result.Add(new MultiSensorParameterMeasurementSession(sessionHandheldState, sessionMeasurements, masterRecord.DeviceFileName));
@@ -142,7 +143,7 @@ namespace Talrarel.KorDss.ZenteNo.ExoBinaryLog
                 SondeSerialNumber = siteRecord.SondeId,
                 Site = new Site() { Name = siteRecord.SiteName, CreationDate = DateTime.UtcNow, Description = "Imported site information" },
                 TechnicanName = siteRecord.UserId,
-                SessionStartDate = dataRecords.First(x => x.UniqueId == dataTypeRecord.UniqueId).Timestamp
+                SessionStartDate = (dataRecords.FirstOrDefault(x => x.UniqueId == dataTypeRecord.UniqueId) ?? dataRecords.First()).Timestamp
             };
 
 
