@@ -1,158 +1,126 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SQLite;
 using System.IO;
-using CommonServiceLocator;
-using GalaSoft.MvvmLight.Messaging;
-using Microsoft.Practices.Prism.Modularity;
-using Microsoft.Practices.Prism.UnityExtensions;
-using Microsoft.Practices.Unity.InterceptionExtension;
+using System.Linq;
+using System.Threading;
+using HandheldStandIn;
+using KorDss.TestSupport;
 using Talrarel.Common.Enums;
-using Talrarel.Common.Services;
 using Talrarel.ElroLin.Communication.Services;
-using Talrarel.KorDss.Common.Interfaces;
-using Talrarel.KorDss.Common.Services;
-using Talrarel.KorDss.DataAccess;
-using Talrarel.KorDss.DataAccess.Repositories;
-using Talrarel.KorDss.DataAccess.Services;
-using Talrarel.KorDss.Domain.Interfaces;
-using Talrarel.KorDss.Domain.Interfaces.Repositories;
-using Talrarel.KorDss.Domain.Localization;
+using Talrarel.KorDss.Domain.Enums.Units;
+using Talrarel.KorDss.Domain.MessageObjects;
 using Talrarel.KorDss.Domain.Services;
-using Talrarel.KorDss.Domain.Settings;
-using Talrarel.KorDss.ZenteNo.ExoBinaryLog;
-using Talrarel.KorDss.ZenteNo.ExoBinaryLog.Parsers;
-using Talrarel.KorDss.ZenteNo.ExoBinaryLog.Services;
-using Talrarel.KorDss.ZenteNo.Services;
-using Talrarel.Localization;
+using Talrarel.KorDss.Domain.Services.Progress;
+using Talrarel.KorDss.Infrastructure.Services;
+using Talrarel.KorDss.Modules.DataView.Controllers;
+using Talrarel.KorDss.Modules.DataView.Messenging;
+using Talrarel.KorDss.Modules.DataView.Services;
+using Talrarel.KorDss.Shell.Settings;
 using Unity;
-using IMessenger = GalaSoft.MvvmLight.Messaging.IMessenger;
+using Unity.Lifetime;
 using Xunit;
-
-// Every test points the program's one data folder (CommonConst.DataDirectoryPath) at its own.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
+using IMessenger = GalaSoft.MvvmLight.Messaging.IMessenger;
 
 namespace Talrarel.KorDss.Modules.DataView.Tests
 {
     /// <summary>
-    /// What the shell gives the DataView module, as the shell wires it: a data folder of its own
-    /// holding a fresh copy of the seed database and its repositories, the EXO binary log parsers,
-    /// the default texts, and settings that the test sets.
+    /// The shell's services on a data folder of its own holding the migrated seed database, and
+    /// the DataView module's classes that the tests use registered as
+    /// ViewDataModuleContainerRegistrationService registers them (the logging interception left
+    /// out, as ShellServices leaves out the shell's), its import handler registered as its start
+    /// registers it. Temperatures are shown in degrees Celsius. A stand-in EXO handheld with a
+    /// sonde, a CT and an ODO sensor is plugged in on COM7.
     /// </summary>
-    public class DataViewRig : IDisposable, IViewDataSettings, IParamCodeSettings
+    internal sealed class DataViewRig : IDisposable
     {
-        public readonly PathProvider Paths;
-        public readonly NhMultiSensorParameterMeasurementSessionRepository Sessions;
-        public readonly NhHandheldStateRepository HandheldStates;
-        public readonly NhSiteRepository Sites;
-        public readonly ILocalizationService Localization = new LocalizationService(new List<Language> { new Language("en-US", new Dictionary<string, string>()) });
-        public readonly HashSet<ParamCode> Disabled = new HashSet<ParamCode>();
+        public readonly DataFolder Data = new DataFolder();
+        public readonly ShellServices Services = new ShellServices().WithSeedDatabase();
+        public readonly StandInParameter Temperature = new StandInParameter(ParamCode.Temp_C, 21.5f);
+        public readonly StandInHandheld Handheld = new StandInHandheld(0x0100, ProbeType.Handheld_Exo, "15H100123")
+        {
+            Parameters = { new StandInParameter(ParamCode.Baro_mmHg, 760f) }
+        };
 
         public DataViewRig()
         {
-            CommonConst.DataDirectoryPath = Path.Combine(Path.GetTempPath(), "KorDss.DataView.Tests", Guid.NewGuid().ToString("N"));
-            Paths = new PathProvider();
-            Directory.CreateDirectory(Paths.DataFilesPath);
-            File.Copy(Paths.BackupDatabaseFilePath, Paths.DatabaseFilePath);
-            new DbMigrator(Paths).MigrateIfNeededToNewerSchema();
-            var unitOfWorkFactory = new UnitOfWorkFactory(new NHibernateHelper(string.Format("Data Source={0}\\MainDB_v2.3.db", CommonConst.DataDirectoryPath)));
-            Sessions = new NhMultiSensorParameterMeasurementSessionRepository(unitOfWorkFactory, new DataPointsXmlFileProcessor(), Paths);
-            HandheldStates = new NhHandheldStateRepository(unitOfWorkFactory);
-            Sites = new NhSiteRepository(unitOfWorkFactory);
-            ViewDataTranslations = new ViewDataTranslations(Localization);
-            ShellTranslations = new ShellTranslations(Localization);
-            SyncBinaryData = true;
-            CsvDelimiterChar = ',';
-            ExportDirectory = Paths.DataDirectoryPath;
+            Services.Container
+                .RegisterType<IMeasurementSessionCsvBuilder, MeasurementSessionCsvBuilder>(new ContainerControlledLifetimeManager())
+                .RegisterType<ILiveDataController, LiveDataController>(new ContainerControlledLifetimeManager())
+                .RegisterType<IExoBinaryLogImportProcess, ExoBinaryLogImportProcess>(new ContainerControlledLifetimeManager())
+                .RegisterType<IImportBinarySensorDataMessageHandler, ImportBinarySensorDataMessageHandler>(new ContainerControlledLifetimeManager())
+                .RegisterType<IMeasurementSessionCsvExportProcess, MeasurementSessionCsvExportProcess>();
+            Resolve<IImportBinarySensorDataMessageHandler>().Register();
+            Resolve<ISettingsManager>().TemperatureUnit = TemperatureUnits.Celsius;
+
+            var sonde = Handheld.Attach(1, new StandInDevice(0x0200, ProbeType.Exo2_Exo, "15S200456"));
+            var ct = sonde.Attach(1, new StandInDevice(0x0301, ProbeType.CT_Exo, ExoLog.CtSerial) { Parameters = { Temperature } });
+            ct.Hold(17, 236, ElroLinFrame.BigEndian(5.0f));
+            ct.Hold(17, 234, ElroLinFrame.BigEndian(0.65f));
+            ct.Hold((ushort)ParamCode.SPC_us_cm, 24, ElroLinFrame.BigEndian(25f));
+            sonde.Attach(2, new StandInDevice(0x0302, ProbeType.ODO_Exo, "15D302002") { Parameters = { new StandInParameter(ParamCode.ODOSat, 98.5f) } });
+            Services.Bus.Plug("COM7", Handheld);
         }
 
-        public IViewDataTranslations ViewDataTranslations { get; private set; }
-
-        public IShellTranslations ShellTranslations { get; private set; }
-
-        public bool SyncBinaryData { get; set; }
-
-        public string ExportDirectory { get; set; }
-
-        public char CsvDelimiterChar { get; set; }
-
-        public bool EnableMeasurementDataDeletion { get; set; }
-
-        public event ParamCodeEnablementChangedEventHandler ParamCodeEnablementChangedEvent;
-
-        public bool IsEnabled(ParamCode parameter)
+        public T Resolve<T>()
         {
-            return !Disabled.Contains(parameter);
+            return Services.Container.Resolve<T>();
         }
 
         /// <summary>
-        /// A file in the test's data folder.
+        /// Writes a file into the data folder, returning its path.
         /// </summary>
-        public string PathOf(string fileName)
+        public string WriteFile(string fileName, byte[] bytes)
         {
-            return Path.Combine(Paths.DataDirectoryPath, fileName);
+            var path = Path.Combine(Data.Path, fileName);
+            File.WriteAllBytes(path, bytes);
+            return path;
         }
 
         /// <summary>
-        /// Registers what the shell registers for the module, the handheld's data provided over the
-        /// given connection, then loads the module through Prism as the shell's bootstrapper names
-        /// it.
+        /// Sends the import message that the shell's import sends for the chosen files, returning
+        /// the progress reported.
         /// </summary>
-        internal IUnityContainer StartModule(ShellStandIn shell, IConnectionManager connectionManager)
+        public List<MultipleFileImportProgress> Import(params string[] filePaths)
         {
-            var container = new UnityContainer();
-            container.AddNewExtension<Interception>();
-            container.RegisterInstance<IMessenger>(new Messenger())
-                .RegisterInstance<ILocalizationService>(Localization)
-                .RegisterInstance(ViewDataTranslations)
-                .RegisterInstance(ShellTranslations)
-                .RegisterInstance<IViewDataSettings>(this)
-                .RegisterInstance<IParamCodeSettings>(this)
-                .RegisterInstance<IPathProvider>(Paths)
-                .RegisterInstance<IAvailableParamCodeProvider>(new L3AvailableParamCodeProvider())
-                .RegisterInstance<IMultiSensorParameterMeasurementSessionRepository>(Sessions)
-                .RegisterInstance<IHandheldStateRepository>(HandheldStates)
-                .RegisterInstance<ISiteRepository>(Sites)
-                .RegisterInstance<IExoBinaryLogFileParser>(NewFileParser())
-                .RegisterInstance<IExoBinaryLogStreamParser>(NewStreamParser())
-                .RegisterInstance<IShellNavigatorService>(shell)
-                .RegisterInstance<IPopupManager>(shell)
-                .RegisterInstance<IDispatcher>(shell)
-                .RegisterInstance<IBackgroundWorkerFactory>(shell)
-                .RegisterInstance<ISyncDataProvider>(shell)
-                .RegisterInstance(connectionManager)
-                .RegisterInstance<IDeviceDataProvider>(new DeviceDataProvider(connectionManager))
-                .RegisterInstance<IPollIntervalProvider>(new PollIntervalProvider(connectionManager));
-            var serviceLocator = new UnityServiceLocatorAdapter(container);
-            ServiceLocator.SetLocatorProvider(() => serviceLocator);
-            new ModuleInitializer(serviceLocator).Initialize(new ModuleInfo { ModuleName = "DataViewModule", ModuleType = typeof(ViewDataModuleRoot).AssemblyQualifiedName });
-            return container;
+            var progress = new List<MultipleFileImportProgress>();
+            Resolve<IMessenger>().Send(new ImportBinarySensorDataMessage(filePaths, progress.Add));
+            return progress;
         }
 
         /// <summary>
-        /// The file parser as the shell wires it.
+        /// Connects the stand-in handheld through the shell's connection manager, as the home
+        /// screen does with the description the device provider found.
         /// </summary>
-        public static FileParser NewFileParser()
+        public IConnectionManager Connect()
         {
-            return new FileParser(NewStreamParser());
+            var connectionManager = Resolve<IConnectionManager>();
+            var description = Resolve<IDeviceProvider>().Scan().Single();
+            DeviceJob.Within(() =>
+            {
+                connectionManager.ConnectToDevice(description);
+                return 0;
+            });
+            return connectionManager;
         }
 
         /// <summary>
-        /// The stream parser as the shell wires it.
+        /// Waits until the condition holds, failing the test after 20 seconds.
         /// </summary>
-        public static StreamParser NewStreamParser()
+        public static void Await(Func<bool> condition, string what)
         {
-            return new StreamParser(
-                new FrameRecordStreamParser(new CrcValidator(new CrcCalculator())),
-                new FrameRecordsToMasterRecordTransformer(new DataTypeRecordParser(), new DataRecordParser(), new SiteRecordParser()),
-                new MasterRecordToSessionTransformer(new GuidGenerator(), new L3AvailableParamCodeProvider()),
-                new DerivedParamCodeUtility());
+            var until = DateTime.Now.AddSeconds(20);
+            while (!condition())
+            {
+                Assert.True(DateTime.Now < until, what);
+                Thread.Sleep(20);
+            }
         }
 
-        public virtual void Dispose()
+        public void Dispose()
         {
-            SQLiteConnection.ClearAllPools();
-            Directory.Delete(Paths.DataDirectoryPath, true);
+            Resolve<IConnectionManager>().Dispose();
+            Services.Dispose();
+            Data.Dispose();
         }
     }
 }

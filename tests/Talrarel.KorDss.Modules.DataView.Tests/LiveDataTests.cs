@@ -1,149 +1,129 @@
-using System.Collections.Generic;
+using System;
+using System.Collections.ObjectModel;
 using System.Linq;
-using System.Windows;
+using GalaSoft.MvvmLight.Messaging;
 using Talrarel.Common.Enums;
+using Talrarel.KorDss.Domain.Interfaces.Repositories;
 using Talrarel.KorDss.Domain.MessageObjects;
 using Talrarel.KorDss.Domain.Models;
 using Talrarel.KorDss.Domain.Models.Sites;
-using Talrarel.KorDss.Modules.DataView.Services;
+using Talrarel.KorDss.Modules.DataView.Controllers;
 using Talrarel.KorDss.Modules.DataView.ViewModels;
 using Unity;
 using Xunit;
-using IMessenger = GalaSoft.MvvmLight.Messaging.IMessenger;
 
 namespace Talrarel.KorDss.Modules.DataView.Tests
 {
     /// <summary>
-    /// The live data jobs, the module started as the shell starts it and the stand-in handheld
-    /// connected through the shell's connection manager; the ribbon's commands run as its buttons
-    /// give them.
+    /// Live data from the module's live data controller, the stand-in handheld connected through
+    /// the shell's connection manager; the controller is called as the ribbon's buttons call it.
     /// </summary>
-    public class LiveDataTests : DataViewRig
+    [Collection("data folder")]
+    public class LiveDataTests
     {
-        private readonly ShellStandIn _shell = new ShellStandIn();
-        private readonly StandInConnection _device;
-        private readonly IUnityContainer _container;
-        private readonly ViewDataRibbonTabViewModel _ribbon;
-        private readonly LiveDataViewModel _liveData;
-        private readonly List<string> _told = new List<string>();
-
-        public LiveDataTests()
-        {
-            _device = new StandInConnection(_shell);
-            _container = StartModule(_shell, _device.Manager);
-            var messenger = _container.Resolve<IMessenger>();
-            messenger.Register<MeasurementRecordingStartingMessage>(this, m => _told.Add("starting"));
-            messenger.Register<MeasurementRecordingStoppingMessage>(this, m => _told.Add("stopping"));
-            _ribbon = _container.Resolve<ViewDataRibbonTabViewModel>();
-            _liveData = _container.Resolve<LiveDataViewModel>();
-        }
+        private static readonly SensorParameter CtTemperature = new SensorParameter(ParamCode.Temp_C, ExoLog.CtSerial);
+        private readonly LiveDataScreen _screen = new LiveDataScreen();
 
         [Fact]
-        public void Connected_TheRowsHoldTheStandInsParameters_AndAChangedValueShowsInTheNextReadingsRow()
+        public void Connected_ReadingsReachTheLiveModel_AndARecordingIsSavedAsOneSessionAtTheChosenSite()
         {
-            _device.Connect();
-
-            var temperature = Row(ParamCode.Temp_C);
-            StandInConnection.Await(() => temperature.Measurements.Count == 1, "no first reading");
-            Assert.Equal(new[] { "15C301001", "15D302002", "15H100123" }, new[] { temperature, Row(ParamCode.ODOSat), Row(ParamCode.Baro_mmHg) }.Select(x => x.SensorSerialNumber));
-            _device.Temperature.Value = 23.5f;
-
-            _ribbon.SetMeasurementIntervalCommand.Execute(null);
-
-            StandInConnection.Await(() => temperature.Measurements.Count == 2, "no reading when the interval was set");
-            Assert.Equal(new[] { 23.5, 21.5, 23.5, 22.5 }, new[] { temperature.CurrentValue, temperature.MinValue, temperature.MaxValue, temperature.Average });
-            Assert.Equal(new[] { 98.5, 760 }, new[] { Row(ParamCode.ODOSat).CurrentValue, Row(ParamCode.Baro_mmHg).CurrentValue });
-            Assert.EndsWith("0:00:01", _ribbon.CurrentDataIntervalText);
-        }
-
-        [Fact]
-        public void RecordingTwoReadingsAtAChosenSite_SavesOneSessionOfBothAtThatSite_AndTellsOfItsStartAndStop()
-        {
-            Sites.Save(new Site { Name = "North Pier", Description = "Jetty" });
-            Sites.Save(new Site { Name = "South Dock" });
-            _device.Connect();
-            var temperature = Row(ParamCode.Temp_C);
-            StandInConnection.Await(() => temperature.Measurements.Count == 1, "no first reading");
-            var selectSite = (SelectSiteViewModel)_container.Resolve<ISelectSiteViewModel>();
-            selectSite.OnNavigatedTo(null);
-            selectSite.SiteNameSearch = "PIER";
-            selectSite.SelectedSite = selectSite.FilteredDataList.Single();
-            SelectSiteViewModel.CurrentSite = selectSite.SelectedSite.Model;
-            selectSite.ApplyCommand.Execute(null);
-            temperature.Measurements.CollectionChanged += (sender, e) =>
+            using (var rig = new DataViewRig())
             {
-                if (temperature.Measurements.Count == 3)
+                var controller = StartLiveData(rig);
+                rig.Resolve<ISiteRepository>().Save(new Site { Name = "North Pier", Description = "Jetty" });
+                controller.SetCurrentSite(rig.Resolve<ISiteRepository>().GetAll().Single());
+                rig.Connect();
+                DataViewRig.Await(() => Values().Count == 1, "no first reading");
+                Assert.True(_screen.IsDeviceConnected);
+                Assert.Equal(new[] { "15C301001", "15D302002", "15H100123" }, new[] { ParamCode.Temp_C, ParamCode.ODOSat, ParamCode.Baro_mmHg }.Select(p => _screen.Model.AvailableSensorParameters.Single(x => x.Parameter == p).SensorSerialNumber));
+                rig.Temperature.Value = 23.5f;
+                // Stopped on the collection's own thread at the third reading, the second recorded.
+                Values().CollectionChanged += (sender, e) =>
                 {
-                    _ribbon.StopRecordingCommand.Execute(null);
-                }
-            };
+                    if (Values().Count == 3)
+                    {
+                        controller.StopRecording();
+                    }
+                };
 
-            _ribbon.StartRecordingCommand.Execute(null);
-            _ribbon.SetMeasurementIntervalCommand.Execute(null);
+                controller.StartRecording();
+                controller.CollectionInterval = TimeSpan.FromSeconds(1);
 
-            StandInConnection.Await(() => _ribbon.IsNotRecording, "the recording did not stop");
-            var session = Sessions.GetAll().Single();
-            Assert.Equal("Current Site: North Pier", _ribbon.CurrentSiteNameText);
-            Assert.Equal("North Pier", session.State.Site.Name);
-            Assert.Equal(new[] { 21.5, 21.5 }, session.MultiSensorParameterMeasurements.Select(x => x.SensorParameterMeasurements[new SensorParameter(ParamCode.Temp_C, "15C301001")]));
-            Assert.Equal(new[] { "starting", "stopping" }, _told);
+                DataViewRig.Await(() => !controller.IsRecording, "the recording did not stop");
+                Assert.Equal(new[] { 21.5, 23.5, 23.5 }, Values().Take(3));
+                var session = rig.Resolve<IMultiSensorParameterMeasurementSessionRepository>().GetAll().Single();
+                Assert.Equal("North Pier", session.State.Site.Name);
+                Assert.Equal(new[] { 23.5, 23.5 }, session.MultiSensorParameterMeasurements.Select(x => x.SensorParameterMeasurements[CtTemperature]));
+                Assert.Equal(new[] { "message: starting", "screen: recording", "message: stopping", "screen: recorded" }, _screen.Log);
+            }
         }
 
         [Fact]
-        public void CaptureSingle_SavesOneReadingAtTheDefaultSite()
+        public void RecordSinglePoint_SavesOneReadingAsASessionOfItsOwn_AndWithNoHandheldNothingIsRecorded()
         {
-            _device.Connect();
+            using (var rig = new DataViewRig())
+            {
+                var controller = StartLiveData(rig);
+                // The site the ribbon sets until one is chosen.
+                controller.SetCurrentSite(new Site { Name = "Default" });
+                var sessions = rig.Resolve<IMultiSensorParameterMeasurementSessionRepository>();
 
-            _ribbon.CaptureSingleMeasurementCommand.Execute(null);
+                Assert.False(controller.RecordSinglePoint());
+                controller.StartRecording();
+                Assert.False(controller.IsRecording);
+                Assert.Empty(sessions.GetAll());
+                rig.Connect();
+                Assert.True(controller.RecordSinglePoint());
 
-            var session = Sessions.GetAll().Single();
-            Assert.Equal("Default", session.State.Site.Name);
-            Assert.Equal(98.5, session.MultiSensorParameterMeasurements.Single().SensorParameterMeasurements[new SensorParameter(ParamCode.ODOSat, "15D302002")]);
-            Assert.True(_liveData.CaptureSingleTextDisplayTrigger);
-            Assert.Empty(_told);
+                var session = sessions.GetAll().Single();
+                Assert.Equal("Default", session.State.Site.Name);
+                Assert.Equal(98.5, session.MultiSensorParameterMeasurements.Single().SensorParameterMeasurements[new SensorParameter(ParamCode.ODOSat, "15D302002")]);
+                Assert.Equal(new[] { "screen: single point" }, _screen.Log);
+            }
         }
 
         [Fact]
-        public void WithNoHandheldConnected_TheLiveViewSaysSo_AndRecordingDoesNotStart()
+        public void DisconnectingWhileRecording_SavesWhatWasRecorded_AndTellsTheScreenNoHandheldIsConnected()
         {
-            _container.Resolve<IMessenger>().Send(new NavigateViewLiveDataMessage());
+            using (var rig = new DataViewRig())
+            {
+                var controller = StartLiveData(rig);
+                controller.SetCurrentSite(new Site { Name = "Default" });
+                var connectionManager = rig.Connect();
+                DataViewRig.Await(() => Values().Count == 1, "no first reading");
+                controller.StartRecording();
+                controller.CollectionInterval = TimeSpan.FromSeconds(1);
+                DataViewRig.Await(() => Values().Count == 2, "no recorded reading");
 
-            Assert.Equal("Talrarel.KorDss.Modules.DataView.Views.LiveDataView", _shell.Navigations.Last());
-            Assert.Equal(Visibility.Visible, _liveData.NoConnectedDevicesTextVisibility);
-            Assert.False(_ribbon.StartRecordingCommand.CanExecute(null));
-            _ribbon.StartRecordingCommand.Execute(null);
-            Assert.True(_ribbon.IsNotRecording);
-            Assert.False(_ribbon.CaptureSingleMeasurementCommand.CanExecute(null));
-            Assert.Empty(_told);
+                connectionManager.DisconnectCurrentDevice();
+
+                Assert.NotEmpty(rig.Resolve<IMultiSensorParameterMeasurementSessionRepository>().GetAll().Single().MultiSensorParameterMeasurements);
+                Assert.Equal(new[] { "message: starting", "screen: recording", "message: stopping", "screen: recorded" }, _screen.Log);
+                Assert.False(_screen.IsDeviceConnected);
+                Assert.False(controller.IsCollecting);
+            }
         }
 
-        [Fact]
-        public void DisconnectingWhileRecording_SavesWhatWasRecorded_AndTheLiveViewSaysNoHandheld()
+        /// <summary>
+        /// The live data controller as the module builds it, driving the test's screen; the
+        /// recording messages it sends to the other modules are logged with what the screen is
+        /// told.
+        /// </summary>
+        private ILiveDataController StartLiveData(DataViewRig rig)
         {
-            _device.Connect();
-            var temperature = Row(ParamCode.Temp_C);
-            StandInConnection.Await(() => temperature.Measurements.Count == 1, "no first reading");
-            _ribbon.StartRecordingCommand.Execute(null);
-            _ribbon.SetMeasurementIntervalCommand.Execute(null);
-            StandInConnection.Await(() => temperature.Measurements.Count == 2, "no recorded reading");
-
-            _device.Manager.DisconnectCurrentDevice();
-
-            Assert.NotEmpty(Sessions.GetAll().Single().MultiSensorParameterMeasurements);
-            Assert.Equal(new[] { "starting", "stopping" }, _told);
-            Assert.Equal(Visibility.Visible, _liveData.NoConnectedDevicesTextVisibility);
-            Assert.False(_ribbon.StartRecordingCommand.CanExecute(null));
+            rig.Services.Container.RegisterInstance<ILiveDataViewModel>(_screen);
+            var messenger = rig.Resolve<IMessenger>();
+            messenger.Register<MeasurementRecordingStartingMessage>(this, m => _screen.Log.Enqueue("message: starting"));
+            messenger.Register<MeasurementRecordingStoppingMessage>(this, m => _screen.Log.Enqueue("message: stopping"));
+            return rig.Resolve<ILiveDataController>();
         }
 
-        public override void Dispose()
+        /// <summary>
+        /// The CT's temperatures in the live model's grid.
+        /// </summary>
+        private ObservableCollection<double> Values()
         {
-            _device.Dispose();
-            base.Dispose();
-        }
-
-        private ParameterDataGridRowItemViewModel Row(ParamCode parameter)
-        {
-            return _liveData.ParameterDataGridRows.Single(x => x.ParamCode == parameter);
+            return _screen.Model.ParameterValueDictionary[CtTemperature];
         }
     }
 }

@@ -1,162 +1,124 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 using System.Text;
-using GalaSoft.MvvmLight.Messaging;
 using Talrarel.Common.Enums;
-using Talrarel.KorDss.Common.Interfaces;
-using Talrarel.KorDss.Domain.MessageObjects;
+using Talrarel.KorDss.Domain.Interfaces.Repositories;
+using Talrarel.KorDss.Domain.Localization;
 using Talrarel.KorDss.Domain.Models;
 using Talrarel.KorDss.Domain.Services;
-using Talrarel.KorDss.Domain.Services.Progress;
-using Talrarel.KorDss.Infrastructure.Services;
+using Talrarel.KorDss.Domain.Settings;
 using Talrarel.KorDss.Modules.DataView.Domain;
 using Talrarel.KorDss.Modules.DataView.Services;
+using Talrarel.KorDss.Modules.DataView.ViewModels;
 using Talrarel.KorDss.Modules.DataView.Views.Controls;
+using Talrarel.KorDss.Shell.Settings;
+using Unity;
 using Xunit;
 
 namespace Talrarel.KorDss.Modules.DataView.Tests
 {
     /// <summary>
-    /// The stored data jobs that need no WPF: importing EXO binary logs as the shell's import
-    /// message asks, the measurement table of loaded sessions, and their CSV export.
+    /// Stored sessions, imported from three EXO binary logs: chosen from those the filter lists
+    /// and loaded into the measurement table and its print preview as the stored data controller
+    /// loads them (its filter, table, graph and map view models need WPF), deleted, and exported
+    /// to CSV.
     /// </summary>
-    public class StoredDataTests : DataViewRig
+    [Collection("data folder")]
+    public class StoredDataTests
     {
-        private readonly List<MultipleFileImportProgress> _progress = new List<MultipleFileImportProgress>();
-
         [Fact]
-        public void ImportMessage_TwoLogFiles_StoresTheirSessions_AndReportsProgressToCompletion()
+        public void ChosenSessions_LoadIntoTheTableAndItsPrintPreview_ARowPerReadingTimeAndAColumnPerEnabledSensorParameter()
         {
-            Import(Log("pier.bin", "North Pier", ExoLog.Start, 20f, 21f), Log("dock.bin", "South Dock", ExoLog.Start + 3600, 15f, 16f, 17f));
+            using (var rig = ImportedLogs())
+            {
+                rig.Resolve<ISettingsManager>().IsConductivityDataEnabled = false;
 
-            var sessions = Sessions.GetAll().OrderBy(x => x.State.SessionStartDate).ToList();
-            Assert.Equal(new[] { "North Pier", "South Dock" }, sessions.Select(x => x.State.Site.Name));
-            Assert.Equal(new[] { 2, 3 }, sessions.Select(x => x.MultiSensorParameterMeasurements.Count));
-            Assert.Equal(21, sessions[0].MultiSensorParameterMeasurements[1].SensorParameterMeasurements[new SensorParameter(ParamCode.Temp_C, ExoLog.CtSerial)]);
-            Assert.Equal(new[] { 0, 50, 100 }, _progress.Select(x => x.Progress.Value).Distinct().Where(x => x % 50 == 0));
-            Assert.True(_progress.Last().IsComplete);
-            Assert.Equal("All files were imported successfully", _progress.Last().Message);
+                IEnumerable<ColumnDetail> columns;
+                IEnumerable<MeasurementDataGridRowItemViewModel> rows;
+                new MeasurementDataGridFactory(rig.Resolve<IParamCodeSettings>(), rig.Resolve<IViewDataTranslations>())
+                    .Create(Load(rig, "North Pier", "South Dock"), out columns, out rows);
+                var preview = new StaticDataReportPreviewViewModel(new ObservableCollection<ColumnDetail>(columns), new ObservableCollection<MeasurementDataGridRowItemViewModel>(rows));
+
+                var parameterColumns = preview.Columns.Skip(3).Take(preview.Columns.Count - 4);
+                Assert.Equal(new[] { "Time", "Date", "SiteName" }, preview.Columns.Take(3).Select(x => x.BindingPropertyName));
+                Assert.Equal("ErrorCode", preview.Columns.Last().BindingPropertyName);
+                Assert.DoesNotContain(preview.Columns, x => x.Parameter == ParamCode.Cond_us_cm);
+                Assert.Equal(Enumerable.Range(1, parameterColumns.Count()).Select(x => "Parameter" + x), parameterColumns.Select(x => x.BindingPropertyName));
+                var temperatureOf = typeof(MeasurementDataGridRowItemViewModel).GetProperty(preview.Columns.Single(x => x.Parameter == ParamCode.Temp_C).BindingPropertyName);
+                Assert.Equal(new[] { "20.0", "21.0", "15.0", "16.0", "17.0" }, preview.Rows.Select(x => (string)temperatureOf.GetValue(x)));
+                Assert.Equal(new[] { "North Pier", "North Pier", "South Dock", "South Dock", "South Dock" }, preview.Rows.Select(x => x.SiteName));
+                Assert.Equal(ExoLog.At(ExoLog.Start + 3600, 2), preview.Rows.Last().Timestamp);
+            }
         }
 
         [Fact]
-        public void ImportMessage_ABadFile_IsReportedFailed_WhileTheOtherImports()
+        public void Delete_TakesTheSessionOffTheFiltersList_AndKeepsTheOthers()
         {
-            var bad = PathOf("bad.bin");
-            File.WriteAllBytes(bad, new byte[] { 1, 2, 3, 4, 5 });
+            using (var rig = ImportedLogs())
+            {
+                var sessions = rig.Resolve<IMultiSensorParameterMeasurementSessionRepository>();
 
-            Import(bad, Log("pier.bin", "North Pier", ExoLog.Start, 20f));
+                sessions.Delete(Load(rig, "North Pier").Single().State.SessionName);
 
-            Assert.Equal("North Pier", Sessions.GetAll().Single().State.Site.Name);
-            Assert.True(_progress.Last().IsComplete);
-            Assert.Contains("bad.bin", _progress.Last().Message);
-            Assert.DoesNotContain("pier.bin", _progress.Last().Message);
+                Assert.Equal(new[] { "Lake Shore", "South Dock" }, rig.Resolve<IHandheldStateRepository>().GetAll().Select(x => x.Site.Name).OrderBy(x => x));
+                Assert.Equal(new[] { 3, 1 }, Load(rig, "South Dock", "Lake Shore").Select(x => x.MultiSensorParameterMeasurements.Count).OrderByDescending(x => x));
+            }
         }
 
         [Fact]
-        public void MeasurementTable_HasOneRowPerReadingTime_AndAColumnPerEnabledSensorParameter()
+        public void CsvExport_WritesTheHeaderOnceAndARowPerReading_TellsTheUserAndOpensTheFile_AndACancelledChoiceWritesNothing()
         {
-            Disabled.Add(ParamCode.Cond_us_cm);
-            var sessions = ImportedSessions();
+            using (var rig = ImportedLogs())
+            {
+                var choice = new ExportFileChoice();
+                rig.Services.Container.RegisterInstance<ISaveFileDialog>(choice).RegisterInstance<IFileOpener>(choice);
+                var export = rig.Resolve<IMeasurementSessionCsvExportProcess>();
+                var loaded = Load(rig, "North Pier", "South Dock");
+                export.Export(loaded);
+                Assert.Empty(rig.Services.Popups.OkMessages);
+                Assert.Empty(choice.Opened);
+                choice.Choice = Path.Combine(rig.Data.Path, "export.csv");
 
-            IEnumerable<ColumnDetail> columns;
-            IEnumerable<MeasurementDataGridRowItemViewModel> rows;
-            new MeasurementDataGridFactory(this, ViewDataTranslations).Create(sessions, out columns, out rows);
+                export.Export(loaded);
 
-            var temperature = columns.Single(x => x.Parameter == ParamCode.Temp_C);
-            Assert.Equal(new[] { "Time", "Date", "SiteName" }, columns.Take(3).Select(x => x.BindingPropertyName));
-            Assert.Equal("ErrorCode", columns.Last().BindingPropertyName);
-            Assert.DoesNotContain(columns, x => x.Parameter == ParamCode.Cond_us_cm);
-            Assert.Equal(Enumerable.Range(1, columns.Count() - 4).Select(x => "Parameter" + x), columns.Skip(3).Take(columns.Count() - 4).Select(x => x.BindingPropertyName));
-            var temperatureOf = typeof(MeasurementDataGridRowItemViewModel).GetProperty(temperature.BindingPropertyName);
-            Assert.Equal(new[] { "20.0", "21.0", "15.0", "16.0", "17.0" }, rows.Select(x => (string)temperatureOf.GetValue(x)));
-            Assert.Equal(new[] { "North Pier", "North Pier", "South Dock", "South Dock", "South Dock" }, rows.Select(x => x.SiteName));
-            Assert.Equal(ExoLog.At(ExoLog.Start + 3600, 2), rows.Last().Timestamp);
-        }
-
-        [Fact]
-        public void CsvExport_OfTwoSessions_WritesTheHeaderOnce_AndOneRowPerReadingTimeWithItsValues()
-        {
-            Disabled.UnionWith(new[] { ParamCode.Temp_F, ParamCode.Temp_K, ParamCode.Cond_ms_cm, ParamCode.Cond_Resistance_ohm });
-            var shell = new ExportShell { FileName = PathOf("export.csv") };
-
-            new MeasurementSessionCsvExportProcess(new MeasurementSessionCsvBuilder(this), shell, shell, this, shell, ViewDataTranslations)
-                .Export(ImportedSessions());
-
-            var lines = File.ReadAllLines(shell.FileName, Encoding.Default);
-            Assert.Equal("KorDSS MEASUREMENT DATA FILE EXPORT", lines[0]);
-            var header = Array.IndexOf(lines, "DATE,TIME,SITE,Temp (°C),Cond (µS/cm)");
-            Assert.True(header > 0, string.Join(Environment.NewLine, lines));
-            Assert.Equal(1, lines.Count(x => x.StartsWith("DATE,")));
-            var first = ExoLog.At(ExoLog.Start, 0);
-            Assert.Equal(first.ToShortDateString() + "," + first.ToLongTimeString() + ",North Pier,20.0,350.0", lines[header + 1]);
-            Assert.Equal(5, lines.Skip(header + 1).Count(x => x.Length > 0));
-            Assert.Equal(new[] { shell.FileName }, shell.Opened);
-        }
-
-        private List<MultiSensorParameterMeasurementSession> ImportedSessions()
-        {
-            Import(Log("pier.bin", "North Pier", ExoLog.Start, 20f, 21f), Log("dock.bin", "South Dock", ExoLog.Start + 3600, 15f, 16f, 17f));
-            return Sessions.GetAll().OrderBy(x => x.State.SessionStartDate).ToList();
+                var lines = File.ReadAllLines(choice.Choice, Encoding.Default);
+                Assert.Equal("KorDSS MEASUREMENT DATA FILE EXPORT", lines[0]);
+                var header = Array.IndexOf(lines, "DATE,TIME,SITE,Temp (°C),Cond (µS/cm)");
+                Assert.True(header > 0, string.Join(Environment.NewLine, lines));
+                Assert.Equal(1, lines.Count(x => x.StartsWith("DATE,")));
+                var first = ExoLog.At(ExoLog.Start, 0);
+                Assert.Equal(first.ToShortDateString() + "," + first.ToLongTimeString() + ",North Pier,20.0,350.0", lines[header + 1]);
+                Assert.Equal(5, lines.Skip(header + 1).Count(x => x.Length > 0));
+                Assert.Single(rig.Services.Popups.OkMessages);
+                Assert.Equal(new[] { choice.Choice }, choice.Opened);
+            }
         }
 
         /// <summary>
-        /// Sends the import message the shell's import sends, to the module's handler.
+        /// The rig with three logs imported: two readings at North Pier, three at South Dock an
+        /// hour later, one at Lake Shore a day before.
         /// </summary>
-        private void Import(params string[] fileNames)
+        private static DataViewRig ImportedLogs()
         {
-            var messenger = new Messenger();
-            var importProcess = new ExoBinaryLogImportProcess(NewFileParser(), Sessions, new MultipleFileImportProgressFactory(ShellTranslations));
-            new ImportBinarySensorDataMessageHandler(messenger, importProcess).Register();
-            messenger.Send(new ImportBinarySensorDataMessage(fileNames.ToList(), _progress.Add));
-        }
-
-        private string Log(string fileName, string siteName, uint start, params float[] temperatures)
-        {
-            var path = PathOf(fileName);
-            File.WriteAllBytes(path, ExoLog.Make(siteName, start, temperatures));
-            return path;
+            var rig = new DataViewRig();
+            rig.Import(
+                rig.WriteFile("pier.bin", ExoLog.Make("North Pier", ExoLog.Start, 20f, 21f)),
+                rig.WriteFile("dock.bin", ExoLog.Make("South Dock", ExoLog.Start + 3600, 15f, 16f, 17f)),
+                rig.WriteFile("lake.bin", ExoLog.Make("Lake Shore", ExoLog.Start - 86400, 10f)));
+            return rig;
         }
 
         /// <summary>
-        /// The save dialog answered with a file, the popups and the program that opens the file.
+        /// Loads the sessions at the given sites as the stored data controller loads those chosen
+        /// from the filter's list.
         /// </summary>
-        private sealed class ExportShell : ISaveFileDialog, IPopupManager, IFileOpener
+        private static List<MultiSensorParameterMeasurementSession> Load(DataViewRig rig, params string[] siteNames)
         {
-            public readonly List<string> Opened = new List<string>();
-
-            public string InitialDirectory { get; set; }
-            public bool AddExtension { get; set; }
-            public bool CheckPathExists { get; set; }
-            public string DefaultExt { get; set; }
-            public string Filter { get; set; }
-            public bool OverwritePrompt { get; set; }
-            public string FileName { get; set; }
-
-            public bool? ShowDialog()
-            {
-                return true;
-            }
-
-            public void OpenFile(string filename)
-            {
-                Opened.Add(filename);
-            }
-
-            public void EnqueueOkMessage(string title, string message)
-            {
-            }
-
-            public void ShowWaitScreen() { throw new NotSupportedException(); }
-            public void UpdateWaitScreenText(string text) { throw new NotSupportedException(); }
-            public void HideWaitScreen() { throw new NotSupportedException(); }
-            public void ShowPopupInterval(string title, TimeSpan minInterval, TimeSpan maxInterval, TimeSpan defaultInterval, Action<TimeSpan> successCallback) { throw new NotSupportedException(); }
-            public void ShowYesNoMessage(string title, string message, Action<bool> responseCallback) { throw new NotSupportedException(); }
-            public void ShowYesNoMessage(string title, string message, Action onYes, Action onNo) { throw new NotSupportedException(); }
-            public void Show(IYesNoNotification notification) { throw new NotSupportedException(); }
-            public void Show(IOkNotification notification) { throw new NotSupportedException(); }
-            public void ShowTextEnterPopup(string title, Action<string> callback) { throw new NotSupportedException(); }
+            var chosen = rig.Resolve<IHandheldStateRepository>().GetAll().Where(x => siteNames.Contains(x.Site.Name)).Select(x => x.SessionName).ToList();
+            return rig.Resolve<IMultiSensorParameterMeasurementSessionRepository>().GetByIds(chosen).ToList();
         }
     }
 }
