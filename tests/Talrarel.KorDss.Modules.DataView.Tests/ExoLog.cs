@@ -23,6 +23,15 @@ namespace Talrarel.KorDss.Modules.DataView.Tests
 
         public static byte[] Make(string siteName, uint start, params float[] temperatures)
         {
+            return Session(1, siteName, start, temperatures);
+        }
+
+        /// <summary>
+        /// The frames of one session, its records carrying the given id; with no site name, no site
+        /// frame.
+        /// </summary>
+        public static byte[] Session(byte id, string siteName, uint start, params float[] temperatures)
+        {
             var bytes = new List<byte>();
             var device = new byte[38];
             var type = (int)ProbeType.CT_Exo;
@@ -31,7 +40,7 @@ namespace Talrarel.KorDss.Modules.DataView.Tests
             BitConverter.GetBytes((ushort)(type / 100 % 100)).CopyTo(device, 4);
             device[6] = (byte)(type % 100);
             Encoding.ASCII.GetBytes(CtSerial).CopyTo(device, 17);
-            var dataType = new List<byte> { 1, 5, 2, 0, 0, 0, 0, 1, 1 };
+            var dataType = new List<byte> { id, 5, 2, 0, 0, 0, 0, 1, 1 };
             dataType.AddRange(device);
             foreach (var parameter in new[] { ParamCode.Temp_C, ParamCode.Cond_us_cm })
             {
@@ -40,16 +49,19 @@ namespace Talrarel.KorDss.Modules.DataView.Tests
             }
             Frame(bytes, RecordType.DataType, dataType);
 
-            var site = new byte[1 + 64 * 3 + 1];
-            site[0] = 1;
-            Encoding.Unicode.GetBytes("15S200456").CopyTo(site, 1);
-            Encoding.Unicode.GetBytes("Ann").CopyTo(site, 65);
-            Encoding.Unicode.GetBytes(siteName).CopyTo(site, 129);
-            Frame(bytes, RecordType.Site, site);
+            if (siteName != null)
+            {
+                var site = new byte[1 + 64 * 3 + 1];
+                site[0] = id;
+                Encoding.Unicode.GetBytes("15S200456").CopyTo(site, 1);
+                Encoding.Unicode.GetBytes("Ann").CopyTo(site, 65);
+                Encoding.Unicode.GetBytes(siteName).CopyTo(site, 129);
+                Frame(bytes, RecordType.Site, site);
+            }
 
             for (var i = 0; i < temperatures.Length; i++)
             {
-                var data = new List<byte> { 1 };
+                var data = new List<byte> { id };
                 data.AddRange(BitConverter.GetBytes(start + 60 * (uint)i));
                 data.AddRange(BitConverter.GetBytes((ushort)0));
                 data.AddRange(BitConverter.GetBytes(1u));

@@ -32,6 +32,30 @@ namespace Talrarel.KorDss.Modules.DataView.Tests
             }
         }
 
+        /// <summary>
+        /// A log holding two sessions, the second with no site record of its own (its site frame
+        /// lost, say): both import, the second at the log's first site, each with its own readings,
+        /// and deleting one leaves the other's readings.
+        /// </summary>
+        [Fact]
+        public void ImportMessage_ALogOfTwoSessions_StoresEachWithItsOwnReadings_EvenWithoutASiteOfItsOwn()
+        {
+            using (var rig = new DataViewRig())
+            {
+                var log = ExoLog.Session(1, "North Pier", ExoLog.Start, 20f, 21f).Concat(ExoLog.Session(2, null, ExoLog.Start + 3600, 15f, 16f, 17f)).ToArray();
+
+                var progress = rig.Import(rig.WriteFile("run1.bin", log));
+
+                Assert.True(progress.Last().IsComplete);
+                var repository = rig.Resolve<IMultiSensorParameterMeasurementSessionRepository>();
+                var sessions = repository.GetAll().OrderBy(x => x.State.SessionStartDate).ToList();
+                Assert.Equal(new[] { "North Pier", "North Pier" }, sessions.Select(x => x.State.Site.Name));
+                Assert.Equal(new[] { 2, 3 }, sessions.Select(x => x.MultiSensorParameterMeasurements.Count));
+                repository.Delete(sessions[0].State.SessionName);
+                Assert.Equal(new[] { 15.0, 16, 17 }, repository.GetAll().Single().MultiSensorParameterMeasurements.Select(x => x.SensorParameterMeasurements[new SensorParameter(ParamCode.Temp_C, ExoLog.CtSerial)]));
+            }
+        }
+
         [Fact]
         public void ImportMessage_ABadFile_IsReportedFailed_WhileTheOtherImports()
         {
