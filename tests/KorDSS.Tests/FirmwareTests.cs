@@ -1,7 +1,6 @@
-using System;
 using System.IO;
-using System.Linq;
 using System.Threading;
+using KorDss.TestSupport;
 using Talrarel.KorDss.Domain.Localization;
 using Talrarel.KorDss.Domain.Services;
 using Unity;
@@ -10,26 +9,12 @@ using Xunit;
 namespace Talrarel.KorDss.Shell.Tests
 {
     /// <summary>
-    /// Firmware updates of the stand-in ProDSS handheld from the files in the firmware folder.
+    /// Firmware updates of the stand-in ProDSS handheld and the sensors behind it from the files in
+    /// the firmware folder (the Instrument ribbon's tests update the handheld itself).
     /// </summary>
     [Collection("data folder")]
     public class FirmwareTests
     {
-        /// <summary>
-        /// An application image for version 2.1.7 as Intel HEX records (address, type and data;
-        /// the byte count and checksum are added): the upper address, the application header
-        /// (signature, version, then filler), the product code, code and the application end.
-        /// </summary>
-        private static readonly string[] Version217 =
-        {
-            "000004" + "0001",
-            "101000" + "D0DDDDDD" + "020001000700" + "AAAAAAAAAAAA",
-            "102000" + "000F00010001" + "11223344556677889900",
-            "103000" + "0102030405060708090A0B0C0D0E0F10",
-            "104000" + "1112131415161718191A1B1C" + "D1DDDDDD",
-            "000001"
-        };
-
         /// <summary>
         /// An .ExoSensor image for version 9.0.0, as Intel HEX records: the boot code (its header
         /// E0EEEEEE and version, code, its end E1EEEEEE), then the application (header D0DDDDDD,
@@ -44,33 +29,6 @@ namespace Talrarel.KorDss.Shell.Tests
             "000001"
         };
 
-        private static string Record(string fields)
-        {
-            var bytes = Enumerable.Range(0, fields.Length / 2).Select(i => Convert.ToByte(fields.Substring(2 * i, 2), 16)).ToList();
-            bytes.Insert(0, (byte)(bytes.Count - 3));
-            return ":" + string.Concat(bytes.Select(b => b.ToString("X2"))) + ((byte)-bytes.Sum(b => b)).ToString("X2");
-        }
-
-        [Fact]
-        public void EnsureAllFirmwareIsUpToDate_UpdatesTheHandheldFromANewerFile_AndTellsOfTheEnd()
-        {
-            using (var rig = new ShellRig())
-            {
-                File.WriteAllLines(Path.Combine(CommonConst.FirmwareDirectoryPath, "L3_handheld_2.1.7.hex"), Version217.Select(Record));
-                var connectionManager = rig.Connect();
-                var completed = new ManualResetEvent(false);
-                connectionManager.FirmwareUpdateCompleteEvent += device => completed.Set();
-
-                Assert.True(connectionManager.DevicesNeedFirmwareUpdate);
-                connectionManager.EnsureAllFirmwareIsUpToDate(false);
-
-                ShellRig.Await(completed, 60, "the firmware update did not end");
-                Assert.Equal(new ushort[] { 2, 1, 7 }, rig.Handheld.FirmwareVersion);
-                Assert.False(connectionManager.DevicesNeedFirmwareUpdate);
-                Assert.Equal(rig.Container.Resolve<IShellTranslations>().UpdatingOfAllDevicesIsNowComplete, Assert.Single(rig.Popups.OkMessages));
-            }
-        }
-
         /// <summary>
         /// The name of an .ExoSensor file has six version parts, the sensor reports three: a newer
         /// file is offered, its boot code and then its application uploaded, and once the sensor
@@ -81,7 +39,7 @@ namespace Talrarel.KorDss.Shell.Tests
         {
             using (var rig = new ShellRig())
             {
-                File.WriteAllLines(Path.Combine(CommonConst.FirmwareDirectoryPath, "603725-06REF_Firmware_ODO_9_0_0_0_0_0.ExoSensor"), ExoSensorVersion900.Select(Record));
+                File.WriteAllLines(Path.Combine(CommonConst.FirmwareDirectoryPath, "603725-06REF_Firmware_ODO_9_0_0_0_0_0.ExoSensor"), FirmwareImages.Lines(ExoSensorVersion900));
                 var connectionManager = rig.Connect();
                 var completed = new ManualResetEvent(false);
                 connectionManager.FirmwareUpdateCompleteEvent += device => completed.Set();
@@ -102,7 +60,7 @@ namespace Talrarel.KorDss.Shell.Tests
             using (var rig = new ShellRig())
             {
                 rig.Handheld.FirmwareVersion = new ushort[] { 3, 0, 0 };
-                File.WriteAllLines(Path.Combine(CommonConst.FirmwareDirectoryPath, "L3_handheld_2.1.7.hex"), Version217.Select(Record));
+                File.WriteAllLines(Path.Combine(CommonConst.FirmwareDirectoryPath, "L3_handheld_2.1.7.hex"), FirmwareImages.Lines(FirmwareImages.Handheld217));
                 var connectionManager = rig.Connect();
                 var completed = 0;
                 connectionManager.FirmwareUpdateCompleteEvent += device => completed++;
