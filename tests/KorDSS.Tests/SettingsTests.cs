@@ -170,9 +170,7 @@ namespace Talrarel.KorDss.Shell.Tests
         internal static string MakeSettingsFolder(ShellRig rig)
         {
             new DirectoryInitializer(rig.Container.Resolve<ILocalAppDataTalrarelDirectoryProvider>().AppDataTalrarelDirectory).Initialize();
-            var regionManager = new RegionManager();
-            regionManager.Regions.Add(new Region { Name = "NavigatorRegion2" });
-            rig.Container.RegisterInstance<IRegionManager>(regionManager);
+            rig.Container.Resolve<IRegionManager>().Regions.Add(new Region { Name = "NavigatorRegion2" });
             return rig.Container.Resolve<ISettingsFilePathProvider>().SettingsFilePath;
         }
 

@@ -7,13 +7,7 @@ using Talrarel.Common.Enums;
 using Talrarel.Common.Utilities;
 using Talrarel.ElroLin;
 using Talrarel.ElroLin.Communication.Services;
-using Talrarel.KorDss.Common.Interfaces;
 using Talrarel.KorDss.Domain.Services;
-using Talrarel.KorDss.Shell.Helpers;
-using Talrarel.KorDss.Shell.Services;
-using Talrarel.KorDss.Shell.Startup;
-using Talrarel.KorDss.Shell.Utility;
-using Talrarel.KorDss.Wpf.Services;
 using Unity;
 using Xunit;
 
