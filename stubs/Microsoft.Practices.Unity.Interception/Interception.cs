@@ -12,12 +12,16 @@ namespace Microsoft.Practices.Unity.InterceptionExtension
     public class Interception : UnityContainerExtension
     {
         /// <summary>
-        /// Adds the interception strategy after object initialization, so the lifetime manager
-        /// keeps the proxy rather than the object behind it.
+        /// Adds the interception strategy at the lifetime stage, after the container's own lifetime
+        /// strategy: its PostBuildUp runs just before the lifetime manager keeps the object, so the
+        /// lifetime keeps the proxy. A later stage would miss an interface mapped to a class that has
+        /// its own registration, since Unity 5 resolves it through the class's registration and ends
+        /// the build at the type mapping stage. Here that interface gets a proxy over the class's
+        /// instance, as under Unity 2.
         /// </summary>
         protected override void Initialize()
         {
-            Context.Strategies.Add(new InstanceInterceptionStrategy(), UnityBuildStage.PostInitialization);
+            Context.Strategies.Add(new InstanceInterceptionStrategy(), UnityBuildStage.Lifetime);
         }
     }
 }
