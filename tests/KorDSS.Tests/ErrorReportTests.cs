@@ -1,10 +1,7 @@
-using System;
-using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
-using Talrarel.KorDss.Common.Interfaces;
+using KorDss.TestSupport;
 using Talrarel.KorDss.Shell.ViewModels;
 using Xunit;
 
@@ -15,10 +12,10 @@ namespace Talrarel.KorDss.Shell.Tests
         [Fact]
         public void SendSupportEmail_WritesTheGzippedReportIntoTheChosenFolder_AndOpensIt_AndACancelledChoiceWritesNothing()
         {
-            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "KorDSS.Tests", Guid.NewGuid().ToString("N"))).FullName;
-            try
+            using (var data = new DataFolder())
             {
-                var started = new StartedProcesses();
+                var folder = Directory.CreateDirectory(data.Path).FullName;
+                var started = new ProcessLog();
                 new FriendlyErrorReportingViewModel("cancelled", () => string.Empty, started).SendSupportEmailCommand.Execute(null);
                 var report = new FriendlyErrorReportingViewModel("System.IO.IOException: disk full", () => folder, started) { Message = "It stopped while syncing." };
 
@@ -33,29 +30,7 @@ namespace Talrarel.KorDss.Shell.Tests
                     Assert.Contains("Exception Error: System.IO.IOException: disk full", text);
                 }
 
-                Assert.Equal("Explorer.exe " + folder, started.Single());
-            }
-            finally
-            {
-                Directory.Delete(folder, true);
-            }
-        }
-
-        private sealed class StartedProcesses : List<string>, IProcessWrapper
-        {
-            public void Start(string processUrl)
-            {
-                Add(processUrl);
-            }
-
-            public void Start(ProcessStartInfo startInfo)
-            {
-                Add(startInfo.FileName + " " + startInfo.Arguments);
-            }
-
-            public void ExecuteFileWindowless(string filePath)
-            {
-                Add(filePath);
+                Assert.Equal("Explorer.exe " + folder, started.Started.Single());
             }
         }
     }

@@ -1,12 +1,9 @@
 using System;
-using System.Linq;
 using System.Threading;
 using HandheldStandIn;
 using KorDss.TestSupport;
 using Talrarel.Common.Enums;
 using Talrarel.Common.Utilities;
-using Talrarel.ElroLin;
-using Talrarel.ElroLin.Communication.Services;
 using Talrarel.KorDss.Domain.Services;
 using Unity;
 using Xunit;
@@ -67,10 +64,7 @@ namespace Talrarel.KorDss.Shell.Tests
         /// </summary>
         public IConnectionManager Connect()
         {
-            var connectionManager = Container.Resolve<IConnectionManager>();
-            var description = Container.Resolve<IDeviceProvider>().Scan().Single(d => d.MfgSerialNumber == Handheld.SerialNumber);
-            DeviceJob.Within(() => { connectionManager.ConnectToDevice(description); return 0; });
-            return connectionManager;
+            return Services.Connect(Handheld.SerialNumber);
         }
 
         /// <summary>

@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Data.SQLite;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Threading;
 using GalaSoft.MvvmLight.Messaging;
 using HandheldStandIn;
 using Microsoft.Practices.Prism.Regions;
@@ -30,7 +33,6 @@ using Talrarel.KorDss.Shell.Helpers;
 using Talrarel.KorDss.Shell.Notifications;
 using Talrarel.KorDss.Shell.Services;
 using Talrarel.KorDss.Shell.Services.Importers;
-using Talrarel.KorDss.Shell.Services.UpdateAcquisition;
 using Talrarel.KorDss.Shell.Settings;
 using Talrarel.KorDss.Shell.Startup;
 using Talrarel.KorDss.Shell.Utility;
@@ -46,6 +48,7 @@ using Talrarel.KorDss.ZenteNo.Services;
 using Talrarel.Localization;
 using Unity;
 using Unity.Lifetime;
+using Xunit;
 using DataPointsXmlFileProcessor = Talrarel.KorDss.DataAccess.Services.DataPointsXmlFileProcessor;
 using IDataPointsXmlFileProcessor = Talrarel.KorDss.DataAccess.Services.IDataPointsXmlFileProcessor;
 using IMessenger = GalaSoft.MvvmLight.Messaging.IMessenger;
@@ -60,7 +63,8 @@ namespace KorDss.TestSupport
     /// lifetime here is the shell's own; the update pipeline is the shell's RegisterUpdateAcquirer
     /// itself. In place of what WPF or Windows would do: the stand-in serial bus is the WMI scanner,
     /// watchers and ports, pop-ups and wait screens are kept in a log, calls are dispatched on the
-    /// calling thread and timers tick when the test says.
+    /// calling thread and timers tick when the test says; each test has a messenger of its own in
+    /// place of Messenger.Default.
     /// </summary>
     public sealed class ShellServices : IDisposable
     {
@@ -236,6 +240,31 @@ namespace KorDss.TestSupport
             File.Copy(paths.BackupDatabaseFilePath, paths.DatabaseFilePath);
             new DbMigrator(paths).MigrateIfNeededToNewerSchema();
             return this;
+        }
+
+        /// <summary>
+        /// Connects the attached handheld with that serial number through the shell's connection
+        /// manager, and returns the manager.
+        /// </summary>
+        public IConnectionManager Connect(string serialNumber)
+        {
+            var connectionManager = Container.Resolve<IConnectionManager>();
+            var description = Container.Resolve<IDeviceProvider>().Scan().Single(device => device.MfgSerialNumber == serialNumber);
+            DeviceJob.Within(() => { connectionManager.ConnectToDevice(description); return 0; });
+            return connectionManager;
+        }
+
+        /// <summary>
+        /// Syncs the connected handheld, waiting until the sync ends as completed.
+        /// </summary>
+        public void Sync(IConnectionManager connectionManager)
+        {
+            var ended = new List<SyncEndedType>();
+            var signal = new ManualResetEvent(false);
+            Container.Resolve<ISyncDataProvider>().SyncEnded += (type, device) => { ended.Add(type); signal.Set(); };
+            Assert.True(connectionManager.StartSync());
+            Assert.True(signal.WaitOne(TimeSpan.FromSeconds(30)), "the sync did not end");
+            Assert.Equal(SyncEndedType.Completed, Assert.Single(ended));
         }
 
         public void Dispose()

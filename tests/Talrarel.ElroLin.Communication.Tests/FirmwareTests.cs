@@ -1,33 +1,23 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using KorDss.TestSupport;
 using Talrarel.ElroLin.Communication.Factories;
 using Talrarel.ElroLin.Communication.Services;
-using Talrarel.ElroLin.IntelHex;
 using Xunit;
 
 namespace Talrarel.ElroLin.Communication.Tests
 {
     public class FirmwareTests
     {
-        private const string UpperAddress = "000004" + "0001";
-        private const string AppStart = "101000" + "D0DDDDDD" + "020001000700" + "AAAAAAAAAAAA";
-        private const string ProductCode = "102000" + "000F00010001" + "11223344556677889900";
-        private const string Code = "103000" + "0102030405060708090A0B0C0D0E0F10";
-        private const string AppEnd = "104000" + "1112131415161718191A1B1C" + "D1DDDDDD";
-        private const string EndOfFile = "000001";
-
         /// <summary>
-        /// An Intel HEX file of records given as address, type and data; the program's own record
-        /// factory adds their byte counts and checksums.
+        /// An Intel HEX file of the given records.
         /// </summary>
-        private static string HexFile(params string[] records)
+        private static string HexFile(IEnumerable<string> records)
         {
-            var factory = new IntelHexRecordFactory();
             var path = Path.GetTempFileName();
-            var lines = records.Select(r => factory.Create((r.Length / 2 - 3).ToString("X2"), r.Substring(0, 4), r.Substring(4, 2), r.Substring(6)));
-            File.WriteAllText(path, string.Join(Environment.NewLine, lines));
+            File.WriteAllLines(path, FirmwareImages.Lines(records));
             return path;
         }
 
@@ -45,7 +35,7 @@ namespace Talrarel.ElroLin.Communication.Tests
             {
                 var handheld = rig.Connect();
 
-                Assert.True(Update(handheld, HexFile(UpperAddress, AppStart, ProductCode, Code, AppEnd, EndOfFile)));
+                Assert.True(Update(handheld, HexFile(FirmwareImages.Handheld217)));
 
                 Assert.Equal("2.1.7", DeviceJob.Within(() => handheld.GetFirmwareVersion(handheld.Address)));
                 Assert.Equal(0, rig.Handheld.StatusByte);
@@ -60,7 +50,7 @@ namespace Talrarel.ElroLin.Communication.Tests
                 var handheld = rig.Connect();
                 const string outsideTheApp = "200000" + "0102030405060708090A0B0C0D0E0F10";
 
-                Assert.False(Update(handheld, HexFile(UpperAddress, AppStart, ProductCode, Code, outsideTheApp, AppEnd, EndOfFile)));
+                Assert.False(Update(handheld, HexFile(FirmwareImages.Handheld217.Take(4).Concat(new[] { outsideTheApp }).Concat(FirmwareImages.Handheld217.Skip(4)))));
 
                 Assert.Equal(new ushort[] { 2, 0, 3 }, rig.Handheld.FirmwareVersion);
             }

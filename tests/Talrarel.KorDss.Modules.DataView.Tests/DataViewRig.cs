@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
-using System.Threading;
 using HandheldStandIn;
 using KorDss.TestSupport;
 using Talrarel.Common.Enums;
-using Talrarel.ElroLin.Communication.Services;
 using Talrarel.KorDss.Domain.Enums.Units;
 using Talrarel.KorDss.Domain.MessageObjects;
 using Talrarel.KorDss.Domain.Services;
@@ -18,7 +15,6 @@ using Talrarel.KorDss.Modules.DataView.Services;
 using Talrarel.KorDss.Shell.Settings;
 using Unity;
 using Unity.Lifetime;
-using Xunit;
 using IMessenger = GalaSoft.MvvmLight.Messaging.IMessenger;
 
 namespace Talrarel.KorDss.Modules.DataView.Tests
@@ -93,27 +89,7 @@ namespace Talrarel.KorDss.Modules.DataView.Tests
         /// </summary>
         public IConnectionManager Connect()
         {
-            var connectionManager = Resolve<IConnectionManager>();
-            var description = Resolve<IDeviceProvider>().Scan().Single();
-            DeviceJob.Within(() =>
-            {
-                connectionManager.ConnectToDevice(description);
-                return 0;
-            });
-            return connectionManager;
-        }
-
-        /// <summary>
-        /// Waits until the condition holds, failing the test after 20 seconds.
-        /// </summary>
-        public static void Await(Func<bool> condition, string what)
-        {
-            var until = DateTime.Now.AddSeconds(20);
-            while (!condition())
-            {
-                Assert.True(DateTime.Now < until, what);
-                Thread.Sleep(20);
-            }
+            return Services.Connect(Handheld.SerialNumber);
         }
 
         public void Dispose()

@@ -2,6 +2,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using GalaSoft.MvvmLight.Messaging;
+using KorDss.TestSupport;
 using Talrarel.Common.Enums;
 using Talrarel.KorDss.Domain.Interfaces.Repositories;
 using Talrarel.KorDss.Domain.MessageObjects;
@@ -33,7 +34,7 @@ namespace Talrarel.KorDss.Modules.DataView.Tests
                 rig.Resolve<ISiteRepository>().Save(new Site { Name = "North Pier", Description = "Jetty" });
                 controller.SetCurrentSite(rig.Resolve<ISiteRepository>().GetAll().Single());
                 rig.Connect();
-                DataViewRig.Await(() => Values().Count == 1, "no first reading");
+                DeviceJob.WaitUntil(() => Values().Count == 1, "no first reading");
                 Assert.True(_screen.IsDeviceConnected);
                 Assert.Equal(new[] { "15C301001", "15D302002", "15H100123" }, new[] { ParamCode.Temp_C, ParamCode.ODOSat, ParamCode.Baro_mmHg }.Select(p => _screen.Model.AvailableSensorParameters.Single(x => x.Parameter == p).SensorSerialNumber));
                 rig.Temperature.Value = 23.5f;
@@ -49,7 +50,7 @@ namespace Talrarel.KorDss.Modules.DataView.Tests
                 controller.StartRecording();
                 controller.CollectionInterval = TimeSpan.FromSeconds(1);
 
-                DataViewRig.Await(() => !controller.IsRecording, "the recording did not stop");
+                DeviceJob.WaitUntil(() => !controller.IsRecording, "the recording did not stop");
                 Assert.Equal(new[] { 21.5, 23.5, 23.5 }, Values().Take(3));
                 var session = rig.Resolve<IMultiSensorParameterMeasurementSessionRepository>().GetAll().Single();
                 Assert.Equal("North Pier", session.State.Site.Name);
@@ -90,10 +91,10 @@ namespace Talrarel.KorDss.Modules.DataView.Tests
                 var controller = StartLiveData(rig);
                 controller.SetCurrentSite(new Site { Name = "Default" });
                 var connectionManager = rig.Connect();
-                DataViewRig.Await(() => Values().Count == 1, "no first reading");
+                DeviceJob.WaitUntil(() => Values().Count == 1, "no first reading");
                 controller.StartRecording();
                 controller.CollectionInterval = TimeSpan.FromSeconds(1);
-                DataViewRig.Await(() => Values().Count == 2, "no recorded reading");
+                DeviceJob.WaitUntil(() => Values().Count == 2, "no recorded reading");
 
                 connectionManager.DisconnectCurrentDevice();
 

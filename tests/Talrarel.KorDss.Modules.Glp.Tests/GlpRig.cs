@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading;
 using HandheldStandIn;
 using KorDss.TestSupport;
-using Talrarel.ElroLin.Communication.Services;
 using Talrarel.KorDss.DataAccess;
 using Talrarel.KorDss.DataAccessInterfaces.Interfaces;
 using Talrarel.KorDss.Domain.Entities;
@@ -13,7 +11,6 @@ using Talrarel.KorDss.Modules.Glp.Domain;
 using Talrarel.KorDss.Modules.Glp.Services;
 using Unity;
 using Unity.Lifetime;
-using Xunit;
 
 namespace Talrarel.KorDss.Modules.Glp.Tests
 {
@@ -57,15 +54,7 @@ namespace Talrarel.KorDss.Modules.Glp.Tests
         {
             Container.Resolve<ISyncGlpService>().Register();
             Services.Bus.Plug("COM7", handheld);
-            var ended = new List<SyncEndedType>();
-            var signal = new ManualResetEvent(false);
-            Container.Resolve<ISyncDataProvider>().SyncEnded += (type, device) => { ended.Add(type); signal.Set(); };
-            var connectionManager = Container.Resolve<IConnectionManager>();
-            var description = Container.Resolve<IDeviceProvider>().Scan().Single();
-            DeviceJob.Within(() => { connectionManager.ConnectToDevice(description); return 0; });
-            Assert.True(connectionManager.StartSync());
-            Assert.True(signal.WaitOne(TimeSpan.FromSeconds(30)), "the sync did not end");
-            Assert.Equal(SyncEndedType.Completed, Assert.Single(ended));
+            Services.Sync(Services.Connect(handheld.SerialNumber));
         }
 
         /// <summary>

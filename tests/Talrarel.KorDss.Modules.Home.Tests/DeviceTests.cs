@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using KorDss.TestSupport;
 using Talrarel.Common.Enums;
 using Talrarel.KorDss.Common.Services;
 using Talrarel.KorDss.Domain.Models;
@@ -28,7 +29,7 @@ namespace Talrarel.KorDss.Modules.Home.Tests
         {
             var model = rig.Container.Resolve<IHandheldDeviceModelFactory>().Create(rig.PlugIn());
             model.Connect();
-            HomeRig.WaitUntil(() => model.IsConnected, "the handheld did not connect");
+            DeviceJob.WaitUntil(() => model.IsConnected, "the handheld did not connect");
             return model;
         }
 
@@ -72,7 +73,7 @@ namespace Talrarel.KorDss.Modules.Home.Tests
             {
                 var device = rig.PlugIn();
 
-                HomeRig.WaitUntil(() => device.IsConnected, "the attached handheld was not connected");
+                DeviceJob.WaitUntil(() => device.IsConnected, "the attached handheld was not connected");
             }
         }
 
@@ -90,7 +91,7 @@ namespace Talrarel.KorDss.Modules.Home.Tests
 
                 model.DownloadDataAsync();
 
-                HomeRig.WaitUntil(() => model.SyncState == HandheldSyncingState.Complete, "the sync did not end");
+                DeviceJob.WaitUntil(() => model.SyncState == HandheldSyncingState.Complete, "the sync did not end");
                 Assert.Equal("Date,Temp\r\n2024-05-01,21.5\r\n", File.ReadAllText(Path.Combine(exports, "survey.csv")));
             }
         }
@@ -102,11 +103,11 @@ namespace Talrarel.KorDss.Modules.Home.Tests
             {
                 var model = ConnectedModel(rig);
                 model.DownloadDataAsync();
-                HomeRig.WaitUntil(() => model.SyncState == HandheldSyncingState.InProgress, "no sync started");
+                DeviceJob.WaitUntil(() => model.SyncState == HandheldSyncingState.InProgress, "no sync started");
 
                 model.CancelDownloadDataAsync();
 
-                HomeRig.WaitUntil(() => model.SyncState == HandheldSyncingState.Canceled, "the sync did not end as canceled");
+                DeviceJob.WaitUntil(() => model.SyncState == HandheldSyncingState.Canceled, "the sync did not end as canceled");
             }
         }
 

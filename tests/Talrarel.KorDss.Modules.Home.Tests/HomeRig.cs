@@ -1,13 +1,9 @@
 using System;
-using System.Diagnostics;
 using System.Linq;
-using System.Threading;
 using HandheldStandIn;
 using KorDss.TestSupport;
 using Talrarel.Common.Enums;
 using Talrarel.Common.Utilities;
-using Talrarel.ElroLin;
-using Talrarel.ElroLin.Communication.Services;
 using Talrarel.KorDss.Common.Interfaces;
 using Talrarel.KorDss.Domain.Services;
 using Talrarel.KorDss.Modules.Home.Domain;
@@ -86,7 +82,7 @@ namespace Talrarel.KorDss.Modules.Home.Tests
             Services.Bus.Plug(Port, Handheld);
             var hub = Container.Resolve<IDeviceHub>();
             HandheldDevice device = null;
-            WaitUntil(() => (device = hub.Devices.ToArray().FirstOrDefault(d => d.SerialNumber == Handheld.SerialNumber)) != null, "the attached handheld did not join the hub");
+            DeviceJob.WaitUntil(() => (device = hub.Devices.ToArray().FirstOrDefault(d => d.SerialNumber == Handheld.SerialNumber)) != null, "the attached handheld did not join the hub");
             return device;
         }
 
@@ -96,19 +92,6 @@ namespace Talrarel.KorDss.Modules.Home.Tests
         public static uint Address(string serialNumber)
         {
             return UnitConversion.SerialNumToAddress(serialNumber, false);
-        }
-
-        /// <summary>
-        /// Waits for the condition, failing the test after 20 seconds.
-        /// </summary>
-        public static void WaitUntil(Func<bool> condition, string what)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!condition())
-            {
-                Assert.True(watch.Elapsed < TimeSpan.FromSeconds(20), what);
-                Thread.Sleep(50);
-            }
         }
 
         public void Dispose()

@@ -4,8 +4,6 @@ using HandheldStandIn;
 using KorDss.TestSupport;
 using Talrarel.Common.Enums;
 using Talrarel.Common.Utilities;
-using Talrarel.ElroLin;
-using Talrarel.ElroLin.Communication.Services;
 using Talrarel.KorDss.Common.Interfaces;
 using Talrarel.KorDss.Common.Services;
 using Talrarel.KorDss.Domain.Services;
@@ -90,14 +88,7 @@ namespace Talrarel.KorDss.Modules.Instrument.Tests
         /// </summary>
         public IConnectionManager Connect()
         {
-            var connectionManager = Container.Resolve<IConnectionManager>();
-            var description = Container.Resolve<IDeviceProvider>().Scan().Single(device => device.MfgSerialNumber == Handheld.SerialNumber);
-            DeviceJob.Within(() =>
-            {
-                connectionManager.ConnectToDevice(description);
-                return 0;
-            });
-            return connectionManager;
+            return Services.Connect(Handheld.SerialNumber);
         }
 
         /// <summary>

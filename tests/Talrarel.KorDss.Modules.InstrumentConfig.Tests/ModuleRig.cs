@@ -1,9 +1,7 @@
 using System;
-using System.Linq;
 using HandheldStandIn;
 using KorDss.TestSupport;
 using Talrarel.Common.Enums;
-using Talrarel.ElroLin.Communication.Services;
 using Talrarel.KorDss.Domain.Interfaces;
 using Talrarel.KorDss.Domain.Services;
 using Talrarel.KorDss.Modules.InstrumentConfig.Messaging;
@@ -74,10 +72,7 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.Tests
         /// </summary>
         public IConnectionManager Connect()
         {
-            var connectionManager = Container.Resolve<IConnectionManager>();
-            var description = Container.Resolve<IDeviceProvider>().Scan().Single();
-            DeviceJob.Within(() => { connectionManager.ConnectToDevice(description); return 0; });
-            return connectionManager;
+            return Services.Connect(Handheld.SerialNumber);
         }
 
         public void Dispose()

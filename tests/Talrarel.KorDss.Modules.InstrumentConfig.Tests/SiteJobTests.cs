@@ -1,9 +1,6 @@
-using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
-using System.Threading;
 using Talrarel.KorDss.Domain.Interfaces.Repositories;
 using Talrarel.KorDss.Domain.Models.Sites;
 using Talrarel.KorDss.Domain.Services;
@@ -28,15 +25,9 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.Tests
                 rig.Handheld.Files.Write(@"a:\sites", "Bay%20Pier.site", SiteFile("CreationDate=05/01/24\r\nLatitude=44.25\r\nLongitude=-71.5\r\nDescription=north\r\nCustomField3=Buoy 7"));
                 rig.Handheld.Files.Write(@"a:\sites", "Ford.site", SiteFile("CreationDate=05/02/24\r\nLatitude=44,5\r\nLongitude=-71.25\r\nDescription=ford"));
                 rig.Container.Resolve<ISyncSiteService>().Register();
-                var connectionManager = rig.Connect();
-                var ended = new List<SyncEndedType>();
-                var signal = new ManualResetEvent(false);
-                rig.Container.Resolve<ISyncDataProvider>().SyncEnded += (type, device) => { ended.Add(type); signal.Set(); };
 
-                Assert.True(connectionManager.StartSync());
+                rig.Services.Sync(rig.Connect());
 
-                Assert.True(signal.WaitOne(TimeSpan.FromSeconds(30)), "the sync did not end");
-                Assert.Equal(SyncEndedType.Completed, Assert.Single(ended));
                 Assert.Equal(new[] { "Bay Pier north 44.25 -71.5 3 Buoy 7", "Ford ford 44.5 -71.25 " },
                     rig.Container.Resolve<ISiteRepository>().GetAll().OrderBy(site => site.Name).Select(site => string.Join(" ", site.Name, site.Description,
                         site.GpsCoordinate.Latitude, site.GpsCoordinate.Longitude, string.Join(";", site.SiteFields.Select(field => field.Id + " " + field.Text)))));

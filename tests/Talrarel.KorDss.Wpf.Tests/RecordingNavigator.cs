@@ -5,11 +5,10 @@ using Talrarel.KorDss.Domain.Interfaces;
 namespace Talrarel.KorDss.Wpf.Tests
 {
     /// <summary>
-    /// A shell navigator that records the overlays shown and closed.
+    /// A shell navigator that records the overlays closed.
     /// </summary>
     internal sealed class RecordingNavigator : IShellNavigatorService
     {
-        public readonly List<object> Shown = new List<object>();
         public readonly List<string> Closed = new List<string>();
 
         public void RibbonNavigate(Uri destinationUri)
@@ -22,12 +21,10 @@ namespace Talrarel.KorDss.Wpf.Tests
 
         public void OverlayNavigate(Uri destinationUri)
         {
-            Shown.Add(destinationUri);
         }
 
         public void OverlayNavigate(object view)
         {
-            Shown.Add(view);
         }
 
         public void CloseOverlay()

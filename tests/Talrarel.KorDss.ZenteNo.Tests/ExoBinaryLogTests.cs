@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using KorDss.TestSupport;
 using Talrarel.Common.Enums;
 using Talrarel.ElroLin.Communication.Services;
 using Talrarel.KorDss.Common.Services;

@@ -2,13 +2,13 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using Talrarel.KorDss.Common.Interfaces;
 
-namespace Talrarel.KorDss.Modules.Home.Tests
+namespace KorDss.TestSupport
 {
     /// <summary>
-    /// The processes that the program starts (the user manual, the support page), kept rather than
-    /// started: no help viewer or browser runs here.
+    /// The processes that the program starts (the user manual, the support page, the error
+    /// report's folder), kept rather than started: no help viewer, browser or explorer runs here.
     /// </summary>
-    internal sealed class ProcessLog : IProcessWrapper
+    public sealed class ProcessLog : IProcessWrapper
     {
         public readonly List<string> Started = new List<string>();
 
@@ -19,7 +19,7 @@ namespace Talrarel.KorDss.Modules.Home.Tests
 
         public void Start(ProcessStartInfo startInfo)
         {
-            Started.Add(startInfo.FileName);
+            Started.Add(startInfo.FileName + " " + startInfo.Arguments);
         }
 
         public void ExecuteFileWindowless(string filePath)

@@ -7,12 +7,12 @@ using Talrarel.Common.Enums;
 using Talrarel.ElroLin.Communication.Services;
 using Talrarel.KorDss.ZenteNo.ExoBinaryLog.Records;
 
-namespace Talrarel.KorDss.ZenteNo.Tests
+namespace KorDss.TestSupport
 {
     /// <summary>
     /// Writes an EXO binary log: frames of sync 0xDEAD, type, length, data and the project's CRC.
     /// </summary>
-    internal sealed class ExoLogWriter
+    public sealed class ExoLogWriter
     {
         private readonly List<byte> _bytes = new List<byte>();
 
@@ -77,8 +77,13 @@ namespace Talrarel.KorDss.ZenteNo.Tests
 
         public string Save(string path)
         {
-            File.WriteAllBytes(path, _bytes.ToArray());
+            File.WriteAllBytes(path, ToArray());
             return path;
+        }
+
+        public byte[] ToArray()
+        {
+            return _bytes.ToArray();
         }
 
         private ExoLogWriter Frame(RecordType type, byte[] data)
