@@ -211,13 +211,13 @@ namespace Talrarel.KorDss.Shell.Services
         }
 
         /// <summary>
-        /// A version in the six two-digit parts that GetVersion gives an .ExoSensor file name,
-        /// missing parts as 0: a device reports three ("1.0.0"), a .hex name has three, an
-        /// .ExoSensor name six ("09.00.00.00.00.00").
+        /// The version with zero parts added, so that the GetVersion that CompareByVersion runs
+        /// gives it six two-digit parts, as it gives an .ExoSensor file name: a device reports three
+        /// parts ("1.0.0"), a .hex name has three, an .ExoSensor name six ("09.00.00.00.00.00").
         /// </summary>
         private static string SixParts(string version)
         {
-            return (version + ".0.0.0.0.0").GetVersion();
+            return version + ".0.0.0.0.0";
         }
 
         /// <summary>

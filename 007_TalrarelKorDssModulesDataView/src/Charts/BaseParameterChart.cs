@@ -5,7 +5,6 @@ using System.Collections.Specialized;
 using System.Windows;
 using System.Windows.Media;
 using Talrarel.Common.Enums;
-using Talrarel.KorDss.Common.Services;
 using Visiblox.Charts;
 
 namespace Talrarel.KorDss.Modules.DataView.Charts
@@ -17,7 +16,6 @@ namespace Talrarel.KorDss.Modules.DataView.Charts
     public abstract class BaseParameterChart : Chart
     {
         private readonly Dictionary<string, Action> _seriesRemovers = new Dictionary<string, Action>();
-        private readonly ParamCodeStringService _paramCodeStringService = new ParamCodeStringService();
 
         protected BaseParameterChart(ParamCode paramCode, bool isVisible, IAxis xAxis)
         {
@@ -38,14 +36,6 @@ namespace Talrarel.KorDss.Modules.DataView.Charts
         public event VisibilityChangedEventHandler VisibilityChangedEvent;
 
         public ParamCode ParamCode { get; private set; }
-
-        /// <summary>
-        /// The parameter's name and unit, the chart's Y axis title.
-        /// </summary>
-        public string Title
-        {
-            get { return _paramCodeStringService.GetNameWithUnit(ParamCode); }
-        }
 
         /// <summary>
         /// The trackball that follows the mouse over this chart.

@@ -894,7 +894,7 @@ namespace Talrarel.KorDss.Modules.DataView.ViewModels
                                                                }
 
                                                                // The list is read again, so the deleted sessions leave it.
-                                                               _refreshData = true;
+                                                               SignalToRefreshDataUponNextView();
                                                                this.FilterResultsUsingAllFilters( true );
 
                                                                // The count comes from the list captured before

@@ -28,14 +28,14 @@ namespace Talrarel.KorDss.Modules.Glp.Services
             {
                 foreach (var handheld in glpData)
                 {
-                    // Create HandHeld node and append to main node
+                    // HandHeld node; a copy goes into each of its calibrations' GLPRecord
                     var hh = xDoc.CreateElement("Handheld");
                     hh.AppendChild(xDoc.CreateElement("SerialNumber")).InnerText = handheld.HandheldSN;
                     hh.AppendChild(xDoc.CreateElement("FirmwareVersion")).InnerText = handheld.HandheldFW;
 
                     foreach (var sensor in handheld.SensorDescriptionInfo)
                     {
-                        // Create Sensor node and append to main node
+                        // Sensor node; a copy goes into each of its calibrations' GLPRecord
                         var senNode = xDoc.CreateElement("Sensor");
                         // Enum values are written as their integer codes, not names, for the
                         // probe, status and parameter.
@@ -45,7 +45,7 @@ namespace Talrarel.KorDss.Modules.Glp.Services
 
                         foreach (var calSession in sensor.SensorCalInfo)
                         {
-                            // Create Cal data node and append to sensor node
+                            // Cal data node, appended to its copy of the sensor node
                             var calNode = xDoc.CreateElement("CalibrationData");
                             calNode.AppendChild(xDoc.CreateElement("Date")).InnerText = calSession.SensorCalDate.Value.ToString(DateFormat, CultureInfo.InvariantCulture);
                             calNode.AppendChild(xDoc.CreateElement("CalibrationStatus")).InnerText = ((int)calSession.CalStatus).ToString();

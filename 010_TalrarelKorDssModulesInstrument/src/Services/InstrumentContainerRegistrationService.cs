@@ -11,14 +11,15 @@ namespace Talrarel.KorDss.Modules.Instrument.Services
 {
     /// <summary>
     /// Registers the Instrument module's services, view models and views. Services and view
-    /// models are container singletons with logging interception behaviour.
+    /// models are container singletons, most with logging interception behaviour.
     /// </summary>
     public class InstrumentContainerRegistrationService : IContainerRegistrationService
     {
         public void Register(IUnityContainer unityContainer)
         {
             // The views take the map and ribbon view models by class, so those classes are the
-            // singletons and their interfaces map onto them: view and services share one instance.
+            // singletons; the ribbon's interface maps onto its class: view and services share one
+            // instance.
             unityContainer
                 .RegisterType<IInstrumentNavigatorService, InstrumentNavigatorService>(
                     new ContainerControlledLifetimeManager(),
@@ -43,7 +44,6 @@ namespace Talrarel.KorDss.Modules.Instrument.Services
                     new ContainerControlledLifetimeManager(),
                     new InterceptionBehavior<LoggingInterceptionBehavior<LogAllExceptionPolicy>>())
                 .RegisterType<InstrumentMapViewModel>(new ContainerControlledLifetimeManager())
-                .RegisterType<IInstrumentMapViewModel, InstrumentMapViewModel>()
                 .RegisterType<InstrumentRibbonTabViewModel>(new ContainerControlledLifetimeManager())
                 .RegisterType<IInstrumentRibbonTabViewModel, InstrumentRibbonTabViewModel>()
                 .RegisterType<object, InstrumentMapView>(typeof(InstrumentMapView).ToString())

@@ -52,7 +52,7 @@ namespace Talrarel.KorDss.Infrastructure.Services
 
         private void HandleNavigateToModuleMessage(NavigateToModuleMessage message)
         {
-            // The module is meant when the name starts with this assembly's name and a dot, e.g.
+            // The module is meant when the name contains this assembly's name and a dot, e.g.
             // the name of one of its views.
             var moduleName = Assembly.GetExecutingAssembly().GetName().Name;
             if (message.ModuleName.Contains(moduleName + "."))
