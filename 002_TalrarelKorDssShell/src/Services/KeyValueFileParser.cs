@@ -34,7 +34,7 @@ namespace Talrarel.KorDss.Shell.Services
             // Any read failure returns whatever lines were read so far instead of throwing.
             try
             {
-                using (var stream = new FileStream(_filePath, FileMode.Open))
+                using (var stream = new FileStream(_filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     var reader = new StreamReader(stream);
                     while (!reader.EndOfStream)
