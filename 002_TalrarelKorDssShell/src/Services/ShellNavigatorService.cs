@@ -32,15 +32,15 @@ namespace Talrarel.KorDss.Shell.Services
         {
             var region2 = _extendRegionManager.Regions["NavigatorRegion2"];
 
-            // Only the first view in the overlay region is removed, so with two stacked overlays
-            // the second one becomes the next candidate for activation.
+            // Only the last view in the overlay region is removed, so with two stacked overlays
+            // the one beneath it becomes the next candidate for activation.
             if (region2.Views.Any())
-                region2.Remove(region2.Views.First());
+                region2.Remove(region2.Views.Last());
 
-            // Checked again because the removal may have emptied the region, and First would throw
+            // Checked again because the removal may have emptied the region, and Last would throw
             // on an empty collection.
             if (region2.Views.Any())
-                region2.Activate(region2.Views.First());
+                region2.Activate(region2.Views.Last());
             //===============================================
             // The shared view model is not called again
             // when the region changes, so refresh the views.
@@ -61,7 +61,7 @@ namespace Talrarel.KorDss.Shell.Services
                     region2.Remove(region2.Views.First(p => p.ToString() == viewName));
 
                 if (region2.Views.Any())
-                    region2.Activate(region2.Views.First());
+                    region2.Activate(region2.Views.Last());
                 _messenger.Send<RefreshViewsMessage>(new RefreshViewsMessage());
             }
         }
