@@ -106,10 +106,12 @@ namespace Talrarel.KorDss.Shell.Services
                 _runningListOfSourcesRemainingBeforeSyncIsComplete.Remove(syncHandlerId);
                 // With no handlers registered, the first completion call ends the sync at once;
                 // ids that are unknown or already removed are ignored; a canceled sync has ended.
-                isSynced = _runningListOfSourcesRemainingBeforeSyncIsComplete.Any() == false;
+                isSynced = _isSyncActive && _runningListOfSourcesRemainingBeforeSyncIsComplete.Any() == false;
+                if (isSynced)
+                    _isSyncActive = false;
             }
 
-            if(isSynced && _isSyncActive)
+            if(isSynced)
                 AnnounceSyncEnded(SyncEndedType.Completed);
         }
         #endregion
