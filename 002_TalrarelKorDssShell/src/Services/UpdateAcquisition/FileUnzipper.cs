@@ -30,7 +30,10 @@ namespace Talrarel.KorDss.Shell.Services.UpdateAcquisition
                     var buffer = new byte[4096];
                     var zipStream = zf.GetInputStream(zipEntry);
 
-                    var fullZipToPath = Path.Combine(outFolder, entryFileName);
+                    var fullZipToPath = Path.GetFullPath(Path.Combine(outFolder, entryFileName));
+                    var rootPath = Path.GetFullPath(outFolder).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                    if (!fullZipToPath.StartsWith(rootPath, StringComparison.OrdinalIgnoreCase))
+                        continue;
                     var directoryName = Path.GetDirectoryName(fullZipToPath);
                     if (!String.IsNullOrEmpty(directoryName))
                         Directory.CreateDirectory(directoryName);
