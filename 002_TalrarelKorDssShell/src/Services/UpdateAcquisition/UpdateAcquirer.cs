@@ -72,6 +72,11 @@ namespace Talrarel.KorDss.Shell.Services.UpdateAcquisition
                 ExtractPackage(manifest.SoftwareVersion);
                 SetState(UpdateState.UpdatePreparedForApplication);
             }
+            catch
+            {
+                SetState(UpdateState.Error);
+                throw;
+            }
             finally
 		    {
 		        DeletePackage(manifest.SoftwareVersion);
