@@ -33,6 +33,7 @@ namespace Talrarel.KorDss.Shell.Settings
         private T AssignPairs(T settings, IEnumerable<KeyValuePair<string, string>> pairs)
         {
             IEnumerable<Tuple<PropertyInfo, string>> matches = GetPropertyMatches(pairs);
+            object boxedSettings = settings;
 
             foreach (Tuple<PropertyInfo, string> match in matches)
             {
@@ -46,16 +47,16 @@ namespace Talrarel.KorDss.Shell.Settings
 
                     if (boolValue != null)
                     {
-                        propertyInfo.SetValue(settings, boolValue.Value, null);
+                        propertyInfo.SetValue(boxedSettings, boolValue.Value, null);
                     }
                 }
                 else if (propertyInfo.PropertyType == typeof (string))
                 {
-                    propertyInfo.SetValue(settings, match.Item2, null);
+                    propertyInfo.SetValue(boxedSettings, match.Item2, null);
                 }
             }
 
-            return settings;
+            return (T)boxedSettings;
         }
 
         private bool? ToBool(string input)
