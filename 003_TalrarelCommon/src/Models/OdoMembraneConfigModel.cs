@@ -201,9 +201,9 @@ namespace Talrarel.Common.Models
             K5 = TransformFromFloatToHexString(capCoef5);
             K6 = TransformFromFloatToHexString(capCoef6);
             K7 = TransformFromFloatToHexString(capCoef7);
-            // Leading zeros are trimmed from KC only, so KC may be shorter than eight characters,
-            // unlike K1 to K7.
-            KC = TransformFromFloatToHexString(capCoef8).TrimStart(new[] { '0' });
+            // Leading zeros are trimmed from KC only, keeping at least two characters, so KC may be
+            // shorter than eight characters, unlike K1 to K7.
+            KC = TransformFromFloatToHexString(capCoef8).TrimStart(new[] { '0' }).PadLeft(2, '0');
         }
 
         /// <summary>
