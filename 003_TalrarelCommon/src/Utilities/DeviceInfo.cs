@@ -104,7 +104,7 @@ namespace Talrarel.Common.Utilities
                        || DeviceType == ProbeType.Bulkhead_5Port_L3
                        || DeviceType == ProbeType.Generic_Bulkhead_2Port_L3
                        || DeviceType == ProbeType.Generic_Bulkhead_4Port_L3
-                       || DeviceType == ProbeType.Generic_Bulkhead_2Port_L3;
+                       || DeviceType == ProbeType.Generic_Bulkhead_5Port_L3;
             }
         }
 
