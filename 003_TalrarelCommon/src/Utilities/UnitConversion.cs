@@ -242,7 +242,7 @@ namespace Talrarel.Common.Utilities
 
                 // A code that does not match any case leaves the letter as a space, and it is
                 // still returned that way.
-                switch (int.Parse(monthCode))
+                switch (monthCode.All(char.IsDigit) ? int.Parse(monthCode) : Convert.ToInt32(monthCode, 16))
                 {
                     case 0:
                         month = 'N';
@@ -286,12 +286,12 @@ namespace Talrarel.Common.Utilities
                 }
 
                 // The prefix is a single hex digit, so it is at most 15. The five-digit part is
-                // parsed as hex and printed as decimal, so values above 99999 print more than five
-                // digits.
+                // parsed as hex and printed as six decimal digits, so values above 999999 print
+                // more than six digits.
                 return String.Format("{0:00}",
                                         Convert.ToInt32(hexMembraneSerial.Substring(2, 1), 16))
                                         + month
-                                        + String.Format("{0:00000}",
+                                        + String.Format("{0:000000}",
                                         Convert.ToInt32(hexMembraneSerial.Substring(3, 5), 16));
             }
             catch
