@@ -28,6 +28,8 @@ namespace Talrarel.KorDss.Common.Controllers
 
         private string _originalTheme = "";
 
+        private bool _themeCached;
+
         private bool _landscape;
 
         #endregion
@@ -105,7 +107,10 @@ namespace Talrarel.KorDss.Common.Controllers
         public void OnControlUnloaded()
         {
             RestoreCachedTheme();
-            UnregisterHandhlers();
+            if (PrintPreview != null)
+            {
+                UnregisterHandhlers();
+            }
             PrintPreview = null;
         }
 
@@ -128,7 +133,13 @@ namespace Talrarel.KorDss.Common.Controllers
 
         private void CacheExistingTheme()
         {
+            if (_themeCached)
+            {
+                return;
+            }
+
             _originalTheme = ThemeManager.ActualApplicationThemeName;
+            _themeCached = true;
         }
 
         private static void ApplyPrintPreviewTheme()
@@ -215,6 +226,7 @@ namespace Talrarel.KorDss.Common.Controllers
         private void RestoreCachedTheme()
         {
             ThemeManager.ApplicationThemeName = _originalTheme;
+            _themeCached = false;
         }
 
         /// <summary>
