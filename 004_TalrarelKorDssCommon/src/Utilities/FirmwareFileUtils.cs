@@ -31,7 +31,30 @@ namespace Talrarel.KorDss.Common.Utilities
             var versionA = GetVersion(fileNameA);
             var versionB = GetVersion(fileNameB);
 
-            return versionA.CompareTo(versionB);
+            return CompareVersions(versionA, versionB);
+        }
+
+        /// <summary>
+        /// Compares dotted versions part by part, numerically where both parts are numbers, so
+        /// 1.10 is above 1.9.
+        /// </summary>
+        public static int CompareVersions(string x, string y)
+        {
+            var xs = (x ?? "").Split('.');
+            var ys = (y ?? "").Split('.');
+            for (int i = 0; i < Math.Max(xs.Length, ys.Length); i++)
+            {
+                var a = i < xs.Length ? xs[i] : "0";
+                var b = i < ys.Length ? ys[i] : "0";
+                long na, nb;
+                int c = long.TryParse(a, out na) && long.TryParse(b, out nb) ? na.CompareTo(nb) : string.CompareOrdinal(a, b);
+                if (c != 0)
+                {
+                    return c;
+                }
+            }
+
+            return 0;
         }
 
         public static string GetVersion(this string fileName)
