@@ -26,6 +26,7 @@ namespace Talrarel.KorDss.Common.Wrappers
             };
 
             Process p = Process.Start(startInfo);
+            p.BeginOutputReadLine();
         }
     }
 }
