@@ -17,9 +17,9 @@ namespace Talrarel.KorDss.DataAccess.Mappings
             Map(x => x.SensorSerialNumber);
 
             // Loaded eagerly with each reading, and saving a reading also saves its sensor type.
-            References(x => x.SensorTypeEntity).Not.LazyLoad().Cascade.All();
+            References(x => x.SensorTypeEntity).Not.LazyLoad().Cascade.SaveUpdate();
             References(x => x.SiteEntity).Not.LazyLoad();
-            References(x => x.SiteSessionEntity).Cascade.All().Not.LazyLoad();
+            References(x => x.SiteSessionEntity).Cascade.SaveUpdate().Not.LazyLoad();
 
             // A flag column; rows stay in the table when this is set.
             Map(x => x.VirtualDeleted);
