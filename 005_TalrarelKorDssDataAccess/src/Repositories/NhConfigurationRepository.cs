@@ -92,11 +92,10 @@ namespace Talrarel.KorDss.DataAccess.Repositories
                 // All configurations are loaded and filtered in memory rather than in the query.
                 IList<InstrumentConfigEntity> listOfEntity =
                      uow.Session.QueryOver<InstrumentConfigEntity>().List();
-                // The Where and Select are lazy, so the filtering and navigation into
-                // Handheld.Users happen after the unit of work is disposed, when the caller
-                // enumerates.
+                // The Where and Select are evaluated here, so the filtering and navigation into
+                // Handheld.Users happen before the unit of work is disposed.
                 var names = listOfEntity.Where(config =>
-                    config.Handheld.Users.Select(user => user.Name).Contains(userName)).Select(x => x.Name);
+                    config.Handheld.Users.Select(user => user.Name).Contains(userName)).Select(x => x.Name).ToList();
                 return names;
             }
         }
@@ -107,10 +106,10 @@ namespace Talrarel.KorDss.DataAccess.Repositories
             {
                 IList<InstrumentConfigEntity> listOfEntity =
                      uow.Session.QueryOver<InstrumentConfigEntity>().List();
-                // Matches on exact field name; the result is evaluated lazily, after the unit of
+                // Matches on exact field name; the result is evaluated before the unit of
                 // work is disposed.
                 var names = listOfEntity.Where(entity =>
-                    entity.Handheld.IncludedCustomFields.Select(x => x.FieldName).Contains(userField)).Select(x => x.Name);
+                    entity.Handheld.IncludedCustomFields.Select(x => x.FieldName).Contains(userField)).Select(x => x.Name).ToList();
                 return names;
             }
         }
@@ -121,9 +120,9 @@ namespace Talrarel.KorDss.DataAccess.Repositories
             {
                 IList<InstrumentConfigEntity> listOfEntity =
                      uow.Session.QueryOver<InstrumentConfigEntity>().Where(x => x.Name == configName).List();
-                // Returns an empty sequence when no config has that name; evaluated lazily after
+                // Returns an empty sequence when no config has that name; evaluated before
                 // the unit of work closes.
-                var names = listOfEntity.SelectMany(instruConfig => instruConfig.Handheld.IndependentSites).Select(site => site.Name);
+                var names = listOfEntity.SelectMany(instruConfig => instruConfig.Handheld.IndependentSites).Select(site => site.Name).ToList();
                 return names;
             }
         }
@@ -134,10 +133,10 @@ namespace Talrarel.KorDss.DataAccess.Repositories
             {
                 IList<InstrumentConfigEntity> listOfEntity =
                      uow.Session.QueryOver<InstrumentConfigEntity>().List();
-                // Matches on exact site group name; evaluated lazily after the unit of work is
+                // Matches on exact site group name; evaluated before the unit of work is
                 // disposed.
                 var names = listOfEntity.Where(entity =>
-                    entity.Handheld.SiteGroups.Select(x => x.Name).Contains(siteGroupName)).Select(x => x.Name);
+                    entity.Handheld.SiteGroups.Select(x => x.Name).Contains(siteGroupName)).Select(x => x.Name).ToList();
                 return names;
             }
         }
