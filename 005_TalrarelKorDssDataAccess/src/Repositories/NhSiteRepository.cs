@@ -147,10 +147,10 @@ namespace Talrarel.KorDss.DataAccess.Repositories
             {
                 var allSiteNames =  GetAllNames(unitOfWork.Session);
                 var siteGroupSiteNames = GetSiteGroupSiteNames(unitOfWork);
-                // Except is lazy and removes duplicates. Both lists are already loaded, so
-                // enumerating after disposal works. For example, with sites {A, B, C} and only B
+                // Except removes duplicates. ToList runs it while the unit of work is open, so the
+                // group sites load before disposal. For example, with sites {A, B, C} and only B
                 // in a group, the result is {A, C}.
-                var independentNames = allSiteNames.Except(siteGroupSiteNames);
+                var independentNames = allSiteNames.Except(siteGroupSiteNames).ToList();
                 return independentNames;                
             }
         }
