@@ -20,12 +20,22 @@ namespace Talrarel.KorDss.DataAccess
             // Blocks until any other open unit of work is disposed. The same thread must dispose
             // this one, because a Mutex can only be released by its owner.
             SessionGate.WaitOne();
-            _sessionFactory = sessionFactory;
-            Session = _sessionFactory.OpenSession();
-            // With auto flush, pending changes are written before queries, so a query sees earlier
-            // saves in the same transaction.
-            Session.FlushMode = FlushMode.Auto;
-            _transaction = Session.BeginTransaction(IsolationLevel.ReadCommitted);
+            try
+            {
+                _sessionFactory = sessionFactory;
+                Session = _sessionFactory.OpenSession();
+                // With auto flush, pending changes are written before queries, so a query sees earlier
+                // saves in the same transaction.
+                Session.FlushMode = FlushMode.Auto;
+                _transaction = Session.BeginTransaction(IsolationLevel.ReadCommitted);
+            }
+            catch
+            {
+                if (Session != null)
+                    Session.Dispose();
+                SessionGate.ReleaseMutex();
+                throw;
+            }
         }
 
         public void Dispose()
