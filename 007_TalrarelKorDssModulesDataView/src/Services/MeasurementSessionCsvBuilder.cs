@@ -116,7 +116,7 @@ namespace Talrarel.KorDss.Modules.DataView.Services
         {
             var oldRowHeader = "DATE" + delimiter + "TIME" + delimiter + "SITE";
 
-            int newHeaderIndex = _csvBuilder.ToString().LastIndexOf(newRowHeader);
+            int newHeaderIndex = _csvBuilder.ToString().LastIndexOf(newRowHeader + Environment.NewLine);
             int oldHeaderIndex = _csvBuilder.ToString().LastIndexOf(oldRowHeader);
 
             if (newHeaderIndex == -1)
