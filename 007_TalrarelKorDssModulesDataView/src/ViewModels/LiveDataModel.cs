@@ -50,7 +50,7 @@ namespace Talrarel.KorDss.Modules.DataView.ViewModels
 
 
         /// <summary>
-        /// Every measurement is kept here without a cap, and ClearMeasurements does not empty it.
+        /// The latest measurements are kept here up to MaxMeasurementCount, and ClearMeasurements does not empty it.
         /// </summary>
         private readonly IList<MultiSensorParameterMeasurement> _savedMeasurements = new List <MultiSensorParameterMeasurement>();
 
@@ -99,6 +99,7 @@ namespace Talrarel.KorDss.Modules.DataView.ViewModels
             // Only parameters enabled in the settings are shown, while series are kept for all, so
             // enabling one later needs no rebuild.
             AvailableSensorParameters = GetAvailableSensorParameters();
+            RaisePropertyChangedEvent(() => AvailableSensorParameters);
 
             TimeSeriesValueDictionary.Clear();
             DepthSeriesValueDictionary.Clear();
@@ -119,6 +120,10 @@ namespace Talrarel.KorDss.Modules.DataView.ViewModels
         public void AddMultiParameterMeasurement(MultiSensorParameterMeasurement measurement)
         {
             _savedMeasurements.Add(measurement);
+            if (_savedMeasurements.Count > MaxMeasurementCount)
+            {
+                _savedMeasurements.RemoveAt(0);
+            }
 
             // Depth series are filled only when the state has a depth sensor parameter; otherwise
             // they stay empty.
