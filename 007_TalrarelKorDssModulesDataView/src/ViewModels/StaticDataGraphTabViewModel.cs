@@ -167,10 +167,12 @@ namespace Talrarel.KorDss.Modules.DataView.ViewModels {
 
         private void EnableDepthSeries(IEnumerable<MultiSensorParameterMeasurementSession> measurementSessions, SensorParameter sensorParameter, string sessionName) {
 
-            // First throws when no depth chart exists for the parameter, for example when the
-            // parameter is disabled in settings. The time methods return early in that case
-            // instead.
-            var chart = _depthCharts.First(ch => ch.ParamCode == sensorParameter.Parameter);
+            // No depth chart exists for a parameter that is disabled in settings. This returns
+            // early in that case, as the time methods do.
+            var chart = _depthCharts.FirstOrDefault(ch => ch.ParamCode == sensorParameter.Parameter);
+            if (chart == null) {
+                return;
+            }
             chart.Visibility = Visibility.Visible;
 
             // Depth data is pulled with Cond when that parameter is enabled in settings, and with
@@ -191,7 +193,10 @@ namespace Talrarel.KorDss.Modules.DataView.ViewModels {
         }
 
         private void DisableDepthSeries(SensorParameter sensorParameter, string sessionName) {
-            var chart = _depthCharts.First(ch => ch.ParamCode == sensorParameter.Parameter);
+            var chart = _depthCharts.FirstOrDefault(ch => ch.ParamCode == sensorParameter.Parameter);
+            if (chart == null) {
+                return;
+            }
             chart.RemoveSeries(sensorParameter.SensorSerialNumber, sessionName);
             // A chart is hidden only once its last series is removed, so the hint and the chart
             // visibility follow the ticks.
