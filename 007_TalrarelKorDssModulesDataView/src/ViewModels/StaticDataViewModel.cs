@@ -277,7 +277,7 @@ namespace Talrarel.KorDss.Modules.DataView.ViewModels
                     var longitudeMeasurementsList = longitudeParameterArray.SelectMany(x => x.Measurements).ToList();
 
                     // Exclude all duplicate lat-longs
-                    for (var i = 0; i < latitudeMeasurements.Count; i++)
+                    for (var i = 0; i < Math.Min(latitudeMeasurements.Count, longitudeMeasurementsList.Count); i++)
                     {
                         // A point is skipped when both coordinates fall within 0.001 of a point
                         // already collected, from any sensor. For example, 51.5004 and 51.5009
