@@ -67,6 +67,8 @@ namespace Talrarel.KorDss.Modules.DataView.ViewModels
             { 
                 _isAnnotateGraphChecked = value;
                 RaisePropertyChangedEvent(() => IsAnnotateGraphChecked);
+                RaisePropertyChangedEvent(() => IsAddAnnotationsEnabled);
+                RaisePropertyChangedEvent(() => IsRemoveAnnotationsEnabled);
                 //Make add the default selection
                 if (!value) return;
                 IsAddAnnotationsChecked = true;
@@ -138,12 +140,15 @@ namespace Talrarel.KorDss.Modules.DataView.ViewModels
 
             _viewDataShellNavigator = viewDataShellNavigator;
             // Screen changes alter every IsIn* derived flag; the handler re-raises IsInLiveData,
-            // IsInStaticData and the averaging-mode flag.
+            // IsInStaticData and the flags derived from the screen.
             _viewDataShellNavigator.ActiveScreenChangeEvent += () =>
             {
                 RaisePropertyChangedEvent(() => IsInLiveData);
                 RaisePropertyChangedEvent(() => IsInStaticData);
                 RaisePropertyChangedEvent(() => IsSetAveragingModeEnabled);
+                RaisePropertyChangedEvent(() => IsPrintingEnabled);
+                RaisePropertyChangedEvent(() => CanExportToCsv);
+                RaisePropertyChangedEvent(() => IsInLiveDataAndNotRecording);
             };
             _liveDataController = liveDataController;
             _liveDataController.PropertyChanged += LiveDataControllerOnPropertyChanged;
@@ -163,8 +168,8 @@ namespace Talrarel.KorDss.Modules.DataView.ViewModels
 
         /// <summary>
         /// IsCollecting changes feed CanRecord, IsInLiveDataAndNotRecording and the annotation
-        /// flags, so all dependants are re-raised; IsRecording changes here only re-raise the
-        /// averaging-mode flag.
+        /// flags, so all dependants are re-raised; IsRecording changes re-raise the
+        /// averaging-mode flag and the recording-dependent flags.
         /// </summary>
         private void LiveDataControllerOnPropertyChanged(object sender, PropertyChangedEventArgs propertyChangedEventArgs)
         {
@@ -174,6 +179,9 @@ namespace Talrarel.KorDss.Modules.DataView.ViewModels
             if (GetPropertyName(() => dataController.IsRecording) == propertyChangedEventArgs.PropertyName)
             {
                 RaisePropertyChangedEvent(() => IsSetAveragingModeEnabled);
+                RaisePropertyChangedEvent(() => IsNotRecording);
+                RaisePropertyChangedEvent(() => IsInLiveDataAndNotRecording);
+                RaisePropertyChangedEvent(() => DataTypeGroupEnabled);
             }
             else if(GetPropertyName(() => dataController.IsCollecting) == propertyChangedEventArgs.PropertyName)
             {
