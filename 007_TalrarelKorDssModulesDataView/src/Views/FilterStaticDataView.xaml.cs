@@ -33,6 +33,8 @@ namespace Talrarel.KorDss.Modules.DataView.Views
             {
                 // Blacks out every day before the start, so the end can equal the start but never
                 // precede it; a start of 10 March allows an end from 10 March on.
+                if (EndDateRange.SelectedDate != null && EndDateRange.SelectedDate < StartDateRange.SelectedDate)
+                    EndDateRange.SelectedDate = null;
                 EndDateRange.BlackoutDates.Add(
                     new CalendarDateRange(DateTime.MinValue,
                                           ((DateTime) StartDateRange.SelectedDate).AddDays(-1)));
