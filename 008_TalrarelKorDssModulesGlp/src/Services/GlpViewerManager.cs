@@ -170,9 +170,14 @@ namespace Talrarel.KorDss.Modules.Glp.Services
                 }
                 // Notes added through AddNewNote get no Id on the UI side, so a lookup by Id can
                 // find nothing. The fallback then takes the repository's last note, which is the
-                // entity AddNewNote has just committed.
+                // entity AddNewNote has just committed. The fallback is used only while a CalInfo
+                // is selected, since otherwise AddNewNote stores no entity.
                 var selectedNote = _noteRepository.Get(unitOfWork.Session, note.Id) ??
-                                   _noteRepository.GetLastNote(unitOfWork.Session);
+                                   (SelectedTreeViewItem is CalInfo ? _noteRepository.GetLastNote(unitOfWork.Session) : null);
+                if (selectedNote == null)
+                {
+                    return;
+                }
                 selectedNote.Note = note.Data;
                 // The creation date is set only when it is still unset, so saving a note again
                 // keeps its first timestamp.
