@@ -33,6 +33,10 @@ namespace Talrarel.KorDss.Modules.Glp.Views
                 // Blacks out everything before the chosen start date, so the end date can equal
                 // the start but never precede it. For example, a start of 10 March blocks every
                 // date up to 9 March.
+                if (EndDateRange.SelectedDate < StartDateRange.SelectedDate)
+                {
+                    EndDateRange.SelectedDate = null;
+                }
                 EndDateRange.BlackoutDates.Add(new CalendarDateRange(DateTime.MinValue, StartDateRange.SelectedDate.Value.AddDays(-1)));
             }
         }
