@@ -5,11 +5,15 @@ namespace Talrarel.KorDss.Modules.Home.Domain
     public class HandheldDevice : NotifyPropertyChangedBase, IHandheldDevice
     {
         public string SerialNumber { get; private set; }
+        private bool _isConnecting;
         /// <summary>
-        /// IsConnecting raises no change notification, so bindings only see it when another
-        /// property change makes them re-read it.
+        /// IsConnecting raises a change notification whenever its value changes.
         /// </summary>
-        public bool IsConnecting { get; private set; }
+        public bool IsConnecting
+        {
+            get { return _isConnecting; }
+            private set { SetField(ref _isConnecting, value, () => IsConnecting); }
+        }
         private string _firmwareVersion;
         public string FirmwareVersion
         {
