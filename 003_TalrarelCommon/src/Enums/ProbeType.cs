@@ -714,7 +714,8 @@ namespace Talrarel.Common.Enums
         Incyte7Amp = 2147483634,
 
         /// <summary>
-        /// An analog device; a new bulkhead node is started for it.
+        /// An analog device; with no bulkhead in the network, it goes on a bulkhead node of zero
+        /// height.
         /// </summary>
         Analog = 2147483633,
 

@@ -195,10 +195,9 @@ namespace Talrarel.KorDss.Modules.Instrument.Services
                         #region Sensor Device -----------------
 
                         default:
-                            // An Analog sensor replaces the current bulkhead with a new one of
-                            // zero height. Sensors already collected stay on the replaced bulkhead
-                            // and are not added to the handheld.
-                            if (item.DeviceType == ProbeType.Analog)
+                            // An Analog sensor gets a new bulkhead of zero height only when no
+                            // bulkhead exists yet; otherwise it joins the current bulkhead.
+                            if (item.DeviceType == ProbeType.Analog && bulkhead == null)
                             {
                                 bulkhead = new BulkheadDescriptionViewModel { BulkheadHeight = 0 };
                             }
