@@ -103,14 +103,21 @@ namespace Talrarel.KorDss.Modules.Instrument.ViewModels
             // original values can be restored if the device rejects them.
             CTConfigModel prevConfig = _currentCTConfig.CreateCopy();
 
-            // float.Parse uses the current culture and throws on empty text. After
-            // ClearLastCalibrationLabels, applying without new values throws before anything is
-            // sent.
-            _currentCTConfig.SpCond = float.Parse(CTSpCondStr.Trim());
+            // float.TryParse uses the current culture and fails on empty text. After
+            // ClearLastCalibrationLabels, applying without new values reports an error before
+            // anything is sent.
+            float spCond, tdsConv;
+            if (!float.TryParse(CTSpCondStr.Trim(), out spCond) || !float.TryParse(CTtdsConvStr.Trim(), out tdsConv))
+            {
+                _popupManager.EnqueueOkMessage(_translations.ErrorApplyingCTSettings, _translations.AnErrorOccurredWhenApplyingTheCTSensorSettingsTheOriginalCTSensorSettingsHaveBeenRestoredPleaseCorrectTheErrorAndTryAgain);
+                UpdateCtUIValues();
+                return;
+            }
+            _currentCTConfig.SpCond = spCond;
             // Any state other than the 20-degree box checked is sent as 25 degrees, even when
             // neither box is checked.
             _currentCTConfig.SpCondReferenceTemp = IsCT20DegRefTempChecked ? CTReferenceTemp.Val20Degree : CTReferenceTemp.Val25Degree;
-            _currentCTConfig.TdsConv = float.Parse(CTtdsConvStr.Trim());
+            _currentCTConfig.TdsConv = tdsConv;
 
             //Do not worry about CellConstant since the user cannot change it in lieu of doing an actual CT calibration.
             if (!_connectionManager.ConnectedDevice.ApplyCTSettingsToSensor(_currentCTConfig, currentSensorSN))
