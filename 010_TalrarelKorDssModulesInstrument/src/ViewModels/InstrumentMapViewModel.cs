@@ -76,9 +76,9 @@ namespace Talrarel.KorDss.Modules.Instrument.ViewModels
 						NoDevicesLabelVis = Visibility.Collapsed;
 					});
 
-			// Not marshalled here; CreateNewNetworkMap marshals only the list clear, so the map
-			// rebuild and visibility changes run on the thread that raises the event.
-			qcScoreNotifier.NewQCScoreAvailableEvent += CreateNewNetworkMap;
+			// Marshalled here as a whole, so the map rebuild and visibility changes run on the
+			// dispatcher thread as well as the list clear.
+			qcScoreNotifier.NewQCScoreAvailableEvent += (qcScoreList) => _dispatcher.Invoke(() => CreateNewNetworkMap(qcScoreList));
 			qcScoreNotifier.UpdateToQCScoreEvent += (qcScoreList) => _dispatcher.Invoke(() => _networkManager.UpdateNetworkMap(qcScoreList));
 		}
 
