@@ -151,22 +151,22 @@ namespace Talrarel.KorDss.Modules.Instrument.ViewModels
 
         Visibility _turbConfigVis = Visibility.Collapsed;
         /// <summary>
-        /// Every field starts as "0", so an untouched form parses as six (0, 0) pairs. All six then
-        /// reach the fit, not just the rows the user filled in.
+        /// Every field starts empty, so rows the user leaves untouched cannot be parsed and only
+        /// the rows filled in from the top reach the fit.
         /// </summary>
-        string _tssTurb1 = "0";
-        string _tssTurb2 = "0";
-        string _tssTurb3 = "0";
-        string _tssTurb4 = "0";
-        string _tssTurb5 = "0";
-        string _tssTurb6 = "0";
+        string _tssTurb1 = string.Empty;
+        string _tssTurb2 = string.Empty;
+        string _tssTurb3 = string.Empty;
+        string _tssTurb4 = string.Empty;
+        string _tssTurb5 = string.Empty;
+        string _tssTurb6 = string.Empty;
 
-        string _fnuNTUValue1 = "0";
-        string _fnuNTUValue2 = "0";
-        string _fnuNTUValue3 = "0";
-        string _fnuNTUValue4 = "0";
-        string _fnuNTUValue5 = "0";
-        string _fnuNTUValue6 = "0";
+        string _fnuNTUValue1 = string.Empty;
+        string _fnuNTUValue2 = string.Empty;
+        string _fnuNTUValue3 = string.Empty;
+        string _fnuNTUValue4 = string.Empty;
+        string _fnuNTUValue5 = string.Empty;
+        string _fnuNTUValue6 = string.Empty;
 
         readonly IInstrumentTranslations _translations;
         readonly IConnectionManager _connectionManager;
