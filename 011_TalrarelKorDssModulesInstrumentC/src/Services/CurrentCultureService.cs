@@ -52,8 +52,8 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.Services
                     // Reads the two characters after the hyphen; a "zh" name shorter than five
                     // characters throws here.
                     retVal = _localizationService.CurrentCulture.Name.Substring(3, 2) == "CN"
-                                 ? HandheldLanguage.ChineseTraditional
-                                 : HandheldLanguage.ChineseSimplified;
+                                 ? HandheldLanguage.ChineseSimplified
+                                 : HandheldLanguage.ChineseTraditional;
                     break;
             }
             return retVal;
