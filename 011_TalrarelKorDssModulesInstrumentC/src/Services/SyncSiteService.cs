@@ -50,8 +50,10 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.Services
                 catch (CommandFailureException)
                 {
                 }
-
-                Complete();
+                finally
+                {
+                    Complete();
+                }
             }
         }
 
