@@ -187,7 +187,7 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.ViewModels.DeviceConfigPages
             set
             {
                 _selectedIncludedIndividualSiteGroupName = value;
-                RaisePropertyChangedEvent(() => CanExcludeSite);
+                RaisePropertyChangedEvent(() => CanExcludeSiteGroup);
             }
         }
         #endregion
