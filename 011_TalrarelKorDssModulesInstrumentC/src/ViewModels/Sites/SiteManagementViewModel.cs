@@ -40,6 +40,7 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.ViewModels.Sites
         private string _siteNameSearch = string.Empty;
         private string _siteDescriptionSearch = string.Empty;
         private SiteViewModel _selectedSiteViewModel;
+        private bool _reloadPending;
         #endregion
 
         #region .ctor
@@ -103,8 +104,12 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.ViewModels.Sites
                 return;
             }
             // RunWorkerAsync throws InvalidOperationException while a previous load is still
-            // running. The confirmation is queued while the reload runs.
-            _bwGetData.RunWorkerAsync();
+            // running, so the reload is then started when that load completes.
+            // The confirmation is queued while the reload runs.
+            if (_bwGetData.IsBusy)
+                _reloadPending = true;
+            else
+                _bwGetData.RunWorkerAsync();
             DisplayDeleteConfirmation();
         }
 
@@ -250,6 +255,11 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.ViewModels.Sites
         void OnBackgroundWorkerCompleted(object sender, RunWorkerCompletedEventArgs runWorkerCompletedEventArgs)
         {
             FilterSites();
+            if (_reloadPending)
+            {
+                _reloadPending = false;
+                _bwGetData.RunWorkerAsync();
+            }
             RaisePropertyChangedEvent(() => NoSitesMessageVisibility);
             RaisePropertyChangedEvent(() => ProgressRingActive);
             RaisePropertyChangedEvent(() => ProgressRingVis);
