@@ -52,7 +52,11 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.Views
             // come before it. A start on day D blocks everything through D-1. With no start date,
             // no blackout applies.
             if(StartDateRange.SelectedDate != null)
+            {
+                if(EndDateRange.SelectedDate != null && EndDateRange.SelectedDate.Value.Date < StartDateRange.SelectedDate.Value.Date)
+                    EndDateRange.SelectedDate = null;
                 EndDateRange.BlackoutDates.Add(new CalendarDateRange(default(DateTime), StartDateRange.SelectedDate.Value.AddDays(-1)));
+            }
         }
     }
 }
