@@ -20,6 +20,10 @@ namespace Talrarel.KorDss.Wpf.Utilities
 					compare2 = compare1;
 				}
 			}
+			else
+			{
+				compare2 = compare1;
+			}
 			return isEqual;
 		}
 	}
