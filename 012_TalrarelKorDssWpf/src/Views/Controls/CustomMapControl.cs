@@ -62,7 +62,7 @@ namespace Talrarel.KorDss.Wpf.Views.Controls
 
             // The sequence is read once into a list, so adding pins and choosing the first point
             // use the same items.
-            var geoPoints = ((IEnumerable<GeoPoint>)e.NewValue).ToList();
+            var geoPoints = e.NewValue == null ? new List<GeoPoint>() : ((IEnumerable<GeoPoint>)e.NewValue).ToList();
 
             // Earlier pins are removed first, so the layer shows only the latest set of
             // coordinates.
@@ -386,8 +386,8 @@ namespace Talrarel.KorDss.Wpf.Views.Controls
 
         private void CenterMapBasedOnMinMaxCoordinates()
         {
-            var meanLatitude = ((_maxLatitudeOfPushPinSet - _minLatitudeOfPushPinSet) / 2);
-            var meanLongitude = ((_maxLongitudeOfPushPinSet - _minLongitudeOfPushPinSet) / 2);
+            var meanLatitude = ((_maxLatitudeOfPushPinSet + _minLatitudeOfPushPinSet) / 2);
+            var meanLongitude = ((_maxLongitudeOfPushPinSet + _minLongitudeOfPushPinSet) / 2);
 
             // When all pins share a latitude, that latitude is used directly.
             if (_maxLatitudeOfPushPinSet == _minLatitudeOfPushPinSet)
@@ -400,8 +400,8 @@ namespace Talrarel.KorDss.Wpf.Views.Controls
                 meanLongitude = _maxLongitudeOfPushPinSet;
             }
 
-            // A component below 1 is replaced by the pin set's largest coordinate.
-            var point = new GeoPoint(meanLatitude >= 1 ? meanLatitude : _maxLatitudeOfPushPinSet, meanLongitude >= 1 ? meanLongitude : _maxLongitudeOfPushPinSet);
+            // The centre is the midpoint of the pin set's bounds.
+            var point = new GeoPoint(meanLatitude, meanLongitude);
 
             CenterMap(point);
         }
@@ -455,7 +455,7 @@ namespace Talrarel.KorDss.Wpf.Views.Controls
 
             // Each halving of the span raises the level by one. For example, width 512 over 360
             // degrees gives 512, so log2(1)+1 = 1. Over 180 degrees it gives 1024 and level 2.
-            return Math.Log((Math.Max(widthDependantZoomLevel, heightDependantZoomLevel)) / 512) / Math.Log(2) + 1;
+            return Math.Log((Math.Min(widthDependantZoomLevel, heightDependantZoomLevel)) / 512) / Math.Log(2) + 1;
         }
         #endregion Private Methods
 
