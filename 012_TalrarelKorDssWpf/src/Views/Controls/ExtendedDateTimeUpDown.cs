@@ -74,12 +74,12 @@ namespace Talrarel.KorDss.Wpf.Views.Controls
                     Value = Value.Value.AddSeconds(value);
                     if (_maxHourValue > -1)
                     {
-                        // A step is undone if it lands past the hour limit. With MaxHourValue 18,
+                        // An increment is undone if it lands past the hour limit. With MaxHourValue 18,
                         // 17:30 plus 30 minutes gives 18:00 and is kept, while 18:00 plus 30
                         // minutes gives 18:30 and is undone.
                         if(Value.Value.Hour >= MaxHourValue)
                         {
-                            if (Value.Value.Minute > 0)
+                            if (value > 0 && Value.Value.Minute > 0)
                             {
                                 Value = Value.Value.AddSeconds(-value);
                             }
@@ -89,7 +89,7 @@ namespace Talrarel.KorDss.Wpf.Views.Controls
                     {
                         if (Value.Value.Minute >= MaxMinuteValue)
                         {
-                            if (Value.Value.Second > 0)
+                            if (value > 0 && Value.Value.Second > 0)
                             {
                                 Value = Value.Value.AddSeconds(-value);
                             }
