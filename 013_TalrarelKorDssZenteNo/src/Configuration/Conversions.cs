@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Talrarel.ElroLin.Communication.DataStructures;
 using Talrarel.KorDss.Domain.Models.Sites;
@@ -307,9 +308,9 @@ namespace Talrarel.KorDss.ZenteNo.Configuration
         }
         internal static Domain.Models.Sites.Site Convert(Site site)
         {
-            // float.Parse uses the current culture, so a latitude written under a different
-            // decimal separator can throw or misread.
-            GpsCoordinate gpsCoordinate = new GpsCoordinate(float.Parse(site.Latitude), float.Parse(site.Longitude));
+            // Commas are turned into dots before parsing with the invariant culture, so a
+            // coordinate written under either decimal separator reads the same on any machine.
+            GpsCoordinate gpsCoordinate = new GpsCoordinate(float.Parse(site.Latitude.Replace(',', '.'), CultureInfo.InvariantCulture), float.Parse(site.Longitude.Replace(',', '.'), CultureInfo.InvariantCulture));
 
             string description = "Description";
             // A missing Description key yields an empty description rather than an error.
