@@ -34,7 +34,7 @@ namespace Talrarel.KorDss.ZenteNo.ExoBinaryLog.Parsers
         {
             // FileMode.Open throws if the file does not exist; the file stays open until parsing
             // finishes.
-            using (var fileStream = new FileStream(filePath, FileMode.Open))
+            using (var fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             {
                 return _streamParser.Parse(StreamToMemoryConverter.StreamToMemory(fileStream),
                     Path.GetFileName(filePath), out failLog);
