@@ -51,6 +51,8 @@ namespace Talrarel.KorDss.ZenteNo.ExoBinaryLog.Parsers
                 // The type byte is read before the length so an unknown type can be skipped
                 // without trusting its length field.
                 currentDataBytes.AddRange(reader.ReadBytes(TypeFieldLength));
+                if (currentDataBytes.Count < SyncFieldLength + TypeFieldLength)
+                    break;
 
                 var currentRecordType = ParseRecordType(currentDataBytes);
 
@@ -59,6 +61,8 @@ namespace Talrarel.KorDss.ZenteNo.ExoBinaryLog.Parsers
                 if (IsValidRecordType(currentRecordType))
                 {
                     currentDataBytes.AddRange(reader.ReadBytes(LengthFieldLength));
+                    if (currentDataBytes.Count < DataFieldStart)
+                        break;
                     var lengthOfDataField = ParseLength(currentDataBytes);
                     // Near end of stream ReadBytes can return fewer bytes than asked, so the data
                     // array may be shorter than the length field says.
