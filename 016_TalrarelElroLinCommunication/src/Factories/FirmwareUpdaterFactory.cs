@@ -49,7 +49,8 @@ namespace Talrarel.ElroLin.Communication.Factories
 
         private bool IsProOdoBulkheadAndSensor(DeviceDescription deviceDescription)
         {
-            return deviceDescription.ModelNumber.Product == ProOdoProduct
+            return deviceDescription != null
+                && deviceDescription.ModelNumber.Product == ProOdoProduct
                 && deviceDescription.ModelNumber.Model == ProOdoBulkheadModel
                 && deviceDescription.ModelNumber.SubModel == 0
                 && deviceDescription.Ports == 0;
@@ -57,8 +58,7 @@ namespace Talrarel.ElroLin.Communication.Factories
 
         private bool IsExoSensor(DeviceDescription deviceInfo)
         {
-            // A null description yields false here, but the ProOdo check that follows dereferences
-            // it without a null check.
+            // A null description yields false here, as it does in the ProOdo check that follows.
             return deviceInfo != null && TypeOfDevice.IsSensor(deviceInfo.Type) && deviceInfo.ModelNumber.Product != ProOdoProduct;
         }
     }
