@@ -13,9 +13,8 @@ namespace Talrarel.ElroLin.IntelHex
         #region Methods
         internal List<IntelHexRecord> Parse(string text)
         {
-            // Splits only on Environment.NewLine, so a file with other line endings leaves the
-            // records joined; empty lines are dropped.
-            var records = text.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+            // Splits on CRLF, LF or CR line endings; empty lines are dropped.
+            var records = text.Split(new[] { "\r\n", "\n", "\r" }, StringSplitOptions.RemoveEmptyEntries);
 
             return records.Select(record =>
             {
