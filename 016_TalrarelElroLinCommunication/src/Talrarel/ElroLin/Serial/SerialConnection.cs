@@ -112,8 +112,17 @@ namespace Talrarel.ElroLin.Serial
             // first, as Reconnect does.
             lock (_gate)
             {
-                _currentPort = _serialPortFactory.Create(_descriptor.Port).ToMaybe();
-                _currentPort.Single().Open();
+                var port = _serialPortFactory.Create(_descriptor.Port);
+                try
+                {
+                    port.Open();
+                }
+                catch
+                {
+                    port.Dispose();
+                    throw;
+                }
+                _currentPort = port.ToMaybe();
             }
         }
 
