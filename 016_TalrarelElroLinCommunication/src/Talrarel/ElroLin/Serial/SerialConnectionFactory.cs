@@ -50,8 +50,9 @@ namespace Talrarel.ElroLin.Serial
                 }
             }
 
-            // If a different device name is mapped to this port, the entry is never removed. The
-            // Add below then throws ArgumentException for the duplicate port key.
+            // If a different device name is mapped to this port, that entry is removed so the
+            // Add below does not throw for the duplicate port key.
+            _deviceMap.Remove(descriptor.Port);
             var newConnection = new SerialConnection(descriptor, _serialPortFactory, _serialDeviceObserver);
             _deviceMap.Add(descriptor.Port, new Tuple<string, SerialConnection>(descriptor.Name, newConnection));
 
