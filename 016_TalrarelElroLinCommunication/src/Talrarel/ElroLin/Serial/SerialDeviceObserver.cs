@@ -48,35 +48,46 @@ namespace Talrarel.ElroLin.Serial
             // The attach and detach handlers can run on WMI threads at the same time. The mutex
             // serialises their scan-and-diff of _devices.
             _mutex.WaitOne();
-            var attachedDevices = _scanner.Scan();
-            // Any device in the known set that is missing from a fresh scan counts as detached,
-            // whatever port the notification concerned.
-            var detachedList = _devices.Where(device => !attachedDevices.Contains(device, new AttachedSerialDeviceDescriptorEqualityComparer())).ToList();
-            foreach (var detached in detachedList)
+            try
             {
-                _devices.Remove(detached);
-                RaiseSerialDeviceEvent(new SerialDeviceEventArgs(detached.Name, false));
+                var attachedDevices = _scanner.Scan();
+                // Any device in the known set that is missing from a fresh scan counts as detached,
+                // whatever port the notification concerned.
+                var detachedList = _devices.Where(device => !attachedDevices.Contains(device, new AttachedSerialDeviceDescriptorEqualityComparer())).ToList();
+                foreach (var detached in detachedList)
+                {
+                    _devices.Remove(detached);
+                    RaiseSerialDeviceEvent(new SerialDeviceEventArgs(detached.Name, false));
+                }
             }
-            // If the scan or a subscriber throws, this release is skipped and the mutex stays
-            // held.
-            _mutex.ReleaseMutex();
+            finally
+            {
+                // The mutex is released even if the scan or a subscriber throws.
+                _mutex.ReleaseMutex();
+            }
         }
 
         private void HandleDeviceAttached(object sender, AttachedEvent e)
         {
             _mutex.WaitOne();
-            var attachedDevices = _scanner.Scan();
-            // Devices in the fresh scan that are not in the known set count as new. A duplicate
-            // notification finds nothing new and raises nothing.
-            var attachedList = attachedDevices.Where(device => !_devices.Contains(device, new AttachedSerialDeviceDescriptorEqualityComparer())).ToList();
-            // The known set is updated before subscribers run, so a subscriber that triggers
-            // another scan sees the new devices already recorded.
-            _devices.AddRange(attachedList);
-            foreach (var attached in attachedList)
+            try
             {
-                RaiseSerialDeviceEvent(new SerialDeviceEventArgs(attached.Name, true));
+                var attachedDevices = _scanner.Scan();
+                // Devices in the fresh scan that are not in the known set count as new. A duplicate
+                // notification finds nothing new and raises nothing.
+                var attachedList = attachedDevices.Where(device => !_devices.Contains(device, new AttachedSerialDeviceDescriptorEqualityComparer())).ToList();
+                // The known set is updated before subscribers run, so a subscriber that triggers
+                // another scan sees the new devices already recorded.
+                _devices.AddRange(attachedList);
+                foreach (var attached in attachedList)
+                {
+                    RaiseSerialDeviceEvent(new SerialDeviceEventArgs(attached.Name, true));
+                }
             }
-            _mutex.ReleaseMutex();
+            finally
+            {
+                _mutex.ReleaseMutex();
+            }
         }
 
         private void RaiseSerialDeviceEvent(SerialDeviceEventArgs args)
