@@ -109,6 +109,12 @@ namespace Talrarel.KorDss.Modules.Glp.Services
                     catch (CommandFailureException)
                     {
                     }
+                    catch
+                    {
+                        // Any other failure, a cancel among them, still reports completion.
+                        Complete();
+                        throw;
+                    }
                 }
                 // Completion is reported even when GLP syncing is off, cancelled early or the
                 // device command fails.
