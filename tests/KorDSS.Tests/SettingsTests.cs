@@ -96,6 +96,9 @@ namespace Talrarel.KorDss.Shell.Tests
                 var raised = new List<string>();
                 general.PropertyChanged += (sender, e) => raised.Add(e.PropertyName);
                 barometer.PropertyChanged += (sender, e) => raised.Add(e.PropertyName);
+                var overlays = rig.Container.Resolve<IRegionManager>().Regions["NavigatorRegion2"];
+                overlays.Add("backstage");
+                overlays.Add("settings");
                 window.Cancel.Execute(null);
 
                 Assert.Equal(translations.UseTabAsDelimiter, general.SelectedCsvDelimiter);
@@ -103,6 +106,9 @@ namespace Talrarel.KorDss.Shell.Tests
                 Assert.Equal(BarometerUnits.MillimeterOfMercury, barometer.BarometerUnit);
                 Assert.Subset(new HashSet<string>(raised),
                     new HashSet<string> { "SelectedCsvDelimiter", "UseOsRegionalSetting", "UseLanguageRegionalSetting", "BarometerUnit" });
+                // The settings, the overlay on top, close; the one beneath shows again.
+                Assert.Equal(new object[] { "backstage" }, overlays.Views);
+                Assert.Equal(new object[] { "backstage" }, overlays.ActiveViews);
             }
         }
 

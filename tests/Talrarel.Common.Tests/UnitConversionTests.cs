@@ -19,6 +19,8 @@ namespace Talrarel.Common.Tests
         {
             Assert.Equal(0x10C00001u, UnitConversion.SerialNumToAddress("12A000001", true));
             Assert.Equal("10-C0-00-01", UnitConversion.SerialNumToMembraneHexString("12A000001"));
+            // Read back as the membrane model reads its K5: a letter from K on and all six digits.
+            Assert.Equal("12K000001", UnitConversion.MembraneHexStringToSerialNum(UnitConversion.SerialNumToMembraneHexString("12K000001").Replace("-", "")));
         }
 
         [Fact]

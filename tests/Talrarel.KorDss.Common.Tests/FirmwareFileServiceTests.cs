@@ -23,7 +23,9 @@ namespace Talrarel.KorDss.Common.Tests
                          "603725-01REF_Firmware_CT_1_0_0_0_0_12.ExoSensor",
                          "603725-01REF_Firmware_PH_9_0_0_0_0_0.ExoSensor",
                          "65100-01REF_Firmware_ProODOprobe_1_2_0_0_0_5.hex",
-                         "65100-02REF_Firmware_ProODOprobe_1_1_0_0_0_0.hex"
+                         "65100-02REF_Firmware_ProODOprobe_1_1_0_0_0_0.hex",
+                         "603725-01REF_Firmware_Wiper_1_9.ExoSensor",
+                         "603725-01REF_Firmware_Wiper_1_10.ExoSensor"
                      })
             {
                 File.WriteAllText(Path.Combine(_folder, name), "");
@@ -42,6 +44,8 @@ namespace Talrarel.KorDss.Common.Tests
         {
             Assert.Equal("603725-01REF_Firmware_CT_1_0_0_0_0_12.ExoSensor", _service.GetLatestFileName(ProbeType.Conductivity, ""));
             Assert.Equal("01.00.00.00.00.12", _service.GetLatestVersion(ProbeType.Conductivity, ""));
+            // Versions of fewer parts are not padded: their parts still compare as numbers.
+            Assert.Equal("603725-01REF_Firmware_Wiper_1_10.ExoSensor", _service.GetLatestFileName(ProbeType.Wiper, ""));
         }
 
         [Theory]

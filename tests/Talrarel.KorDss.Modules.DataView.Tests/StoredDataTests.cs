@@ -4,6 +4,7 @@ using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 using System.Text;
+using KorDss.TestSupport;
 using Talrarel.Common.Enums;
 using Talrarel.KorDss.Domain.Interfaces.Repositories;
 using Talrarel.KorDss.Domain.Localization;
@@ -94,6 +95,24 @@ namespace Talrarel.KorDss.Modules.DataView.Tests
                 Assert.Equal(5, lines.Skip(header + 1).Count(x => x.Length > 0));
                 Assert.Single(rig.Services.Popups.OkMessages);
                 Assert.Equal(new[] { choice.Choice }, choice.Opened);
+            }
+        }
+
+        [Fact]
+        public void CsvExport_ASessionWithTheFirstOfTheColumnsBeforeIt_GetsAHeaderOfItsOwn()
+        {
+            using (var rig = new DataViewRig())
+            {
+                rig.Import(
+                    rig.WriteFile("pier.bin", ExoLog.Make("North Pier", ExoLog.Start, 20f)),
+                    rig.WriteFile("dock.bin", new ExoLogWriter().DataType(1, 1, ProbeType.CT_Exo, "15C301002", ParamCode.Temp_C).Site(1, "15S200456", "Ann", "South Dock").Data(1, ExoLog.Start + 3600, 15f).ToArray()));
+                var choice = new ExportFileChoice { Choice = Path.Combine(rig.Data.Path, "export.csv") };
+                rig.Services.Container.RegisterInstance<ISaveFileDialog>(choice).RegisterInstance<IFileOpener>(choice);
+
+                rig.Resolve<IMeasurementSessionCsvExportProcess>().Export(Load(rig, "North Pier", "South Dock"));
+
+                var lines = File.ReadAllLines(choice.Choice, Encoding.Default);
+                Assert.Equal(new[] { "DATE,TIME,SITE,Temp (°C),Cond (µS/cm)", "DATE,TIME,SITE,Temp (°C)" }, lines.Where(x => x.StartsWith("DATE,")));
             }
         }
 

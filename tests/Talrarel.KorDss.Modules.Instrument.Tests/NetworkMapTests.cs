@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using Talrarel.Common.Enums;
 using Talrarel.Common.Models;
 using Talrarel.KorDss.Common.Interfaces;
+using Talrarel.KorDss.Domain.Models;
 using Talrarel.KorDss.Domain.Services;
 using Talrarel.KorDss.Modules.Instrument.Models;
 using Talrarel.KorDss.Modules.Instrument.Services;
@@ -65,6 +67,27 @@ namespace Talrarel.KorDss.Modules.Instrument.Tests
                 Assert.Equal(new[] { 1f, 0f, 0.2f }, new[] { sensors[3].TurbidityConfig.C1, sensors[3].TurbidityConfig.C2, sensors[3].TurbidityConfig.C3 });
                 // A score only goes down on an update: the recalibrated CT keeps its warning.
                 Assert.Equal(new[] { $"10D300003 Bad {ParamCode.ODOSat} 12", $"10C300004 Warning {ParamCode.Cond_us_cm} 13", $"10E300005 Good {ParamCode.Depth_m} 4", $"10F300006 Good {ParamCode.Turb_FNU} 5" }, sensors.Select(shown));
+            }
+        }
+
+        [Fact]
+        public void AHandheldsAnalogSensors_AllShowOnOneNodeOfZeroHeight()
+        {
+            using (var rig = new InstrumentRig())
+            {
+                var manager = rig.Container.Resolve<NetworkManager>();
+
+                manager.CreateNewNetworkMap(new List<DeviceMapInformation>
+                {
+                    new DeviceMapInformation { DeviceType = ProbeType.ProDss, MfgSerialNumber = "10H100001" },
+                    new DeviceMapInformation { DeviceType = ProbeType.Analog, MfgSerialNumber = "10D300003", Param = ParamCode.ODOSat },
+                    new DeviceMapInformation { DeviceType = ProbeType.Analog, MfgSerialNumber = "10D300003", Param = ParamCode.ODOMgL },
+                    new DeviceMapInformation { DeviceType = ProbeType.Analog, MfgSerialNumber = "10C300004", Param = ParamCode.Cond_us_cm }
+                });
+
+                var node = Assert.Single(Assert.Single(manager.MainList).BulkheadDescriptionCollection);
+                Assert.Equal(0, node.BulkheadHeight);
+                Assert.Equal(new[] { "10D300003", "10C300004" }, node.SensorDescriptionCollection.Select(sensor => sensor.SerialNumber));
             }
         }
     }

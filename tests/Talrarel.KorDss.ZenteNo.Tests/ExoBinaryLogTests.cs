@@ -74,6 +74,23 @@ namespace Talrarel.KorDss.ZenteNo.Tests
             Assert.Equal(21, measurement.SensorParameterMeasurements[new SensorParameter(ParamCode.Temp_C, "15C301001")]);
         }
 
+        [Fact]
+        public void Parse_ALogCutOffInTheLengthFieldOfItsLastFrame_KeepsTheReadingsBeforeIt()
+        {
+            var log = new ExoLogWriter()
+                .DataType(1, 1, ProbeType.CT_Exo, "15C301001", ParamCode.Temp_C)
+                .Site(1, "15S200456", "Ann", "North Pier")
+                .Data(1, Start, 20f);
+            var untilLastFrame = log.ToArray().Length;
+            // Of the last frame only its sync, type and first length byte were written.
+            File.WriteAllBytes(_path, log.Data(1, Start + 60, 21f).ToArray().Take(untilLastFrame + 4).ToArray());
+
+            FailureLog failures;
+            var session = NewFileParser().Parse(_path, out failures).Single();
+
+            Assert.Equal(At(Start), session.MultiSensorParameterMeasurements.Single().Time);
+        }
+
         /// <summary>
         /// The parser as the shell wires it.
         /// </summary>
