@@ -151,12 +151,12 @@ namespace Talrarel.KorDss.ZenteNo.ExoBinaryLog.Parsers
 
         private RecordType ParseRecordType(IEnumerable<byte> bytes)
         {
-            return (RecordType) bytes.Skip(2).First();
+            return (RecordType) bytes.Skip(SyncFieldLength).First();
         }
 
         private int ParseLength(IEnumerable<byte> bytes)
         {
-            return BitConverter.ToUInt16(bytes.ToArray(), 3);
+            return BitConverter.ToUInt16(bytes.ToArray(), SyncFieldLength + TypeFieldLength);
         }
 
         private byte[] ParseData(int length, IEnumerable<byte> bytes)
