@@ -149,7 +149,7 @@ namespace Talrarel.KorDss.Common.Controls
         /// </summary>
         public object ItemsSource
         {
-            get { return (object)GetValue(ItemsSourceProperty); }
+            get { return GetValue(ItemsSourceProperty); }
             set { SetValue(ItemsSourceProperty, value); }
         }
 

@@ -33,7 +33,7 @@ namespace Talrarel.KorDss.DataAccess.Repositories
 
         public InstrumentUser GetByName(string name)
         {
-            using (IUnitOfWork unitOfWork = _unitOfWorkFactory.Create() as IUnitOfWork)
+            using (IUnitOfWork unitOfWork = _unitOfWorkFactory.Create())
             {
                 // Returns null for an unknown name. SingleOrDefault throws when the name is stored
                 // more than once.
@@ -48,7 +48,7 @@ namespace Talrarel.KorDss.DataAccess.Repositories
         public void Delete(InstrumentUser user)
         {
 
-            using (IUnitOfWork unitOfWork = _unitOfWorkFactory.Create() as IUnitOfWork)
+            using (IUnitOfWork unitOfWork = _unitOfWorkFactory.Create())
             {
                 // The user is found again by name rather than from the passed object. If no row
                 // matches, Delete receives null.

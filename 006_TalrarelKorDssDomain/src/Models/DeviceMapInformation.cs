@@ -41,7 +41,7 @@ namespace Talrarel.KorDss.Domain.Models
             // and with several the first wins.
             QCScore = networkQCScore.Any(p => p.DeviceAddress == deviceRouteEntry.RouteTableInfo.Address && p.Parameter == deviceParms)
                 ?
-                    (QcScore)networkQCScore.First(p => p.DeviceAddress == deviceRouteEntry.RouteTableInfo.Address && p.Parameter == deviceParms).QCScoreResult
+                    networkQCScore.First(p => p.DeviceAddress == deviceRouteEntry.RouteTableInfo.Address && p.Parameter == deviceParms).QCScoreResult
                     : QcScore.NotStarted;
             Param = deviceParms;
 

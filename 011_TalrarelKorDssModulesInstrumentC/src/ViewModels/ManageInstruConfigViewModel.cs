@@ -310,8 +310,8 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.ViewModels
 
         private void DeleteSelectedDataExecute()
         {
-            _popupManager.ShowYesNoMessage((String)_translations.AreYouSure
-                , (String)_translations.AreYouSureYouWantToDeleteTheSelectedConfiguration
+            _popupManager.ShowYesNoMessage(_translations.AreYouSure
+                , _translations.AreYouSureYouWantToDeleteTheSelectedConfiguration
                 , delegate(bool isYes)
                       {
                           // SelectedConfiguration is read when the user answers, not when the

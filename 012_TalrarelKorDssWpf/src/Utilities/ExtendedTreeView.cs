@@ -26,7 +26,7 @@ namespace Talrarel.KorDss.Wpf.Utilities
 
         public object SelectedItem_
         {
-            get { return (object)GetValue(SelectedItem_Property); }
+            get { return GetValue(SelectedItem_Property); }
             // Setting this only stores the value. It does not select a node.
             set { SetValue(SelectedItem_Property, value); }
         }

@@ -30,7 +30,7 @@ namespace Talrarel.ElroLin.Communication.Exceptions
         {
             // A rejection type outside 1 to 8 throws KeyNotFoundException, and an empty data array
             // throws InvalidOperationException, both before the exception exists.
-            return NakMessage[(int)packet.Data.First()] + " --- Device ID = 0x" + packet.CommandCode.DeviceOrMeasurement.ToString("X") + " Variable = 0x" + packet.CommandCode.Variable.ToString("X");
+            return NakMessage[packet.Data.First()] + " --- Device ID = 0x" + packet.CommandCode.DeviceOrMeasurement.ToString("X") + " Variable = 0x" + packet.CommandCode.Variable.ToString("X");
         }
     }
 }

@@ -111,7 +111,7 @@ namespace Talrarel.ElroLin.Communication.Services
             {
                 // Each section fills half of the progress range; for example, packet 50 of 100 in
                 // the app section gives 0.25 + 0.5 = 0.75.
-                Progress = (((double) i/(double) firmware.Code.Count)/2) + _progressOffset;
+                Progress = (((double) i/firmware.Code.Count)/2) + _progressOffset;
                 // Each packet is its address hex followed by its data hex.
                 var data = new HexStringToBytesTransformer().Transform(firmware.Code[i].Address + firmware.Code[i].Data);
 

@@ -426,7 +426,7 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.ViewModels.Sites
         /// <param name="navigationContext">The navigation context.</param>
         public void OnNavigatedTo(NavigationContext navigationContext)
         {
-            var siteGroupName = (string)navigationContext.Parameters["SiteGroupName"];
+            var siteGroupName = navigationContext.Parameters["SiteGroupName"];
 
             if (siteGroupName != null)
             {

@@ -87,8 +87,8 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.ViewModels.Sites
 
         private void DeleteSelectedSite()
         {
-            _popupManager.ShowYesNoMessage((String)_translations.AreYouSure
-                , (String)_translations.AreYouSureYouWouldLikeToDeleteTheSelectedSite, OnDeleteAffirmation, null);
+            _popupManager.ShowYesNoMessage(_translations.AreYouSure
+                , _translations.AreYouSureYouWouldLikeToDeleteTheSelectedSite, OnDeleteAffirmation, null);
         }
         
         private void OnDeleteAffirmation()
@@ -115,14 +115,14 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.ViewModels.Sites
 
         private void DisplayCantDeleteMessage()
         {
-            _popupManager.EnqueueOkMessage((String)_translations.SiteCannotBeDeleted
-                , (String)_translations.TheSelectedSiteCouldNotBeDeletedSinceItIsReferencedByOtherMeasurementData);
+            _popupManager.EnqueueOkMessage(_translations.SiteCannotBeDeleted
+                , _translations.TheSelectedSiteCouldNotBeDeletedSinceItIsReferencedByOtherMeasurementData);
         }
 
         private void DisplayDeleteConfirmation()
         {
-            _popupManager.EnqueueOkMessage((String)_translations.SiteDeleted
-                , (String)_translations.SiteDeletedSuccessfully + "." + Environment.NewLine + Environment.NewLine + (String)_translations.PressOkToContinue);
+            _popupManager.EnqueueOkMessage(_translations.SiteDeleted
+                , _translations.SiteDeletedSuccessfully + "." + Environment.NewLine + Environment.NewLine + _translations.PressOkToContinue);
         }
 
         private void ViewSelectedSite()

@@ -324,7 +324,7 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.ViewModels.Sites
         /// </summary>
         public void OnNavigatedTo(NavigationContext navigationContext)
         {
-            var siteName = (string)navigationContext.Parameters["SiteName"];
+            var siteName = navigationContext.Parameters["SiteName"];
             _model = (string.IsNullOrEmpty(siteName) ? null : _siteRepository.GetByName(siteName)) ?? new Site();
             _originalName = _model.Name;
             SiteFields = Enumerable.Range(1, Site.MaximumNumberSiteFields)

@@ -98,7 +98,7 @@ namespace Talrarel.KorDss.Wpf.Views.Controls
             // re-run there synchronously.
             if (!GPSvectorLayer.Dispatcher.CheckAccess())
             {
-                GPSvectorLayer.Dispatcher.Invoke((Action)CenterMapFromPushPins);
+                GPSvectorLayer.Dispatcher.Invoke(CenterMapFromPushPins);
                 return;
             }
 
@@ -159,7 +159,7 @@ namespace Talrarel.KorDss.Wpf.Views.Controls
             if (!GPSvectorLayer.Dispatcher.CheckAccess())
             {
                 // Invoke the same method that is on the GUI thread for UI
-                GPSvectorLayer.Dispatcher.Invoke((Action)(() => CenterMap(geoPoint)));
+                GPSvectorLayer.Dispatcher.Invoke(() => CenterMap(geoPoint));
                 return;
             }
 
@@ -170,7 +170,7 @@ namespace Talrarel.KorDss.Wpf.Views.Controls
         {
             if (!GPSvectorLayer.Dispatcher.CheckAccess())
             {
-                GPSvectorLayer.Dispatcher.Invoke((Action)ResetGpsVectorLayer);
+                GPSvectorLayer.Dispatcher.Invoke(ResetGpsVectorLayer);
                 return;
             }
 
@@ -181,7 +181,7 @@ namespace Talrarel.KorDss.Wpf.Views.Controls
         {
             if (!GPSvectorLayer.Dispatcher.CheckAccess())
             {
-                GPSvectorLayer.Dispatcher.Invoke((Action)(() => SetLicenseProvider(licenseFeatureSetManager)));
+                GPSvectorLayer.Dispatcher.Invoke(() => SetLicenseProvider(licenseFeatureSetManager));
                 return;
             }
 
@@ -195,7 +195,7 @@ namespace Talrarel.KorDss.Wpf.Views.Controls
             if (!GPSvectorLayer.Dispatcher.CheckAccess())
             {
                 // Invoke the same method that is on the GUI thread for UI
-                GPSvectorLayer.Dispatcher.Invoke((Action)(() => AddSitePushPin(geoPoint, pushPinBrush, textDescription, image, mouseButtonEventHandler)));
+                GPSvectorLayer.Dispatcher.Invoke(() => AddSitePushPin(geoPoint, pushPinBrush, textDescription, image, mouseButtonEventHandler));
                 return;
             }
 
@@ -209,7 +209,7 @@ namespace Talrarel.KorDss.Wpf.Views.Controls
             if (!GPSvectorLayer.Dispatcher.CheckAccess())
             {
                 // Invoke the same method that is on the GUI thread for UI
-                GPSvectorLayer.Dispatcher.Invoke((Action)(() => AddPushPin(geoPoint, pushPinBrush, informationDescription, textDescription, pushPinID, mouseButtonEventHandler, image, useDefaultDataTemplate)));
+                GPSvectorLayer.Dispatcher.Invoke(() => AddPushPin(geoPoint, pushPinBrush, informationDescription, textDescription, pushPinID, mouseButtonEventHandler, image, useDefaultDataTemplate));
                 return;
             }
 
@@ -281,7 +281,7 @@ namespace Talrarel.KorDss.Wpf.Views.Controls
             if (!GPSvectorLayer.Dispatcher.CheckAccess())
             {
                 // Invoke the same method that is on the GUI thread for UI
-                GPSvectorLayer.Dispatcher.Invoke((Action)(() => AddPushPin(pushPin)));
+                GPSvectorLayer.Dispatcher.Invoke(() => AddPushPin(pushPin));
                 return;
             }
 
@@ -410,7 +410,7 @@ namespace Talrarel.KorDss.Wpf.Views.Controls
         {
             if (!GPSvectorLayer.Dispatcher.CheckAccess())
             {
-                GPSvectorLayer.Dispatcher.Invoke((Action)AdjustZoomLevelBasedOnMinMaxCoordinates);
+                GPSvectorLayer.Dispatcher.Invoke(AdjustZoomLevelBasedOnMinMaxCoordinates);
                 return;
             }
 
