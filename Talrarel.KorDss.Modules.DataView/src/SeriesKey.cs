@@ -47,8 +47,7 @@ namespace Talrarel.KorDss.Modules.DataView
         public override int GetHashCode()
         {
             // Throws if SessionName is null; Equals and this hash agree on the same two fields.
-            int hashCode = SensorParameter.GetHashCode() ^ SessionName.GetHashCode();
-            return hashCode;
+            return SensorParameter.GetHashCode() ^ SessionName.GetHashCode();
         }
     }
 }

@@ -187,8 +187,7 @@ namespace Talrarel.Localization
         {
             // Matches on the language part only, so "de-CH" uses the "de" dictionary. Throws
             // InvalidOperationException when no language matches.
-            var dictionary = _translations.First(t => t.Name.Split('-').First() == CurrentCulture.Name.Split('-').First()).Dictionary;
-            return dictionary;
+            return _translations.First(t => t.Name.Split('-').First() == CurrentCulture.Name.Split('-').First()).Dictionary;
         }
 
         public void SetCurrentCulture(string currentLanguage)

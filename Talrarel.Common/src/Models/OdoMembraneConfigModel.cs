@@ -242,8 +242,7 @@ namespace Talrarel.Common.Models
             // Reads the hex as the raw IEEE bits of a float, so "3F800000" gives 1.0.
             uint intNumber = uint.Parse(hexString, NumberStyles.AllowHexSpecifier);
             var bytes = BitConverter.GetBytes(intNumber);
-            var floatNumer = BitConverter.ToSingle(bytes, 0);
-            return floatNumer;
+            return BitConverter.ToSingle(bytes, 0);
         }
 
         private string TransformFromFloatToHexString(float floatValue)

@@ -91,8 +91,7 @@ namespace Talrarel.Common.Services
 
               // The scale of 1e-8 turns the sum of the two polynomials into specific volume in
               // m³/kg.
-              double v = (e65 + e66) * 0.00000001;
-              return v;
+              return (e65 + e66) * 0.00000001;
         }
 
     }

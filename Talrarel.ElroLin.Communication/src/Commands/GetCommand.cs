@@ -52,8 +52,7 @@ namespace Talrarel.ElroLin.Communication.Commands
             var transformer = new TTransformBytesToData();
             // Any check on reply length or content happens inside the transformer, so a short or
             // malformed reply fails here rather than at the send.
-            var data = transformer.Transform(outputData);
-            return data;
+            return transformer.Transform(outputData);
         }
     }
 }

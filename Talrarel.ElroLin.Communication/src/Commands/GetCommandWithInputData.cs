@@ -72,8 +72,7 @@ namespace Talrarel.ElroLin.Communication.Commands
             var outputTransformer = new TTransformBytesToData();
             // A new output transformer is built per call, so the two transformers share nothing
             // and neither may rely on state left by an earlier reply.
-            var data = outputTransformer.Transform(outputData);
-            return data;
+            return outputTransformer.Transform(outputData);
         }
     }
 }

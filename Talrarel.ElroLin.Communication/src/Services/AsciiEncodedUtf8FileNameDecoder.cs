@@ -143,8 +143,7 @@ namespace Talrarel.ElroLin.Communication.Services
 
         private static IEnumerable<string> SplitEncodedTokenIntoChunks(string token)
         {
-            var chunks = token.Split(new[] { '%' }, StringSplitOptions.RemoveEmptyEntries);
-            return chunks;
+            return token.Split(new[] { '%' }, StringSplitOptions.RemoveEmptyEntries);
         }
 
         private byte ExtractLeadingByte(ref IEnumerable<string> chunks)

@@ -13,8 +13,7 @@ namespace Talrarel.ElroLin.Communication.Services
     {
         public string Encode(string input)
         {
-            var encoded = input.Select(Encode).SelectMany(x => x).MakeString();
-            return encoded;
+            return input.Select(Encode).SelectMany(x => x).MakeString();
         }
 
         private static IEnumerable<char> Encode(char ch)

@@ -65,8 +65,7 @@ namespace Talrarel.ElroLin.Communication.Services
 
         private ExoCodeSection GetAppSection(List<IntelHexRecord> records)
         {
-            ExoCodeSection appSection = _firmwareParserFactory.Create().Parse(records);
-            return appSection;
+            return _firmwareParserFactory.Create().Parse(records);
         }
 
         private static string ReadFirmwareFile(string firmwareFilePath)

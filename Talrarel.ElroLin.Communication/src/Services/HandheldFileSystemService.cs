@@ -125,9 +125,7 @@ namespace Talrarel.ElroLin.Communication.Services
 
         private int GetFileSize(string filename)
         {
-            var fileSize = _handheldCommander.GetFileGetStart(_address, filename);
-
-            return fileSize;
+            return _handheldCommander.GetFileGetStart(_address, filename);
         }
 
         /// <summary>
@@ -149,9 +147,7 @@ namespace Talrarel.ElroLin.Communication.Services
 
         private int GetFileDataChunkSize()
         {
-            var fileDataChunkSize = _commonCommander.GetMaxDataSize(_address);
-
-            return fileDataChunkSize;
+            return _commonCommander.GetMaxDataSize(_address);
         }
 
         private byte[] GetFileDataChunk(int i)

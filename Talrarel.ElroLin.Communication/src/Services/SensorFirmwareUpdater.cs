@@ -69,8 +69,7 @@ namespace Talrarel.ElroLin.Communication.Services
         private TFirmware ParseFirmwareFile(string firmwareFilePath)
         {
             string data = ReadFirmwareFile(firmwareFilePath);
-            var firmware = _firmwareParser.Parse(data);
-            return firmware;
+            return _firmwareParser.Parse(data);
         }
 
         private void UpdateSensorDescription()

@@ -62,8 +62,7 @@ namespace Talrarel.KorDss.Common.Utilities
             var match = versionRegex.Match(fileName);
             var unformatedVersion = match.Value.Replace('_', '.');
 
-            var formattedVersion = formatVersion(unformatedVersion);
-            return formattedVersion;
+            return formatVersion(unformatedVersion);
         }
 
         private static string formatVersion(string firmwareVersion)

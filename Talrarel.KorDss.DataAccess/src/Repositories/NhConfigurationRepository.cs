@@ -70,8 +70,7 @@ namespace Talrarel.KorDss.DataAccess.Repositories
                      uow.Session.QueryOver<InstrumentConfigEntity>().List();
                 // Select is lazy, so the transform runs when the caller enumerates, after the unit
                 // of work has been disposed.
-                IEnumerable<InstrumentConfig> listOfConfig = listOfEntity.Select(_transformer.TransformToDomain);
-                return listOfConfig;
+                return listOfEntity.Select(_transformer.TransformToDomain);
             }
         }
 
@@ -122,8 +121,7 @@ namespace Talrarel.KorDss.DataAccess.Repositories
                      uow.Session.QueryOver<InstrumentConfigEntity>().Where(x => x.Name == configName).List();
                 // Returns an empty sequence when no config has that name; evaluated before
                 // the unit of work closes.
-                var names = listOfEntity.SelectMany(instruConfig => instruConfig.Handheld.IndependentSites).Select(site => site.Name).ToList();
-                return names;
+                return listOfEntity.SelectMany(instruConfig => instruConfig.Handheld.IndependentSites).Select(site => site.Name).ToList();
             }
         }
 

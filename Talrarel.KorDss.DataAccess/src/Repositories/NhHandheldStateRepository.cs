@@ -29,9 +29,7 @@ namespace Talrarel.KorDss.DataAccess.Repositories
                 var results = unitOfWork.Session.QueryOver<Entities.HandheldStateEntity>().List();
 
                 // Select runs lazily, so transforming happens when the result is enumerated.
-                var models = results.Select(_transformer.ToDomain);
-
-                return models;
+                return results.Select(_transformer.ToDomain);
             }
         }
 

@@ -115,8 +115,7 @@ namespace Talrarel.KorDss.DataAccess.Repositories
             using (var uow = _unitOfWorkFactory.Create())
             {
                 // Not deduplicated: a source file imported twice appears twice.
-                var result = uow.Session.QueryOver<MultiSensorParameterMeasurementSessionEntity>().Select(x => x.SourceFileName).List<string>();
-                return result;
+                return uow.Session.QueryOver<MultiSensorParameterMeasurementSessionEntity>().Select(x => x.SourceFileName).List<string>();
             }
         }
 
@@ -145,8 +144,7 @@ namespace Talrarel.KorDss.DataAccess.Repositories
 
             public MultiSensorParameterMeasurementSession ToDomain(MultiSensorParameterMeasurementSessionEntity entity)
             {
-                var result = new MultiSensorParameterMeasurementSession(_handheldStateTransformer.ToDomain(entity.State), entity.Measurements.Select(_measurementTransformer.ToDomain).ToList(), entity.SourceFileName);
-                return result;
+                return new MultiSensorParameterMeasurementSession(_handheldStateTransformer.ToDomain(entity.State), entity.Measurements.Select(_measurementTransformer.ToDomain).ToList(), entity.SourceFileName);
             }
         }
 

@@ -21,9 +21,7 @@ namespace Talrarel.KorDss.DataAccess.Repositories
         {
             // Every live note is loaded and the last in list order is taken; no ordering is
             // specified in the query.
-            NoteEntity note = session.QueryOver<NoteEntity>().Where(p => p.VirtualDeleted == false).List().LastOrDefault();
-
-            return note;
+            return session.QueryOver<NoteEntity>().Where(p => p.VirtualDeleted == false).List().LastOrDefault();
         }
 
         /// <summary>
@@ -34,9 +32,7 @@ namespace Talrarel.KorDss.DataAccess.Repositories
         /// <returns>The note if it exists else null if no such note exists.</returns>
         public NoteEntity Get(ISession session, int noteID)
         {
-            NoteEntity note = session.QueryOver<NoteEntity>().Where(p => p.VirtualDeleted == false && p.Id == noteID).SingleOrDefault();
-
-            return note;
+            return session.QueryOver<NoteEntity>().Where(p => p.VirtualDeleted == false && p.Id == noteID).SingleOrDefault();
         }
 
         /// <summary>

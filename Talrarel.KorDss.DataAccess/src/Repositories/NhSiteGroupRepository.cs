@@ -32,8 +32,7 @@ namespace Talrarel.KorDss.DataAccess.Repositories
                     {
                         return null;
                     }
-                    var siteGroup = _siteGroupTransformer.TransformToDomain(siteGroupEntity);
-                    return siteGroup;
+                    return _siteGroupTransformer.TransformToDomain(siteGroupEntity);
                 }
             }
 

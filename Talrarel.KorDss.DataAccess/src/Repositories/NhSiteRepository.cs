@@ -62,8 +62,7 @@ namespace Talrarel.KorDss.DataAccess.Repositories
                 var entity = unitOfWork.Session.QueryOver<SiteEntity>().Where(p => p.Name == name).SingleOrDefault();
                 if (entity == null)
                     return null;
-                var site = _transformer.ConvertToDomain(entity);
-                return site;
+                return _transformer.ConvertToDomain(entity);
             }
         }
         public void Save(Site site)
@@ -150,8 +149,7 @@ namespace Talrarel.KorDss.DataAccess.Repositories
                 // Except removes duplicates. ToList runs it while the unit of work is open, so the
                 // group sites load before disposal. For example, with sites {A, B, C} and only B
                 // in a group, the result is {A, C}.
-                var independentNames = allSiteNames.Except(siteGroupSiteNames).ToList();
-                return independentNames;                
+                return allSiteNames.Except(siteGroupSiteNames).ToList();                
             }
         }
         public IEnumerable<String> GetAllNames()
@@ -173,8 +171,7 @@ namespace Talrarel.KorDss.DataAccess.Repositories
             var selectedSites = unitOfWork.Session.QueryOver<SiteGroupEntity>().List();
             // Names are taken from the sites already loaded with the groups. A site that belongs
             // to several groups appears more than once, which Except tolerates.
-            var siteGroupSiteNames = selectedSites.SelectMany(x => x.Sites).Select(x => x.Name);
-            return siteGroupSiteNames;
+            return selectedSites.SelectMany(x => x.Sites).Select(x => x.Name);
         }
     }
 }

@@ -40,8 +40,7 @@ namespace Talrarel.KorDss.DataAccess.Repositories
                 UserEntity userEntity = unitOfWork.Session.QueryOver<UserEntity>().Where(p => p.Name == name).SingleOrDefault();
                 if (userEntity == null)
                     return null;
-                InstrumentUser user = ConvertToDomain(userEntity);
-                return user;
+                return ConvertToDomain(userEntity);
             }
         }
 

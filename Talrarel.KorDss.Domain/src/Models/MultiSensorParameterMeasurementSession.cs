@@ -60,8 +60,7 @@ namespace Talrarel.KorDss.Domain.Models
         private SensorParameter GetDepthSensorParameter(ParamCode depthParam)
         {
             SensorState state = State.SensorStates.First(x => x.Parameters.Contains(depthParam));
-            var depthSensorParam = new SensorParameter(depthParam, state.SerialNumber);
-            return depthSensorParam;
+            return new SensorParameter(depthParam, state.SerialNumber);
         }
     }
 }

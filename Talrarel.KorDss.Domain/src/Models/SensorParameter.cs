@@ -46,8 +46,7 @@ namespace Talrarel.KorDss.Domain.Models
         {
             // Throws NullReferenceException when SensorSerialNumber is null, so keys need a serial
             // number.
-            int hashCode = (SensorSerialNumber.GetHashCode()) ^ (Parameter.GetHashCode());
-            return hashCode;
+            return (SensorSerialNumber.GetHashCode()) ^ (Parameter.GetHashCode());
         }
     }
 }

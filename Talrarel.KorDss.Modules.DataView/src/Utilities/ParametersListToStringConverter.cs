@@ -23,8 +23,7 @@ namespace Talrarel.KorDss.Modules.DataView.Utilities
         {
             var paramCodes = (IList<ParamCode>)value;
             var distinctTypes = GetNames(paramCodes);
-            var displayString = Aggregate(distinctTypes.ToList());
-            return displayString;
+            return Aggregate(distinctTypes.ToList());
         }
 
         private IEnumerable<string> GetNames(IEnumerable<ParamCode> paramCodes)

@@ -23,8 +23,7 @@ namespace Talrarel.KorDss.Modules.DataView.Utilities
         {
             var probeTypes = (IEnumerable<Talrarel.Common.Enums.ProbeType>)value;
             var distinctTypes = GetNames(probeTypes);
-            var displayString = Aggregate(distinctTypes.ToList());
-            return displayString;
+            return Aggregate(distinctTypes.ToList());
         }
 
         private IEnumerable<string> GetNames(IEnumerable<Talrarel.Common.Enums.ProbeType> probeTypes)

@@ -30,9 +30,7 @@ namespace Talrarel.KorDss.Modules.DataView.Utilities
 
             double sum = enumerable.Sum(val => Math.Pow(val - avg, 2));
             
-            var stDev = Math.Sqrt(sum / enumerable.Count());
-            
-            return stDev;
+            return Math.Sqrt(sum / enumerable.Count());
         }
     }
 }

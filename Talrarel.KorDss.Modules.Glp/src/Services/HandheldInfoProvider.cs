@@ -29,16 +29,14 @@ namespace Talrarel.KorDss.Modules.Glp.Services
             // Takes the first route entry whose device type is a handheld. First throws
             // InvalidOperationException if no entry qualifies, so the device must have a handheld
             // in its current route.
-            var deviceInfo = connectedDevice.CurrentRouteInfo.First(p => Talrarel.Common.Utilities.TypeOfDevice.IsHandheld(p.DeviceInfo.DeviceType)).DeviceInfo;
-            return deviceInfo;
+            return connectedDevice.CurrentRouteInfo.First(p => Talrarel.Common.Utilities.TypeOfDevice.IsHandheld(p.DeviceInfo.DeviceType)).DeviceInfo;
         }
 
         private ElroLin.Communication.Commands.DateType DateTimeFormat(IHandheld connectedDevice)
         {
             // Queries the device for its date format, which is then turned into a format string
             // for HandheldInfo.
-            var dateTimeFormat = connectedDevice.GetDateFormat();
-            return dateTimeFormat;
+            return connectedDevice.GetDateFormat();
         }
 
         #endregion

@@ -34,8 +34,7 @@ namespace Talrarel.KorDss.Modules.Home.ViewModels
         /// </summary>
         public AttachedHandheldListItemViewModel Create(IHandheldDeviceModel handheldDeviceModel)
         {
-            var viewModel = new AttachedHandheldListItemViewModel(handheldDeviceModel, _navigator, _translations, _qcScoreNotifier, _dispatcher, _localizationService);
-            return viewModel;
+            return new AttachedHandheldListItemViewModel(handheldDeviceModel, _navigator, _translations, _qcScoreNotifier, _dispatcher, _localizationService);
         }
     }
 }

@@ -65,8 +65,7 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.Services
         /// </summary>
         public RadixType GetCurrentRadixType()
         {
-            RadixType radex = _localizationService.CurrentCulture.NumberFormat.CurrencyDecimalSeparator == "," ? RadixType.Continental : RadixType.Standard;
-            return radex;
+            return _localizationService.CurrentCulture.NumberFormat.CurrencyDecimalSeparator == "," ? RadixType.Continental : RadixType.Standard;
         }
     }
 }

@@ -271,8 +271,7 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.Services
         private IList<Domain.Models.Sites.Site> ParseIndependentSites(XElement independentSitesNode)
         {
             IEnumerable<XElement> siteNodes = independentSitesNode.Element("IndependentSites").Elements("Site");
-            List<Domain.Models.Sites.Site> independentSites = siteNodes.Select(ParseSite).ToList();
-            return independentSites;
+            return siteNodes.Select(ParseSite).ToList();
         }
 
         private Domain.Models.Sites.Site ParseSite(XElement siteNode)

@@ -18,8 +18,7 @@ namespace Talrarel.KorDss.Shell.Services
         public IDictionary<string, string> ReadKeyValues()
         {
             var lines = ReadLines();
-            var values = Parse(lines);
-            return values;
+            return Parse(lines);
         }
 
         private IEnumerable<string> ReadLines()

@@ -140,8 +140,7 @@ namespace Talrarel.KorDss.Shell.Services
 
         private static string GetInvalidLanguageFileName(InvalidLanguageFileException ex)
         {
-            var invalidLanguageFileName = Path.GetFileName(ex.FilePath);
-            return invalidLanguageFileName;
+            return Path.GetFileName(ex.FilePath);
         }
 
 
@@ -183,8 +182,7 @@ namespace Talrarel.KorDss.Shell.Services
         private bool IsDefaultLanguage(string invalidLanguageFileName)
         {
             var defaultLanguagehFileNames = _defaultLanguagesManager.Files.Select(x => Path.GetFileName(x));
-            var isDefaultLanguage = defaultLanguagehFileNames.Contains(invalidLanguageFileName);
-            return isDefaultLanguage;
+            return defaultLanguagehFileNames.Contains(invalidLanguageFileName);
         }
     }
 

@@ -25,8 +25,7 @@ namespace Talrarel.KorDss.Shell.Services
 		private FileVersionInfo GetFileVersionInfo()
 		{
 			var asm = Assembly.GetExecutingAssembly();
-			var fvi = FileVersionInfo.GetVersionInfo(asm.Location);
-			return fvi;
+			return FileVersionInfo.GetVersionInfo(asm.Location);
 		}
 	}
 }

@@ -33,9 +33,7 @@ namespace Talrarel.KorDss.Shell.Services
 
         private string GetFullHelpFilePath(string helpFileName)
         {
-            var fullHelpFilePath = Path.Combine(_pathProvider.RunningExecutableDirectoryName, helpFileName);
-
-            return fullHelpFilePath;
+            return Path.Combine(_pathProvider.RunningExecutableDirectoryName, helpFileName);
         }
 
         /// <summary>
@@ -44,9 +42,7 @@ namespace Talrarel.KorDss.Shell.Services
         /// </summary>
         private string GetHelpFileName(string readableCultureName)
         {
-            var helpFileName = string.Format("KorDSS HTML Help_{0}.chm", readableCultureName);
-
-            return helpFileName;
+            return string.Format("KorDSS HTML Help_{0}.chm", readableCultureName);
         }
 
         /// <summary>

@@ -9,8 +9,7 @@ namespace Talrarel.KorDss.Shell.Settings
         public IEnumerable<KeyValuePair<string, string>> Parse(string text)
         {
             IEnumerable<string> lines = GetLines(text);
-            IEnumerable<KeyValuePair<string, string>> keyValuePairs = GetKeyValuePairs(lines);
-            return keyValuePairs;
+            return GetKeyValuePairs(lines);
         }
 
         private IEnumerable<string> GetLines(string text)

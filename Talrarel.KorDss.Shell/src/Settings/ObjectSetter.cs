@@ -103,8 +103,7 @@ namespace Talrarel.KorDss.Shell.Settings
 
         private IEnumerable<PropertyInfo> GetProperties()
         {
-            List<PropertyInfo> propertyInfos = typeof (T).GetProperties().ToList();
-            return propertyInfos;
+            return typeof (T).GetProperties().ToList();
         }
     }
 }

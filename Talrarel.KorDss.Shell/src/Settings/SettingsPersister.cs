@@ -33,8 +33,7 @@ namespace Talrarel.KorDss.Shell.Settings
 
 		public KorDssSettings Load()
 		{
-			var settings = _parser.Parse(_settingsFilePath.SettingsFilePath);
-			return settings;
+			return _parser.Parse(_settingsFilePath.SettingsFilePath);
 		}
 	}
 }

@@ -46,8 +46,7 @@ namespace Talrarel.KorDss.Shell.Settings
 
         private IEnumerable<PropertyInfo> GetProperties()
         {
-            var propertyInfos = typeof(T).GetProperties().ToList();
-            return propertyInfos;
+            return typeof(T).GetProperties().ToList();
         }
     }
 }

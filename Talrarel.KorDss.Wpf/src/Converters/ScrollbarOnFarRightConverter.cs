@@ -38,8 +38,7 @@ namespace Talrarel.KorDss.Wpf.Converters
 
             // Rounding to two places absorbs layout jitter, e.g. 100.004 + 50 and 150.001 both
             // round to 150.00, giving false.
-            bool isScrollbarOnFarRight = Math.Round(valueOne + valueTwo, 2) < Math.Round(valueThree, 2);
-            return isScrollbarOnFarRight;
+            return Math.Round(valueOne + valueTwo, 2) < Math.Round(valueThree, 2);
         }
 
         public object[] ConvertBack(object value, Type[] targetTypes, object parameter, System.Globalization.CultureInfo culture)

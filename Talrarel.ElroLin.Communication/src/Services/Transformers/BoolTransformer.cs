@@ -19,8 +19,7 @@ namespace Talrarel.ElroLin.Communication.Services.Transformers
         public bool Transform(Byte[] data)
         {
             // Only an exact 1 counts as true. Any other value reads as false.
-            var b = (data[0] == 1);
-            return b;
+            return (data[0] == 1);
         }
 
     }

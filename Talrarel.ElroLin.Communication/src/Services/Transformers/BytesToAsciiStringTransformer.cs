@@ -9,8 +9,7 @@ namespace Talrarel.ElroLin.Communication.Services.Transformers
     {
         public string Transform(byte[] data)
         {
-            var returnData = Encoding.ASCII.GetString(data);
-            return returnData;
+            return Encoding.ASCII.GetString(data);
         }
     }
 }

@@ -17,9 +17,7 @@ namespace Talrarel.ElroLin.Communication.Services.Transformers
             {
                 base10 = 7;
             }
-            var rslt = (CalibrationDataStatus) base10;
-
-            return rslt;
+            return (CalibrationDataStatus) base10;
         }
     }
 }

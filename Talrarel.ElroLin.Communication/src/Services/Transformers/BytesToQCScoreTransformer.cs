@@ -9,8 +9,7 @@ namespace Talrarel.ElroLin.Communication.Services.Transformers
         public QcScore Transform(byte[] data)
         {
             var byte1 = data[0];
-            var value = (QcScore)byte1;
-            return value;
+            return (QcScore)byte1;
         }
     }
 }

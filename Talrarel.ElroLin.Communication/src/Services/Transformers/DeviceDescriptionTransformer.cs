@@ -58,8 +58,7 @@ namespace Talrarel.ElroLin.Communication.Services.Transformers
             // Bytes 13-16 hold the hardware major and minor, big-endian.
             var major = data.Skip(13).Take(2).Reverse().ToUshort();
             var minor = data.Skip(15).Take(2).Reverse().ToUshort();
-            var hardwareVersion = new HardwareVersion(major, minor);
-            return hardwareVersion;
+            return new HardwareVersion(major, minor);
         }
 
         private static CodeVersion GetFirmwareVersion(byte[] data)
@@ -68,8 +67,7 @@ namespace Talrarel.ElroLin.Communication.Services.Transformers
             var major = data.Skip(7).Take(2).Reverse().ToUshort();
             var minor = data.Skip(9).Take(2).Reverse().ToUshort();
             var subMinor = data.Skip(11).Take(2).Reverse().ToUshort();
-            var firmware = new CodeVersion(major, minor, subMinor);
-            return firmware;
+            return new CodeVersion(major, minor, subMinor);
         }
 
         private static ProductCode GetModelNumber(byte[] data)
@@ -78,8 +76,7 @@ namespace Talrarel.ElroLin.Communication.Services.Transformers
             var product = data.Take(2).Reverse().ToUshort();
             var model = data.Skip(2).Take(2).Reverse().ToUshort();
             var subModel = data.Skip(4).Take(2).Reverse().ToUshort();
-            var modelNumber = new ProductCode(product, model, subModel);
-            return modelNumber;
+            return new ProductCode(product, model, subModel);
         }
 
         public byte[] Transform(DeviceDescription desc)

@@ -587,9 +587,7 @@ namespace Talrarel.ElroLin
                     floatVal = BitConverter.ToSingle(bytes, 0);
                 }
 
-                var item = new CTConfigModel(cellConstantFactory, selectedRefTemp, floatVal, tdsCoefficient);
-
-                return item;
+                return new CTConfigModel(cellConstantFactory, selectedRefTemp, floatVal, tdsCoefficient);
             }
             catch (CommunicationFailureException)
             {

@@ -109,9 +109,7 @@ namespace Talrarel.ElroLin
         {
             this.CheckConnection();
 
-            List<string> allNames = _handheldFileSystemService.GetFileNames(HandheldDirectory.Data);
-
-            return allNames;
+            return _handheldFileSystemService.GetFileNames(HandheldDirectory.Data);
         }
 
         public List<QCScoreInfo> GetNetworkQCScore()

@@ -175,8 +175,7 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.ViewModels.DeviceConfigPages
 		public bool IsValid()
 	    {
 	        var errorMessage = this["TextConfigurationName"];
-	        var returnValue = !_propertyValidationErrors.Any();
-	        return returnValue;
+	        return !_propertyValidationErrors.Any();
 	    }
 
 	    /// <summary>

@@ -355,14 +355,12 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.ViewModels.Sites
         {
             // The match is case-insensitive through ToLower. An empty search term matches every
             // site, because Contains of an empty string is true.
-            IEnumerable<Site> resultList = input.Where(x => x.Name.ToLower().Contains(SiteNameSearch.ToLower()));
-            return resultList;
+            return input.Where(x => x.Name.ToLower().Contains(SiteNameSearch.ToLower()));
         }
 
         private IEnumerable<Site> FilterOnDescription(IEnumerable<Site> input)
         {
-            IEnumerable<Site> resultList = input.Where(x => x.Description.ToLower().Contains(SiteDescriptionSearch.ToLower()));
-            return resultList;
+            return input.Where(x => x.Description.ToLower().Contains(SiteDescriptionSearch.ToLower()));
         }
 
         private void IncludedSitesOnCollectionChanged(object sender, NotifyCollectionChangedEventArgs notifyCollectionChangedEventArgs)

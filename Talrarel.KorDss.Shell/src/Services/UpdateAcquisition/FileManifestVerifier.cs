@@ -25,8 +25,7 @@ namespace Talrarel.KorDss.Shell.Services.UpdateAcquisition
 
         private bool FileExists(string filePath)
         {
-            bool fileExists = File.Exists(filePath);
-            return fileExists;
+            return File.Exists(filePath);
         }
 
         private bool IsExpectedLength(string filePath, Manifest manifest)
@@ -35,8 +34,7 @@ namespace Talrarel.KorDss.Shell.Services.UpdateAcquisition
             if (!fileInfo.Exists) { return false; }
 
             var length = fileInfo.Length;
-            var isExpectedLength = (length == manifest.FileSizeBytes);
-            return isExpectedLength;
+            return (length == manifest.FileSizeBytes);
         }
 
         private bool IsHashMatch(string filePath, Manifest manifest)

@@ -42,8 +42,7 @@ namespace Talrarel.KorDss.Shell.Services.UpdateAcquisition
             get
             {
                 var version = GetLatestPackageVersionDownloaded();
-                var softwareVersion = new SoftwareVersion(version);
-                return softwareVersion;
+                return new SoftwareVersion(version);
             }
         }
     }

@@ -17,8 +17,7 @@ namespace Talrarel.KorDss.Shell.Services.UpdateAcquisition
             var manifestFileContents = _textFetcher.Fetch(manifestUri);
             if (!manifestFileContents.Any()) { return new Maybe<Manifest>(); }
 
-            var tryParseResult = new ManifestParser().Parse(manifestFileContents.Single());
-            return tryParseResult;
+            return new ManifestParser().Parse(manifestFileContents.Single());
         }
     }
 }

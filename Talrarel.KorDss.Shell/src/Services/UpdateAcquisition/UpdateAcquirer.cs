@@ -95,8 +95,7 @@ namespace Talrarel.KorDss.Shell.Services.UpdateAcquisition
 
 		private bool RequiresUpdate(Manifest manifest)
 		{
-			var versionsIsLess = SoftwareVersionExtensions.IsLessThan(CurrentVersion, manifest.SoftwareVersion);
-			return versionsIsLess;
+			return SoftwareVersionExtensions.IsLessThan(CurrentVersion, manifest.SoftwareVersion);
 		}
 
 		private SoftwareVersion CurrentVersion

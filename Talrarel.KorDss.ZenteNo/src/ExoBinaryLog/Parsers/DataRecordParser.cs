@@ -38,32 +38,27 @@ namespace Talrarel.KorDss.ZenteNo.ExoBinaryLog.Parsers
         private uint ParseUniqueId(byte[] dataBinaryRecord)
         {
             // The unique id is one byte, widened to uint.
-            var uniqueId = (uint)dataBinaryRecord[0];
-            return uniqueId;
+            return (uint)dataBinaryRecord[0];
         }
 
         private uint ParseTimestampSec(byte[] dataBinaryRecord)
         {
-            var timestamp_sec = BitConverter.ToUInt32(dataBinaryRecord, 1);
-            return timestamp_sec;
+            return BitConverter.ToUInt32(dataBinaryRecord, 1);
         }
         
         private ushort ParseTimestampMs(byte[] dataBinaryRecord)
         {
-            var timestamp_ms = BitConverter.ToUInt16(dataBinaryRecord, 5);
-            return timestamp_ms;
+            return BitConverter.ToUInt16(dataBinaryRecord, 5);
         }
 
         private uint ParseSampleCount(byte[] dataBinaryRecord)
         {
-            var sampleCount = BitConverter.ToUInt32(dataBinaryRecord, 7);
-            return sampleCount;
+            return BitConverter.ToUInt32(dataBinaryRecord, 7);
         }
 
         private uint ParseSondeFaultStatus(byte[] dataBinaryRecord)
         {
-            var sondeFaultStatus = BitConverter.ToUInt32(dataBinaryRecord, 11);
-            return sondeFaultStatus;
+            return BitConverter.ToUInt32(dataBinaryRecord, 11);
         }
 
         private IList<float> ParseValues(byte[] dataBinaryRecord)

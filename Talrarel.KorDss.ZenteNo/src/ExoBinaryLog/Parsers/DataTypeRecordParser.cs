@@ -52,26 +52,22 @@ namespace Talrarel.KorDss.ZenteNo.ExoBinaryLog.Parsers
 
         private int ParseSensors(byte[] binaryDataTypeRecord)
         {
-            var sensors = binaryDataTypeRecord[7];
-            return sensors;
+            return binaryDataTypeRecord[7];
         }
 
         private int ParseParms(IEnumerable<byte> binaryDataTypeRecord)
         {
-            var parms = binaryDataTypeRecord.Skip(2).First();
-            return parms;
+            return binaryDataTypeRecord.Skip(2).First();
         }
 
         private uint ParseUniqueId(IEnumerable<byte> binaryDataTypeRecord)
         {
-            var uniqueId = binaryDataTypeRecord.First();
-            return uniqueId;
+            return binaryDataTypeRecord.First();
         }
 
         private uint ParseRevision(IEnumerable<byte> binaryDataTypeRecord)
         {
-            var revision = binaryDataTypeRecord.Skip(1).First();
-            return revision;
+            return binaryDataTypeRecord.Skip(1).First();
         }
 
         private IEnumerable<PortDeviceInfoRecord> ParseDeviceInfos(int recordCount, byte[] binaryDataTypeRecord)
@@ -106,9 +102,7 @@ namespace Talrarel.KorDss.ZenteNo.ExoBinaryLog.Parsers
         private int ParseDeviceInfoPort(int deviceIndex, byte[] binaryDataTypeRecord)
         {
             var deviceRecordStart = DeviceRecordsStartIndex + ((DeviceRecordLength + PortRecordLength)*deviceIndex);
-            var port = binaryDataTypeRecord[deviceRecordStart];
-
-            return port;
+            return binaryDataTypeRecord[deviceRecordStart];
         }
 
         private IEnumerable<PortParamRecord> ParseParams(int recordCount, int sensorCount, byte[] binaryDataTypeRecord)

@@ -27,33 +27,28 @@ namespace Talrarel.KorDss.ZenteNo.ExoBinaryLog.Parsers
 
         private ushort ParseProduct(byte[] deviceInfoRecord)
         {
-            var product = BitConverter.ToUInt16(deviceInfoRecord, 0);
-            return product;
+            return BitConverter.ToUInt16(deviceInfoRecord, 0);
         }
 
         private ushort ParseModel(byte[] deviceInfoRecord)
         {
-            var model = BitConverter.ToUInt16(deviceInfoRecord, 2);
-            return model;
+            return BitConverter.ToUInt16(deviceInfoRecord, 2);
         }
 
         private ushort ParseSubModel(byte[] deviceInfoRecord)
         {
-            var subModel = BitConverter.ToUInt16(deviceInfoRecord, 4);
-            return subModel;
+            return BitConverter.ToUInt16(deviceInfoRecord, 4);
         }
 
         private byte ParsePorts(byte[] deviceInfoRecord)
         {
-            var ports = deviceInfoRecord[6];
-            return ports;
+            return deviceInfoRecord[6];
         }
 
         private byte[] ParseMfgSerialNumberBytes(byte[] deviceInfoRecord)
         {
             // The serial number is the 9 bytes at offsets 17 to 25 of the device block.
-            var mfgSerialNumberBytes = deviceInfoRecord.Skip(17).Take(9).ToArray();
-            return mfgSerialNumberBytes;
+            return deviceInfoRecord.Skip(17).Take(9).ToArray();
         }
     }
 }

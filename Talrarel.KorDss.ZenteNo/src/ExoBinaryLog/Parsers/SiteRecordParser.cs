@@ -108,9 +108,7 @@ namespace Talrarel.KorDss.ZenteNo.ExoBinaryLog.Parsers
 
             var value = Encoding.Unicode.GetString(valueBytes);
             // Null padding becomes spaces and is then trimmed away.
-            var cleanValue = value.Replace('\0', ' ').Trim();
-
-            return cleanValue;
+            return value.Replace('\0', ' ').Trim();
         }
     }
 }

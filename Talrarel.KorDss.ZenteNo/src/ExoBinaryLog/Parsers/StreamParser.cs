@@ -84,9 +84,7 @@ namespace Talrarel.KorDss.ZenteNo.ExoBinaryLog.Parsers
             invalidDataRecordCount += masterRecord.DataRecords.Count(dataRecord =>
                 !dataTypeUniqueIds.Contains(dataRecord.UniqueId));
 
-            var failureLog = new FailureLog(invalidSiteRecordCount, invalidDataRecordCount);
-
-            return failureLog;
+            return new FailureLog(invalidSiteRecordCount, invalidDataRecordCount);
         }
 
         #region IProgressReporter region

@@ -24,9 +24,7 @@ namespace Talrarel.KorDss.ZenteNo.ExoBinaryLog.Services
            if(splitFileName.Count() < 3)
             return String.Empty;
                 
-           var tag = splitFileName[2];
-
-            return tag;
+           return splitFileName[2];
         }
     }
 }

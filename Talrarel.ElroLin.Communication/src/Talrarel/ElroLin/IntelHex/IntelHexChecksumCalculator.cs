@@ -31,20 +31,17 @@ namespace Talrarel.ElroLin.IntelHex
 
         private static long CalculateTwosComplement(long longSum)
         {
-            var twosComplement = ~longSum + 1;
-            return twosComplement;
+            return ~longSum + 1;
         }
 
         private static long SumBytes(byte[] bytes)
         {
-            var sum = bytes.Sum(x => (long)x);
-            return sum;
+            return bytes.Sum(x => (long)x);
         }
 
         private static byte[] GetBytesFromString(string record)
         {
-            var bytes = new HexStringToBytesTransformer().Transform(record);
-            return bytes;
+            return new HexStringToBytesTransformer().Transform(record);
         }
         #endregion Methods
     }

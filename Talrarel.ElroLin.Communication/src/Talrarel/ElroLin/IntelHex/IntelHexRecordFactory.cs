@@ -49,8 +49,7 @@ namespace Talrarel.ElroLin.IntelHex
 
         private static string PrepareRecordForChecksumCalculation(string byteCount, string address, string recordType, string data)
         {
-            var record = byteCount + address + recordType + data;
-            return record;
+            return byteCount + address + recordType + data;
         }
 
         private void ThrowIfInvalidChecksum(string checksum, string record)
@@ -66,39 +65,33 @@ namespace Talrarel.ElroLin.IntelHex
         {
             // Skip/Take clamp on short input, so a truncated line yields a short checksum and then
             // fails the comparison rather than throwing.
-            var checksum = new string(record.Skip(9 + dataCharCount).Take(2).ToArray());
-            return checksum;
+            return new string(record.Skip(9 + dataCharCount).Take(2).ToArray());
         }
 
         private static string GetRecordData(string record, int dataCharCount)
         {
-            var data = new string(record.Skip(9).Take(dataCharCount).ToArray());
-            return data;
+            return new string(record.Skip(9).Take(dataCharCount).ToArray());
         }
 
         private static string GetAddress(string record)
         {
-            var address = new string(record.Skip(3).Take(4).ToArray());
-            return address;
+            return new string(record.Skip(3).Take(4).ToArray());
         }
 
         private static string GetRecordType(string record)
         {
-            var recordType = new string(record.Skip(7).Take(2).ToArray());
-            return recordType;
+            return new string(record.Skip(7).Take(2).ToArray());
         }
 
         private static int GetRecordDataCharCount(string byteCount)
         {
             // Only the first byte of the count field is used.
-            var recordDataCharCount = 2 * new HexStringToBytesTransformer().Transform(byteCount).First();
-            return recordDataCharCount;
+            return 2 * new HexStringToBytesTransformer().Transform(byteCount).First();
         }
 
         private static string GetByteCount(string record)
         {
-            var byteCount = new string(record.Skip(1).Take(2).ToArray());
-            return byteCount;
+            return new string(record.Skip(1).Take(2).ToArray());
         }
 
         private static IntelHexRecord Create(string byteCount, string address, string recordType, string checkSum, string data = "")
