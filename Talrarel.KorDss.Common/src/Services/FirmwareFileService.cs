@@ -86,7 +86,7 @@ namespace Talrarel.KorDss.Common.Services
 
             // Sorting comes before the hardware filter, so the first name left after filtering is
             // still the highest of the remaining ones.
-            var fileNames = files.Select(f => f.Name).OrderByDescending(f => f.GetVersion(), Comparer<string>.Create(FirmwareFileUtils.CompareVersions)).ToList();
+            var fileNames = files.Select(f => f.Name).OrderByDescending(f => f, Comparer<string>.Create(FirmwareFileUtils.CompareByVersion)).ToList();
 
             if (fileNames.Count == 0)
             {

@@ -38,7 +38,7 @@ namespace Talrarel.KorDss.Common.Utilities
         /// Compares dotted versions part by part, numerically where both parts are numbers, so
         /// 1.10 is above 1.9.
         /// </summary>
-        public static int CompareVersions(string x, string y)
+        private static int CompareVersions(string x, string y)
         {
             var xs = (x ?? "").Split('.');
             var ys = (y ?? "").Split('.');

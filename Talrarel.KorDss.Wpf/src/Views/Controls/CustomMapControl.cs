@@ -389,17 +389,6 @@ namespace Talrarel.KorDss.Wpf.Views.Controls
             var meanLatitude = ((_maxLatitudeOfPushPinSet + _minLatitudeOfPushPinSet) / 2);
             var meanLongitude = ((_maxLongitudeOfPushPinSet + _minLongitudeOfPushPinSet) / 2);
 
-            // When all pins share a latitude, that latitude is used directly.
-            if (_maxLatitudeOfPushPinSet == _minLatitudeOfPushPinSet)
-            {
-                meanLatitude = _maxLatitudeOfPushPinSet;
-            }
-
-            if (_maxLongitudeOfPushPinSet == _minLongitudeOfPushPinSet)
-            {
-                meanLongitude = _maxLongitudeOfPushPinSet;
-            }
-
             // The centre is the midpoint of the pin set's bounds.
             var point = new GeoPoint(meanLatitude, meanLongitude);
 
