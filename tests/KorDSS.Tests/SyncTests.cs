@@ -64,6 +64,29 @@ namespace Talrarel.KorDss.Shell.Tests
         }
 
         [Fact]
+        public void StartSync_EndsTheSync_WhenTheHandheldCannotListItsFiles_SoTheNextSyncRuns()
+        {
+            using (var rig = SyncRig(deleteFromDevice: false))
+            {
+                var connectionManager = rig.Connect();
+                var syncDataProvider = rig.Container.Resolve<ISyncDataProvider>();
+                var ends = new List<SyncEndedType>();
+                var ended = new AutoResetEvent(false);
+                syncDataProvider.SyncEnded += (type, device) => { ends.Add(type); ended.Set(); };
+
+                connectionManager.ConnectedDevice.DisableCommunication();
+                connectionManager.StartSync();
+                ShellRig.Await(ended, 20, "the failed sync did not end");
+                connectionManager.ConnectedDevice.EnableCommunication();
+                connectionManager.StartSync();
+                ShellRig.Await(ended, 20, "the next sync did not end");
+
+                Assert.Equal(new List<SyncEndedType> { SyncEndedType.Canceled, SyncEndedType.Completed }, ends);
+                Assert.True(File.Exists(Path.Combine(rig.Data.Path, "Exports", "screen.bmp")));
+            }
+        }
+
+        [Fact]
         public void CancelSync_EndsTheSyncAsCanceled_AndItsHandlersFinishingAfterwardsDoNotEndItAgain()
         {
             using (var rig = SyncRig(deleteFromDevice: false))

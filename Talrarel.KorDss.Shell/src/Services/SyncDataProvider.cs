@@ -132,9 +132,19 @@ namespace Talrarel.KorDss.Shell.Services
             // Notify all listeners asynchronously.
             Task.Factory.StartNew(() =>
                                       {
-                                          // Runs on a worker task, so a failure here stays inside
-                                          // the task and is never passed back to StartSync.
-                                          List<string> fileNames = _currentSyncDevice.GetFileNames();
+                                          // Runs on a worker task, so a failure here is never
+                                          // passed back to StartSync. The sync ends instead, so a
+                                          // later one can start.
+                                          List<string> fileNames;
+                                          try
+                                          {
+                                              fileNames = _currentSyncDevice.GetFileNames();
+                                          }
+                                          catch
+                                          {
+                                              AnnounceSyncEnded(SyncEndedType.Canceled);
+                                              return;
+                                          }
 
                                           Delegate[] invocationList = SyncStarted.GetInvocationList();
                                           foreach (var syncEvent in invocationList.Cast<SyncStartedEventHandler>())
