@@ -90,5 +90,25 @@ namespace Talrarel.KorDss.Modules.Instrument.Tests
                 Assert.Equal(new[] { "10D300003", "10C300004" }, node.SensorDescriptionCollection.Select(sensor => sensor.SerialNumber));
             }
         }
+
+        [Fact]
+        public void SensorsListedWithNoBulkhead_ShowOnOneNodeOfZeroHeight_ASmartSensorFirst()
+        {
+            using (var rig = new InstrumentRig())
+            {
+                var manager = rig.Container.Resolve<NetworkManager>();
+
+                manager.CreateNewNetworkMap(new List<DeviceMapInformation>
+                {
+                    new DeviceMapInformation { DeviceType = ProbeType.ProDss, MfgSerialNumber = "10H100001" },
+                    new DeviceMapInformation { DeviceType = ProbeType.ODO_Exo, MfgSerialNumber = "10D300003", Param = ParamCode.ODOSat },
+                    new DeviceMapInformation { DeviceType = ProbeType.Analog, MfgSerialNumber = "10C300004", Param = ParamCode.Cond_us_cm }
+                });
+
+                var node = Assert.Single(Assert.Single(manager.MainList).BulkheadDescriptionCollection);
+                Assert.Equal(0, node.BulkheadHeight);
+                Assert.Equal(new[] { "10D300003", "10C300004" }, node.SensorDescriptionCollection.Select(sensor => sensor.SerialNumber));
+            }
+        }
     }
 }

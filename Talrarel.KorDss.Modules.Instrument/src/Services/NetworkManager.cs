@@ -131,7 +131,7 @@ namespace Talrarel.KorDss.Modules.Instrument.Services
                 };
 
                 // A bulkhead node is created only when the list holds a bulkhead entry. Without
-                // one, bulkhead stays null until an Analog entry creates one.
+                // one, bulkhead stays null until a sensor entry creates one.
                 BulkheadDescriptionViewModel bulkhead = (deviceMapCollection.Any(p => TypeOfDevice.IsBulkhead(p.DeviceType))) == true ?
                     new BulkheadDescriptionViewModel() : null;
 
@@ -195,15 +195,13 @@ namespace Talrarel.KorDss.Modules.Instrument.Services
                         #region Sensor Device -----------------
 
                         default:
-                            // An Analog sensor gets a new bulkhead of zero height only when no
-                            // bulkhead exists yet; otherwise it joins the current bulkhead.
-                            if (item.DeviceType == ProbeType.Analog && bulkhead == null)
+                            // A sensor, Analog or not, gets a new bulkhead of zero height only
+                            // when no bulkhead exists yet; otherwise it joins the current bulkhead.
+                            if (bulkhead == null)
                             {
                                 bulkhead = new BulkheadDescriptionViewModel { BulkheadHeight = 0 };
                             }
 
-                            // A non-Analog sensor entry needs a bulkhead here. Without any
-                            // bulkhead entry and no earlier Analog entry, bulkhead is null.
                             ObservableCollection<SensorDescriptionViewModel> sensorDescriptionCollection = bulkhead.SensorDescriptionCollection;
                             // Entries are matched by serial number, so a sensor that reports
                             // several parameters becomes one node holding several ParamInfo items.
