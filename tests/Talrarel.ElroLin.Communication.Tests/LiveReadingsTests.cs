@@ -28,5 +28,18 @@ namespace Talrarel.ElroLin.Communication.Tests
                 Assert.Equal("15H100123", readings.Single(r => r.ParamCode == ParamCode.Baro_mmHg).DeviceSerialNumber);
             }
         }
+
+        [Fact]
+        public void GetListData_GivesAnEmptyList_WhenTheReadFails()
+        {
+            using (var rig = new StandInRig())
+            {
+                var handheld = rig.Connect();
+                DeviceJob.Within(() => { handheld.UpdateRouteTable(); return 0; });
+                rig.Bus.Unplug("COM7");
+
+                Assert.Empty(DeviceJob.Within(() => handheld.GetListData()));
+            }
+        }
     }
 }

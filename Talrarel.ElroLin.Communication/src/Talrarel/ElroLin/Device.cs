@@ -338,6 +338,10 @@ namespace Talrarel.ElroLin
         {
             List<DeviceParamData> returnList = null;
             var data = AreExtendedCommandsSupported(deviceAddress) ? _commonCommander.GetListDataExtended(deviceAddress) : _commonCommander.GetListData(deviceAddress);
+            if (data == null)
+            {
+                return new List<DeviceParamData>();
+            }
 
             // if the list size differs or the list has unknown serial numbers, update the entire list
             if (_paramList == null || _paramList.Count != data.Length ||
