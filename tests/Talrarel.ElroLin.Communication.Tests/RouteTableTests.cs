@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.Linq;
 using KorDss.TestSupport;
+using Talrarel.Common.Enums;
 using Talrarel.Common.Models;
 using Xunit;
 
@@ -35,6 +37,25 @@ namespace Talrarel.ElroLin.Communication.Tests
 
                 Assert.DoesNotContain(handheld.CurrentRouteInfo, r => r.RouteTableInfo.Address == 0x0302);
                 Assert.Equal(4, handheld.CurrentRouteInfo.Count);
+            }
+        }
+
+        [Fact]
+        public void UpdateRouteTable_AfterTheSondeIsUnplugged_TellsOfTheProbesThatWereThere()
+        {
+            using (var rig = new StandInRig())
+            {
+                var handheld = rig.Connect();
+                DeviceJob.Within(() => { handheld.UpdateRouteTable(); return 0; });
+                IList<ProbeType> current = null, previous = null;
+                handheld.DeviceProbesChangedEvent += (currentProbes, previousProbes) => { current = currentProbes; previous = previousProbes; };
+                rig.Handheld.Detach(1);
+
+                // Only the handheld is left, so the table is read a second time after three seconds.
+                DeviceJob.Within(() => { handheld.UpdateRouteTable(); return 0; });
+
+                Assert.Equal(new[] { ProbeType.Handheld_Exo }, current);
+                Assert.Equal(new[] { ProbeType.Handheld_Exo, ProbeType.CT_Exo, ProbeType.Exo2_Exo, ProbeType.ODO_Exo, ProbeType.PHORPCommon_Exo }.OrderBy(p => p), previous.OrderBy(p => p));
             }
         }
     }

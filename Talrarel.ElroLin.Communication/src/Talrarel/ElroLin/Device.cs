@@ -288,8 +288,12 @@ namespace Talrarel.ElroLin
                 }
 
                 // The probe lists are swapped before CurrentRouteInfos is replaced, so the
-                // changed-event gets the old and new probe lists in link order.
-                _previousProbes = _currentProbes;
+                // changed-event gets the old and new probe lists in link order. A second pass
+                // keeps the old list that the first pass took.
+                if (!firstTime)
+                {
+                    _previousProbes = _currentProbes;
+                }
                 _currentProbes = GetProbeTypes(deviceInfoList.Select(x => x.RouteTableInfo.Address)).ToList();
                 CurrentRouteInfos = deviceInfoList;
 
