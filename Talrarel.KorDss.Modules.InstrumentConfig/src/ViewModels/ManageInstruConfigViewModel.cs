@@ -37,6 +37,7 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.ViewModels
         private bool _isEndDateEnabled;
         private DateTime? _startDate;
         private DateTime? _endDate;
+        private bool? _pendingForceFilter;
 
         #endregion
 
@@ -331,8 +332,14 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.ViewModels
 
         private void ApplySaveWindowDialogExecute()
         {
-            // The overlay is closed and navigation done before handlers receive the name.
-            // SelectedConfiguration must be non-null here.
+            // With nothing selected, as after a double-click on the list's empty space, nothing
+            // happens. Otherwise the overlay is closed and navigation done before handlers receive
+            // the name.
+            if (SelectedConfiguration == null)
+            {
+                return;
+            }
+
             _navigatorService.CloseOverlay();
             _navigatorService.NavigateToViewInstruConfig();
 
@@ -383,22 +390,15 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.ViewModels
 
             IEnumerable<ConfigurationViewModel> configurations = GetConfigCollections().Distinct();
 
-            if (forceFilter || configNameSearchChanged)
-            {
-                if (!ConfigurationNameSearch.Equals(string.Empty))
-                    configurations = configurations.Where(p => p.Name.ToLower().Contains(ConfigurationNameSearch.ToLower()));
-            }
+            // The run starts from the whole repository list, so each criterion that is set
+            // filters it, whichever one changed.
+            if (!ConfigurationNameSearch.Equals(string.Empty))
+                configurations = configurations.Where(p => p.Name.ToLower().Contains(ConfigurationNameSearch.ToLower()));
 
-            if (forceFilter || dateRangedStarted)
-            {
-                if (StartDate != null)
-                    configurations = configurations.Where(p => p.CreationDate >= StartDate);
-            }
-            if (forceFilter || dateRangeEnded)
-            {
-                if(EndDate != null)
-                    configurations = configurations.Where(p => p.CreationDate <= EndDate);
-            }
+            if (StartDate != null)
+                configurations = configurations.Where(p => p.CreationDate >= StartDate);
+            if(EndDate != null)
+                configurations = configurations.Where(p => p.CreationDate <= EndDate);
 
             // The query is still deferred here: Distinct and the Where filters run when
             // SetConfigurations builds the collection on the dispatcher thread, so they read the
@@ -411,6 +411,14 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.ViewModels
         {
             // Hiding the ring also re-evaluates the "no results" message.
             ProgressRingVis = Visibility.Collapsed;
+
+            // A request made while this run was busy runs now.
+            if (_pendingForceFilter.HasValue)
+            {
+                var forceFilter = _pendingForceFilter.Value;
+                _pendingForceFilter = null;
+                FilterResults(forceFilter);
+            }
         }
 
         private void SetConfigurations(IEnumerable<ConfigurationViewModel> configurations)
@@ -426,6 +434,8 @@ namespace Talrarel.KorDss.Modules.InstrumentConfig.ViewModels
         {
             if (!_bwGetData.IsBusy)
                 _bwGetData.RunWorkerAsync(forceFilter);
+            else
+                _pendingForceFilter = _pendingForceFilter == true || forceFilter;
         }
 
         /// <summary>
