@@ -46,8 +46,13 @@ namespace Talrarel.KorDss.Wpf.Views.Controls
         /// </summary>
         protected override void OnIncrement()
         {
-            // Value.Value assumes a non-null value; only ConvertValueToText handles null. Days
-            // drops any hours, so 2.5 days counts as 2.
+            // A cleared box (a null value) is left as it is. Days drops any hours, so 2.5 days
+            // counts as 2.
+            if (!Value.HasValue)
+            {
+                return;
+            }
+
             var newDayValue = Value.Value.Days + 1;
             if (newDayValue < this.MinDayValue)
             {
@@ -71,7 +76,12 @@ namespace Talrarel.KorDss.Wpf.Views.Controls
         protected override void OnDecrement()
         {
             // At 1 day, 0 falls below MinDayValue, so the value never drops below one day through
-            // the spinner.
+            // the spinner. A cleared box (a null value) is left as it is.
+            if (!Value.HasValue)
+            {
+                return;
+            }
+
             var newDayValue = Value.Value.Days - 1;
             if (newDayValue < this.MinDayValue)
             {
