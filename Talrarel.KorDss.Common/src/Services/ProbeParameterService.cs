@@ -29,7 +29,7 @@ namespace Talrarel.KorDss.Common.Services
                         new[]
                             {
                                 (ParamCode)68,
-                                (ParamCode)68
+                                (ParamCode)67
                             }
                     },
                     {
