@@ -4,8 +4,8 @@ namespace Talrarel.Common.Utilities
 	{
 		public static Maybe<T> ToMaybe<T>(this T source)
 		{
-			// Wraps any value, including null, through Maybe<T>.With.
-			return Maybe<T>.With(source);
+			// Wraps any value through Maybe<T>.With; null gives an empty Maybe.
+			return source == null ? Maybe<T>.None : Maybe<T>.With(source);
 		}
 	}
 }
