@@ -70,8 +70,10 @@ namespace Talrarel.KorDss.Modules.Instrument.Tests
             }
         }
 
-        [Fact]
-        public void AHandheldsAnalogSensors_AllShowOnOneNodeOfZeroHeight()
+        [Theory]
+        [InlineData(ProbeType.Analog)]
+        [InlineData(ProbeType.ODO_Exo)]
+        public void AHandheldsSensorsListedWithNoBulkhead_AllShowOnOneNodeOfZeroHeight(ProbeType firstSensorType)
         {
             using (var rig = new InstrumentRig())
             {
@@ -80,28 +82,8 @@ namespace Talrarel.KorDss.Modules.Instrument.Tests
                 manager.CreateNewNetworkMap(new List<DeviceMapInformation>
                 {
                     new DeviceMapInformation { DeviceType = ProbeType.ProDss, MfgSerialNumber = "10H100001" },
-                    new DeviceMapInformation { DeviceType = ProbeType.Analog, MfgSerialNumber = "10D300003", Param = ParamCode.ODOSat },
-                    new DeviceMapInformation { DeviceType = ProbeType.Analog, MfgSerialNumber = "10D300003", Param = ParamCode.ODOMgL },
-                    new DeviceMapInformation { DeviceType = ProbeType.Analog, MfgSerialNumber = "10C300004", Param = ParamCode.Cond_us_cm }
-                });
-
-                var node = Assert.Single(Assert.Single(manager.MainList).BulkheadDescriptionCollection);
-                Assert.Equal(0, node.BulkheadHeight);
-                Assert.Equal(new[] { "10D300003", "10C300004" }, node.SensorDescriptionCollection.Select(sensor => sensor.SerialNumber));
-            }
-        }
-
-        [Fact]
-        public void SensorsListedWithNoBulkhead_ShowOnOneNodeOfZeroHeight_ASmartSensorFirst()
-        {
-            using (var rig = new InstrumentRig())
-            {
-                var manager = rig.Container.Resolve<NetworkManager>();
-
-                manager.CreateNewNetworkMap(new List<DeviceMapInformation>
-                {
-                    new DeviceMapInformation { DeviceType = ProbeType.ProDss, MfgSerialNumber = "10H100001" },
-                    new DeviceMapInformation { DeviceType = ProbeType.ODO_Exo, MfgSerialNumber = "10D300003", Param = ParamCode.ODOSat },
+                    new DeviceMapInformation { DeviceType = firstSensorType, MfgSerialNumber = "10D300003", Param = ParamCode.ODOSat },
+                    new DeviceMapInformation { DeviceType = firstSensorType, MfgSerialNumber = "10D300003", Param = ParamCode.ODOMgL },
                     new DeviceMapInformation { DeviceType = ProbeType.Analog, MfgSerialNumber = "10C300004", Param = ParamCode.Cond_us_cm }
                 });
 
